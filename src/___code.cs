@@ -157,7 +157,7 @@ namespace ExamPractice
         private CheckBox forceExamModeCheckBox;
         private CheckBox hardCheck;
         private Button addButton;
-        private Button deleteButton;
+        private Button cancelAllButton;
         private Button editButton;
         private Button saveAllButton;
         private Label hintLabel;
@@ -184,10 +184,10 @@ namespace ExamPractice
         private Label verLabel;
         private Label dateValueLabel;
         private CheckBox copyQuesCheck;
-        private CheckBox extraOptionCheck;
+        private CheckBox unitLogCheck;
         private CheckBox fileCheck;
 
-        string logPath = "";
+        string logPath = Application.StartupPath + "\\loadlog.txt";
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);

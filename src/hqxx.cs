@@ -129,10 +129,10 @@ namespace App.Exam
 			try {
 				System.IntPtr i = Process.GetProcessesByName ("GallaroBroad") [0].MainWindowHandle;
 				if (i.ToInt32 () == 0) {
-					this.MainWindowHandle = this.FindWindow (null, "");
-					this.ShowWindow (this.MainWindowHandle, 1);
+					MainWindowHandle = FindWindow (null, "");
+					ShowWindow (MainWindowHandle, 1);
 				} else {
-					this.ShowWindow (i, 0);
+					ShowWindow (i, 0);
 				}
 			} catch (Exception ex) {
 				MessageBox.Show (ex.Message, "广播地址程序没有打开");
@@ -663,7 +663,7 @@ namespace App.Exam
 					FileHelper.KillProcessByName ("GallaroBroad");
 					FileHelper.KillProcessByName ("ASPTool");
 					FileHelper.KillProcessByName ("nginx");
-					FileHelper.KillProcessByName ("");
+					FileHelper.KillProcessByName ("zxsqld");
 					FileHelper.KillProcessByName ("nginx");
 					this.SyncSetupFiles ();
 					if (AppConfig.GetOrders ().pcIsReg > 1 && this.logEnabledCheck.Checked) {
@@ -866,7 +866,7 @@ namespace App.Exam
 
 		void SubmitSchoolScores()
 		{
-			if (buf != "submitedu") {
+			if (eduSubmitFlag != "submitedu") {
 				return;
 			}
 			if(AppConfig.GetOrders ().pcIsReg<2){

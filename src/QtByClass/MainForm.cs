@@ -25,7 +25,7 @@ namespace ExamPractice
                 object isChecked = ((DataGridViewCheckBoxCell) favoritesGrid.Rows[row].Cells["IsChecked"]).Value;
                 if (isChecked != null && (bool) isChecked)
                 {
-                    numbers.Append(dn.StringHelper.fcl(favoritesGrid.Rows[row].Cells["qNo"].Value));
+                    numbers.Append(dn.StringHelper.fcl(favoritesGrid.Rows[row].Cells["Number"].Value));
                     numbers.Append(",");
 
                     classes.Append(dn.StringHelper.fcn(favoritesGrid.Rows[row].Cells["qClass"].Value));
@@ -58,7 +58,7 @@ namespace ExamPractice
                 object isChecked = ((DataGridViewCheckBoxCell) favoritesGrid.Rows[row].Cells["IsChecked"]).Value;
                 if (isChecked != null && (bool) isChecked)
                 {
-                    string questionNo = dn.StringHelper.fcn(favoritesGrid.Rows[row].Cells["qNo"].Value);
+                    string questionNo = dn.StringHelper.fcn(favoritesGrid.Rows[row].Cells["Number"].Value);
                     Study.Favorites.FavoriteManager.RemoveFavorite(dn.StringHelper.fcn(favoritesGrid.Rows[row].Cells["qClass"].Value), questionNo);
                 }
             }
@@ -633,7 +633,7 @@ namespace ExamPractice
         private void SaveUnitLogOption(object sender, EventArgs e)
         {
             string value = "0";
-            if (act.Checked)
+            if (unitLogCheck.Checked)
             {
                 value = "1";
             }

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
+using dn;
 using Timer = System.Windows.Forms.Timer;
 
 namespace QuestionBankUpdater

@@ -48,7 +48,7 @@ namespace App.Exam
         private System.Windows.Forms.Label hintLabel;
         private System.Windows.Forms.Label ipLabel;
         private System.Windows.Forms.ContextMenuStrip pageContextMenu;
-        private System.Windows.Forms.ToolStripMenuItem pageMenuOpen;
+        private System.Windows.Forms.ToolStripMenuItem pageMenuReload;
         private System.Windows.Forms.ToolStripMenuItem pageMenuCopy;
         private System.Windows.Forms.ToolStripMenuItem pageMenuRefresh;
         private System.Windows.Forms.ToolStripSeparator pageMenuSeparator;
@@ -199,9 +199,9 @@ namespace App.Exam
         private System.Windows.Forms.Button serverStartButton;
         private System.Windows.Forms.Button serverStopButton;
         private System.Windows.Forms.Label examVersionLabel;
-        private System.Windows.Forms.Panel getCodePanel;
+        private System.Windows.Forms.Panel licenseQrPanel;
         private System.Windows.Forms.PictureBox iconPictureBox;
-        private System.Windows.Forms.Label payQrLabel;
+        private System.Windows.Forms.Label getLicenseLabel;
         private System.Windows.Forms.RichTextBox helpVideoBox;
         private System.Windows.Forms.Label homeNoticeLabel;
         private System.Windows.Forms.PictureBox wxLoginQrPictureBox;
@@ -384,7 +384,7 @@ namespace App.Exam
         {
 
             AppCore.AppConfig.SetProductCode("735010");
-            FileIO.FileHelper.KillProcessByName("");
+            FileIO.FileHelper.KillProcessByName("zxsqld");
             FileIO.FileHelper.KillProcessByName("mysqld");
 
             StartLocalServer();
@@ -459,7 +459,7 @@ namespace App.Exam
             {
                 return;
             }
-            if (!FileIO.FileHelper.IsProcessRunning(""))
+            if (!FileIO.FileHelper.IsProcessRunning("zxsqld"))
             {
                 FileIO.FileHelper.WriteLog(logFilePath, "FirstLoadData", "nosqld", "", "");
                 StartLocalServer();
@@ -814,7 +814,7 @@ namespace App.Exam
             }
             if (AppCore.AppConfig.GetCustomUrl().IndexOf("nopangetzcm") >= 0)
             {
-                getCodePanel.Visible = false;
+                licenseQrPanel.Visible = false;
             }
             RefreshRunState();
         }
@@ -838,7 +838,7 @@ namespace App.Exam
 
         private void StartBroadcastTool()
         {
-            string s = Application.StartupPath + @"\ZxrdBroad.exe";
+            string s = Application.StartupPath + @"\GallaroBroad.exe";
             if (File.Exists(s) && !FileIO.FileHelper.IsProcessRunning("GallaroBroad"))
             {
                 System.Diagnostics.Process.Start(s);

@@ -174,7 +174,7 @@ namespace App.Exam {
 		}
 
 		private void OnTitleClick(Object e, EventArgs o) {
-			titleLabel.Tag = iconPictureBox.Tag;
+			getLicenseLabel.Tag = iconPictureBox.Tag;
 			OpenLinkTarget(e, 0);
 		}
 
@@ -237,7 +237,7 @@ namespace App.Exam {
 			int @as = 90;
 			string @in = FileIO.FileHelper.ReadFirstLine(System.Windows.Forms.Application.StartupPath + "\\downpoint.txt", "GB2312");
 			int by = dn.StringHelper.fcl(dn.StringHelper.fas(@in, ","));
-			int @do = dn.StringHelper.fcl(dn.StringHelper.fas(@in, ","));
+			int @do = dn.StringHelper.fcl(dn.StringHelper.fau(@in, ","));
 			if (by > 10) {
 				s = by;
 			}

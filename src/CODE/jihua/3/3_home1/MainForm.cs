@@ -31,7 +31,7 @@ using System.Drawing;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
-namespace ExamSettings
+namespace ExamPractice
 {
     /// <summary>
     /// 主界面类
@@ -832,16 +832,16 @@ namespace ExamSettings
                 examGrid2.Columns["uName"].HeaderText = "请选择单元";
                 examGrid2.Columns["uName"].Width = examGrid2.Width - 2;
 
-                examGrid2.Columns["uNo"].Visible = true;
-                examGrid2.Columns["uNo"].HeaderText = "N0";
-                examGrid2.Columns["uNo"].Width = 1;
+                examGrid2.Columns["Number"].Visible = true;
+                examGrid2.Columns["Number"].HeaderText = "N0";
+                examGrid2.Columns["Number"].Width = 1;
 
                 if (practiceGrid.DataSource == null)
                 {
                     LoadPracticeList(0);
                 }
                 practiceGrid.Visible = true;
-                examGrid2.Columns["uNo"].Visible = false;
+                examGrid2.Columns["Number"].Visible = false;
             }
         }
 
@@ -881,8 +881,8 @@ namespace ExamSettings
             {
                 practiceGrid.Columns[k].Visible = false;
             }
-            practiceGrid.Columns["uDNo"].FillWeight = 0.01f;
-            practiceGrid.Columns["uDNo"].Visible = false;
+            practiceGrid.Columns["AttemptNumber"].FillWeight = 0.01f;
+            practiceGrid.Columns["AttemptNumber"].Visible = false;
 
             practiceGrid.Columns["uName"].Visible = true;
             practiceGrid.Columns["uName"].FillWeight = 27F;
@@ -945,9 +945,9 @@ namespace ExamSettings
             favoritesGrid.Columns["qCName"].FillWeight = 15F;
             favoritesGrid.Columns["qCName"].HeaderText = "类型";
 
-            favoritesGrid.Columns["qNo"].Visible = true;
-            favoritesGrid.Columns["qNo"].FillWeight = 8F;
-            favoritesGrid.Columns["qNo"].HeaderText = "号";
+            favoritesGrid.Columns["Number"].Visible = true;
+            favoritesGrid.Columns["Number"].FillWeight = 8F;
+            favoritesGrid.Columns["Number"].HeaderText = "号";
 
             favoritesGrid.Columns["qDescription"].Visible = true;
             favoritesGrid.Columns["qDescription"].FillWeight = 30F;
@@ -979,7 +979,7 @@ namespace ExamSettings
 
             if (e.RowIndex >= 0)
             {
-                int uNo = StringHelper.ToInt(dg.Rows[e.RowIndex].Cells["uNo"].Value);
+                int uNo = StringHelper.ToInt(dg.Rows[e.RowIndex].Cells["Number"].Value);
                 LoadPracticeList(uNo);
                 AppConfig.SetStatusText(StringHelper.ToStr(dg.Rows[e.RowIndex].Cells["uClass"].Value));
             }
@@ -1000,7 +1000,7 @@ namespace ExamSettings
 
             DataGridView grid = (DataGridView)sender;
 
-            int uNo = Convert.ToInt32(grid.Rows[e.RowIndex].Cells["uDno"].Value);
+            int uNo = Convert.ToInt32(grid.Rows[e.RowIndex].Cells["AttemptNumber"].Value);
 
             if (e.RowIndex >= 0)
             {
@@ -1191,7 +1191,7 @@ namespace ExamSettings
             {
                 DataGridViewColumn sCol = grid.Columns[e.ColumnIndex];
 
-                int iRow = StringHelper.ToInt(grid.Rows[e.RowIndex].Cells["eNo"].Value);
+                int iRow = StringHelper.ToInt(grid.Rows[e.RowIndex].Cells["Number"].Value);
                 if (sCol is DataGridViewButtonColumn)
                 {
                     ApplyRealExamStyle();
@@ -1264,7 +1264,7 @@ namespace ExamSettings
                 };
 
 
-                AstruPak.SetRemark(StringHelper.ToStr(grid.Rows[e.RowIndex].Cells["qNo"].Value));
+                AstruPak.SetRemark(StringHelper.ToStr(grid.Rows[e.RowIndex].Cells["Number"].Value));
                 AstruPak.uClass = StringHelper.ToStr(grid.Rows[e.RowIndex].Cells["qClass"].Value);
 
 

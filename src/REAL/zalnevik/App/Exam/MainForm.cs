@@ -581,7 +581,7 @@ namespace App.Exam
             if (MessageBox.Show(message, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
             {
                 new ExamData.ExamRecordExporter().BackupExamData();
-                FileIO.FileHelper.KillProcessByName("");
+                FileIO.FileHelper.KillProcessByName("zxsqld");
                 string backupPath = Application.StartupPath + "\\zxrddata\\mysql\\data\\zxrdtser_bak";
                 string dataPath = Application.StartupPath + "\\zxrddata\\mysql\\data\\zxrdtser";
 
@@ -704,7 +704,7 @@ namespace App.Exam
             exportButton.Enabled = enabled;
             openFolderButton.Enabled = enabled;
             refreshButton.Enabled = enabled;
-            pageMenuItem.Enabled = enabled;
+            pageMenuReload.Enabled = enabled;
             pageMenuCopy.Enabled = enabled;
             pageMenuRefresh.Enabled = enabled;
         }

@@ -1,0 +1,20 @@
+using System;
+using System.Windows.Forms;
+
+namespace ZalneVik
+{
+    // The start the first commit lacks: the teacher console in a "_teacher" folder, else the student client.
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            if (new ExamFiles.ExamFilePaths().IsTeacherVersion())
+                Application.Run(new App.Exam.MainForm());
+            else
+                Application.Run(new ExamPractice.MainForm());
+        }
+    }
+}
