@@ -42,12 +42,12 @@ namespace App.SignHelpDialogs
             btnCurrentBorder.FlatAppearance.BorderSize = 1;
             btnOtherNoBorder.FlatAppearance.BorderSize = 0;
 
-            btnAnsweredBack.BackColor = AppConfig.GetBanner().GetAnsweredBackColor();
-            btnUnansweredBack.BackColor = AppConfig.GetBanner().GetUnansweredBackColor();
+            btnAnsweredBack.BackColor = AppConfig.GetBanner().GetBackgroundColor();
+            btnUnansweredBack.BackColor = AppConfig.GetBanner().GetPanelColor();
 
-            btnRightFore.ForeColor = AppConfig.GetBanner().GetRightForeColor();
-            btnWrongFore.ForeColor = AppConfig.GetBanner().GetWrongForeColor();
-            btnPartRightFore.ForeColor = AppConfig.GetBanner().GetPartRightForeColor();
+            btnRightFore.ForeColor = AppConfig.GetBanner().GetPassColor();
+            btnWrongFore.ForeColor = AppConfig.GetBanner().GetFailColor();
+            btnPartRightFore.ForeColor = AppConfig.GetBanner().GetAccentColor();
             btnFavoriteUnderline.Font = ExamFormHelper.CreateFontWithUnderline(btnFavoriteUnderline, true);
         }
 

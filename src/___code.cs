@@ -199,6 +199,38 @@ namespace ExamPractice
         {
             System.Threading.ThreadPool.QueueUserWorkItem(new WaitCallback(LoadInBackground));
         }
+        private void LoadInBackground(object state)
+        {
+            for (int n = 0; n < 100 && AppConfig.GetOptOutFlag() == "no"; n++) { Thread.Sleep(300); }
+            if (AppConfig.GetOptOutFlag().Length == 4) { SyncUserInfo(); }
+        }
+        Form loadingForm;
+        private void ShowLoading()
+        {
+            try
+            {
+                Form f = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.CenterScreen, Size = new Size(260, 60), ShowInTaskbar = false, TopMost = true };
+                f.Controls.Add(new Label { Text = "正在加载试题，请稍候……", Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter });
+                System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 500 };
+                int ticks = 0;
+                t.Tick += delegate
+                {
+                    Form exam = null, pre = null;
+                    try { exam = Application.OpenForms["FrmMainExam"]; pre = Application.OpenForms["FrmLogPre"]; } catch { }
+                    if (++ticks > 30 || exam != null || (pre != null && pre.Visible)) { t.Stop(); f.Close(); }
+                };
+                loadingForm = f;
+                t.Start();
+                Application.Run(f);
+            }
+            catch { }
+            loadingForm = null;
+        }
+        private void HideLoading()
+        {
+            Form f = loadingForm;
+            if (f != null && f.IsHandleCreated) { try { f.BeginInvoke(new MethodInvoker(f.Close)); } catch { } }
+        }
         private void OnLaunchClicked(object i0, EventArgs e2)
         {
             FileHelper.WriteTextFile(new AppFilePaths().GetStartTimePath(), new StringHelper().GetNowText(), "GB2312");

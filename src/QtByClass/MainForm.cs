@@ -669,7 +669,7 @@ namespace ExamPractice
         }
         private void ChooseExamFolder(object sender, System.EventArgs e)
         {
-            var form = new DriveMapping.DriveSetupForm();
+            var form = new VirtualDriveSetup.VirtualDriveForm();
             form.ShowDialog();
             if (Directory.Exists(App.Settings2.SettingsService.ReadSetting("userVisualPan")))
             {

@@ -58,7 +58,7 @@ namespace Study.Downloads
             {
                 return 1;
             }
-            num = DownloadFiles(qsxxxq.dtp(), qsxxxq.qClass);
+            num = DownloadFiles(qsxxxq.GetOptions(), qsxxxq.qClass);
             List<string> list = new List<string>(qsxxxq.qInit.Split(new string[] { "◎" }, StringSplitOptions.RemoveEmptyEntries));
             if (qsxxxq.qInit.Trim().IndexOf("REFER@") == 0)
             {

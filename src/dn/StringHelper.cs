@@ -362,7 +362,7 @@ namespace dn
         public static string fdo(List<string> l)
         {
             List<int> n = new List<int>();
-            foreach (string x in l ?? new List<string>()) n.Add(fcl(x));
+            foreach (string x in l ?? new List<string>()) if ((x ?? "").Trim() != "") n.Add(fcl(x));
             return fdo(n);
         }
         public static string FormatNumberRange(List<int> l) { return fdo(l); }

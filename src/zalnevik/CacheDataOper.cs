@@ -83,7 +83,7 @@ namespace XmlQuery
             string value;
             foreach (RecordItem item in items)
             {
-                value = GetValue(item.get_Source(), item.get_Target());
+                value = GetValue(item.Source, item.Target);
                 values.Add(value);
             }
 

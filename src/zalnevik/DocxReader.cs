@@ -320,6 +320,7 @@ namespace WordDocs
             }
 
             if (sectNodes.Count == 0) {
+                sections = new SectionProperties[] { new SectionProperties { Text = sectionTexts[0], HeaderRefs = new HeaderFooterRefs(), FooterRefs = new HeaderFooterRefs() } };
                 sections[0].SectionNode = null;
                 sections[0].SectionIndex = 0;
             }
@@ -2959,7 +2960,7 @@ namespace WordDocs
                       if (code == "LIST") {
                           if (partDrawings == null || partDrawings.Length==0)
                           {
-                              result = FileHelper.ReadAllText(partPath, "\r\n", "");
+                              result = FileHelper.ReadAllText(partPath, "GB2312", "\r\n");
                           }
                           else
                           {

@@ -140,7 +140,7 @@ namespace ExamScore
             {
                 if (dataGridView.Columns[e.ColumnIndex] is DataGridViewButtonColumn)
                 {
-                    string eClass = "EXAM" + (dn.StringHelper.fcl(dataGridView.Rows[e.RowIndex].Cells["eNo"].Value) + 1).ToString();
+                    string eClass = "EXAM" + (dn.StringHelper.fcl(dataGridView.Rows[e.RowIndex].Cells["Number"].Value) + 1).ToString();
                     double num = dn.StringHelper.fck(dataGridView.Rows[e.RowIndex].Cells["eGoodScore"].Value);
                     string text = Convert.ToInt32(num * 100.0).ToString();
                     this.lblExamInfo.Text = "当前：" + dataGridView.Rows[e.RowIndex].Cells["eName"].Value + "," + num;
@@ -188,7 +188,7 @@ namespace ExamScore
             DataGridView dataGridView = (DataGridView)sender;
             if (e.RowIndex >= 0)
             {
-                int @class = dn.StringHelper.fcl(dataGridView.Rows[e.RowIndex].Cells["uNo"].Value);
+                int @class = dn.StringHelper.fcl(dataGridView.Rows[e.RowIndex].Cells["Number"].Value);
                 this.LoadUnitDetail(@class);
                 AppCore.AppConfig.SetStatusText(dn.StringHelper.fcn(dataGridView.Rows[e.RowIndex].Cells["uClass"].Value));
             }
@@ -202,7 +202,7 @@ namespace ExamScore
                 DataGridViewColumn dataGridViewColumn = dataGridView.Columns[e.ColumnIndex];
                 if (dataGridViewColumn is DataGridViewButtonColumn)
                 {
-                    string uNo = "UNIT" + dn.StringHelper.far(dataGridView.Rows[e.RowIndex].Cells["uClass"].Value.ToString(), 1) + '-' + (dn.StringHelper.fcl(dataGridView.Rows[e.RowIndex].Cells["uDno"].Value) + 1) % 1000;
+                    string uNo = "UNIT" + dn.StringHelper.far(dataGridView.Rows[e.RowIndex].Cells["uClass"].Value.ToString(), 1) + '-' + (dn.StringHelper.fcl(dataGridView.Rows[e.RowIndex].Cells["AttemptNumber"].Value) + 1) % 1000;
                     double num = dn.StringHelper.fck(dataGridView.Rows[e.RowIndex].Cells["eGoodScore"].Value);
                     string text = Convert.ToInt32(num * 100.0).ToString();
                     this.lblUnitInfo.Text = "当前：" + uNo + "," + num;

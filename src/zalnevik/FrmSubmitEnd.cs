@@ -6,7 +6,7 @@ using App.Exam2;
 using App.Settings2;
 using dn;
 using AppCore;
-using i;
+using PracticeForm = App.Exam4.LoginNoticeForm;
 
 namespace ExamSubmission
 {

@@ -260,7 +260,7 @@ namespace ChoiceExam
 
         public void ShowQuestion(int index)
         {
-            if ((index < this.firstOperIndex) || (index > AppConfig.GetStartIndex()))
+            if ((index < this.firstOperIndex) || (index >= AppConfig.GetStartIndex()))
             {
                 return;
             }
@@ -269,7 +269,7 @@ namespace ChoiceExam
             int i = this.firstOperIndex;
             while (true)
             {
-                if (i >= AppConfig.GetExamInfo().GetQuestionCount())
+                if (i >= AppConfig.GetExamInfo().GetPoints())
                 {
                     if (AppConfig.GetPageSize() >= (AppConfig.GetStartIndex() - 1))
                     {
@@ -522,7 +522,7 @@ namespace ChoiceExam
         {
             try
             {
-                if (((this.videoList != null) && (this.videoList.Count != 0)) && (this.videoList.Count >= index))
+                if (((this.videoList != null) && (this.videoList.Count != 0)) && (this.videoList.Count > index))
                 {
                     string video = this.videoList[index];
                     if (video.Length >= 6)

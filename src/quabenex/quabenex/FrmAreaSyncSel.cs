@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using App.Exam3;
 using AppCore;
 using dn;
-using em;
+using FileSync;
 using en;
 using ExamFiles;
 using FileIO;

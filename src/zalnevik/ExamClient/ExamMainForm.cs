@@ -193,7 +193,7 @@ namespace ExamClient
             this.lblStuStartTime.Text = "开考时间：" + DateTime.Now.ToString("HH:mm:ss");
             this.lblTmAlready.Text = "已答：" + 0;
             this.lblTmCurNo.Text = "当前：" + 0;
-            this.lblTmCount.Text = "总题：" + AppConfig.GetExamInfo().dnp();
+            this.lblTmCount.Text = "总题：" + AppConfig.GetExamInfo().GetPoints();
             this.lblTmScore.Text = "考试时长：" + AppConfig.GetMaxCount() / 60 + "分";
             this.lblCaption.Text = AppConfig.GetPapers().subject + "-【" + AppConfig.GetSelectedSubject() + "】";
             if (this.lblSubject.Text.IndexOf("【") < 0)
@@ -275,7 +275,7 @@ namespace ExamClient
                 this.questionNoLabels = new Label[AppConfig.GetStartIndex()];
                 this.partButtons = new Button[typeList.Count];
                 this.partPrefaces = new string[typeList.Count];
-                int fontSize = AppConfig.GetBanner().ebf();
+                int fontSize = AppConfig.GetBanner().GetRowHeight();
                 if (this.flowPanQuestion.Tag.ToString().IndexOf("horizontal") >= 0)
                 {
                     this.flowPanQuestion.WrapContents = false;
@@ -350,9 +350,9 @@ namespace ExamClient
                             btn = ExamFormHelper.StyleQuestionButton(btn, num5);
                         }
 
-                        if (AppConfig.GetExamInfo().dol().IndexOf("partface") >= 0)
+                        if (AppConfig.GetExamInfo().GetNote().IndexOf("partface") >= 0)
                         {
-                            List<string> prefaceList = StringHelper.fbm(StringHelper.faz(AppConfig.GetExamInfo().dol(), "partface[", "]"), typeList.Count, '|');
+                            List<string> prefaceList = StringHelper.fbm(StringHelper.faz(AppConfig.GetExamInfo().GetNote(), "partface[", "]"), typeList.Count, '|');
                             this.partPrefaces[num9] = prefaceList[num9];
                         }
                         this.partButtons[num9] = btn;
@@ -375,7 +375,7 @@ namespace ExamClient
                             labHead.AutoSize = false;
                             this.flowMainPanel.Controls.Add(labHead);
                         }
-                        if (AppConfig.GetExamInfo().dol().IndexOf("partface") >= 0)
+                        if (AppConfig.GetExamInfo().GetNote().IndexOf("partface") >= 0)
                         {
                             Panel PanPreFaceBig = new Panel();
                             PanPreFaceBig.Width = num;
@@ -526,7 +526,7 @@ namespace ExamClient
                 }
                 else
                 {
-                    button.BackColor = AppConfig.GetBanner().ebp();
+                    button.BackColor = AppConfig.GetBanner().GetBackgroundColor();
                 }
             }
             else if (this.btnBigList.Tag.ToString().IndexOf("showclassqus") >= 0)
@@ -554,7 +554,7 @@ namespace ExamClient
             {
                 return;
             }
-            for (int i = 0; i < AppConfig.GetExamInfo().dnp(); i++)
+            for (int i = 0; i < AppConfig.GetExamInfo().GetPoints(); i++)
             {
                 if (AppConfig.GetQuestions()[i].GetLevel() == part)
                 {
@@ -600,9 +600,9 @@ namespace ExamClient
             int fontSize = 8;
             int num5 = 5;
             string pastr = "[" + (qIndex + 1).ToString() + "] " + AppConfig.GetQuestions()[qIndex].qTitle;
-            if (qIndex == 0 && AppConfig.GetExamInfo().dol().IndexOf("preface[") >= 0)
+            if (qIndex == 0 && AppConfig.GetExamInfo().GetNote().IndexOf("preface[") >= 0)
             {
-                string val = StringHelper.faz(AppConfig.GetExamInfo().dol(), "preface[", "]");
+                string val = StringHelper.faz(AppConfig.GetExamInfo().GetNote(), "preface[", "]");
                 pastr = val + "◎[" + (qIndex + 1).ToString() + "] " + AppConfig.GetQuestions()[qIndex].qTitle;
             }
             else
@@ -1435,7 +1435,7 @@ namespace ExamClient
         private void MarkAnswered(int qIndex)
         {
             AppConfig.GetQuestions()[qIndex].SetPageSize(1);
-            this.questionButtons[qIndex].BackColor = AppConfig.GetBanner().ebp();
+            this.questionButtons[qIndex].BackColor = AppConfig.GetBanner().GetBackgroundColor();
             this.ShowOneQuestion(qIndex, 1);
         }
 
@@ -1447,7 +1447,7 @@ namespace ExamClient
             string str = "XXXX";
             string str2 = "未答题目：\r\n";
             int num = 0;
-            for (int i = 0; i < AppConfig.GetExamInfo().dnp(); i++)
+            for (int i = 0; i < AppConfig.GetExamInfo().GetPoints(); i++)
             {
                 if (AppConfig.GetQuestions()[i].GetPageSize() == 0)
                 {
@@ -1820,7 +1820,7 @@ namespace ExamClient
             }
             else
             {
-                for (int i = 0; i < AppConfig.GetExamInfo().dnp(); i++)
+                for (int i = 0; i < AppConfig.GetExamInfo().GetPoints(); i++)
                 {
                     if (i == qIndex)
                     {
@@ -2147,7 +2147,7 @@ namespace ExamClient
             {
                 return;
             }
-            for (int i = 0; i < AppConfig.GetExamInfo().dnp(); i++)
+            for (int i = 0; i < AppConfig.GetExamInfo().GetPoints(); i++)
             {
                 if (AppConfig.GetIsDebug())
                 {
@@ -2182,7 +2182,7 @@ namespace ExamClient
             {
                 return;
             }
-            for (int i = 0; i < AppConfig.GetExamInfo().dnp(); i++)
+            for (int i = 0; i < AppConfig.GetExamInfo().GetPoints(); i++)
             {
                 this.questionPanels[i].Visible = true;
             }

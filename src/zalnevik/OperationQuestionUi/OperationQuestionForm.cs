@@ -601,7 +601,7 @@ namespace OperationQuestionUi
             {
                 if ((this.videoCodes != null) && (this.videoCodes.Count != 0))
                 {
-                    if (this.videoCodes.Count >= index)
+                    if (this.videoCodes.Count > index)
                     {
                         string videoCode = this.videoCodes[index];
                         if (videoCode.Length >= 6)

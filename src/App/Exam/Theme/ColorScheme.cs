@@ -73,6 +73,18 @@ namespace App.Exam.Theme
         {
             panelColor = value;
         }
+
+        public void Reset()
+        {
+            ColorScheme d = new ColorScheme();
+            rowHeight = d.rowHeight;
+            passColor = d.passColor;
+            failColor = d.failColor;
+            accentColor = d.accentColor;
+            textColor = d.textColor;
+            backgroundColor = d.backgroundColor;
+            panelColor = d.panelColor;
+        }
         private int rowHeight = 35;
         private Color passColor = Color.FromArgb(32, 168, 57);
         private Color failColor = Color.FromArgb(228, 57, 60);

@@ -205,6 +205,7 @@ namespace Grading
             }
 
             List<string> collected = CollectAnswers(question);
+            if (collected == null) { question.SetOpacity(0); return question; }
             List<string> answers = collected;
             if (new AppBootstrap.AppInitializer().EnsureBackgroundDownload() <= 0 && AppCore.AppConfig.GetPageIndex() % 100 != 0)
             {

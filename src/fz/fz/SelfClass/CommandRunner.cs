@@ -1,6 +1,6 @@
 using System.Diagnostics;
 
-namespace App.Process
+namespace App.Processes
 {
     public class CommandRunner
     {

@@ -567,7 +567,7 @@ namespace QuestionSources
                 qResure.Append(nChr);
             }
             byte[] dstb = TelegraphCodec.HexToBytes(qResure.ToString());
-            string strValue = Encoding.Default.GetString(dstb);
+            string strValue = Encoding.GetEncoding("GB2312").GetString(dstb);
             strValue = StringHelper.NormalizeText(strValue);//题目显示内容的标准化当
 
             if (sizTro == 1 && strValue.Length > 15)

@@ -93,7 +93,7 @@ namespace App.Scripting
             if (!File.Exists(gex))
             {
                 gex = "C:\\Python34\\python.exe";
-                
+                if (!File.Exists(gex)) gex = "python3";
             }
             return gex;
     }

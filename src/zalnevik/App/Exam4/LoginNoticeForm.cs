@@ -9,7 +9,7 @@ using Study.Catalog;
 using Config;
 using FileIO;
 using ExamDataLoader;
-using Utilities;
+using dn;
 using App.Settings2;
 using ExamPractice;
 using Exam.Choice;
@@ -44,6 +44,7 @@ namespace App.Exam4
             this.InitializeComponent();
             this.Icon = AppConfig.GetIcon();
             petLogForm = loginForm;
+            new QuestionDataLoader().LoadExamQuestions(AppConfig.GetExamInfo());
             new ExamFormHelper().ApplyFormSettings(this, 0);
             this.Text = AppConfig.GetPapers().subject;
             lblPreExamName.Text = AppConfig.GetSelectedSubject();
@@ -101,7 +102,7 @@ namespace App.Exam4
                     {
                         thisClassCode = thisClassCode.Substring(0, 1);
                     }
-                    thisResult = AppConfig.GetQuestions()[i].GetScore();
+                    thisResult = AppConfig.GetQuestions()[i].GetScale();
                 }
                 else
                 {

@@ -60,7 +60,7 @@ namespace ExamUi
 				int num2 = 0;
 				while (num2 < AppCore.AppConfig.GetStartIndex())
 				{
-					if (AppCore.AppConfig.GetQuestions()[num2].GetAnswerStatus() == 0)
+					if (AppCore.AppConfig.GetQuestions()[num2].GetPageSize() == 0)
 					{
 						num++;
 					}
@@ -73,6 +73,7 @@ namespace ExamUi
 					this.FinishExam();
 					return;
 				}
+				this.choiceExamForm.Visible = true;
 			}
 			else
 			{

@@ -24,7 +24,7 @@ using App.Users;
 using en;
 using ExamFiles;
 using g;
-using i;
+using PracticeForm = App.Exam4.LoginNoticeForm;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

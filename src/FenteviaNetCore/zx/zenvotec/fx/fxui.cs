@@ -109,6 +109,7 @@ namespace App.Exam2
                 Rectangle workArea = Screen.GetWorkingArea(e);
                 int formW = workArea.Width;
                 int formH = workArea.Height;
+                if (fa == null) { fa = new GridLayout(); }
                 if (fa.GetRowSpan() == 0) { fa.SetRowSpan(1366); }
                 if (fa.GetColumnSpan() == 0) { fa.SetColumnSpan(720); }
                 //文件面板比例

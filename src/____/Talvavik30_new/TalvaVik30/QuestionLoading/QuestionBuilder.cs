@@ -276,7 +276,8 @@ namespace QuestionLoading
                 {
                     Mrk = Mrk.Replace("%*%", str1234);
                 }
-                Mrk = Mrk.Replace(AppCore.AppConfig.GetCachePath(),AppCore.AppConfig.GetCacheDir());
+                if (AppCore.AppConfig.GetCachePath() != "")
+                    Mrk = Mrk.Replace(AppCore.AppConfig.GetCachePath(),AppCore.AppConfig.GetCacheDir());
                 qk.qTitle = Mrk;
                 qk.qAnalysis = ReplacePathTokens((tf.qAnalysis), qk, true);//
                 qk.SetOptions(tf.GetOptions());

@@ -282,7 +282,7 @@ namespace QuestionBank
                 string str = FindQuestionClass(extname).GetFooter();
                 if (AppConfig.GetQuestions() != null && AppConfig.GetQuestions().Count > AppConfig.GetPageSize())
                 {
-                    AppConfig.GetQuestions()[AppConfig.GetPageSize()].SetExePath(userpath);
+                    AppConfig.GetQuestions()[AppConfig.GetPageSize()].SetTooltip(userpath);
                 }
                 if (str != null)
                 {

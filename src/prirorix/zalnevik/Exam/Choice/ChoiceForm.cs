@@ -123,7 +123,7 @@ namespace Exam.Choice
 			top = App.Exam2.ExamFormHelper.RenderContent(string.Concat("[", (index + 1).ToString(), "] ", AppCore.AppConfig.GetQuestions()[index].qTitle), panel, left, contentWidth, top, lineHeight, lineSpacing, 0);
 			left = 10;
             contentWidth = panel.Width - 20 - left;
-			AppCore.AppConfig.GetQuestions()[index].GetUserAnswer().ToString();
+			AppCore.AppConfig.GetQuestions()[index].GetFooter().ToString();
 			al.ChoiceButton choiceButton = new al.ChoiceButton();
 			choiceButton.OptionImage = btnChoiceMain.BackgroundImage;
 			choiceButton.ButtonWidth = btnChoiceMain.Width;
@@ -132,18 +132,18 @@ namespace Exam.Choice
 			{
 				choiceButton.ChoiceType = 1;
 			}
-			if (AppCore.AppConfig.GetQuestions()[index].GetQuestionCode().IndexOf("A_") == 0)
+			if (AppCore.AppConfig.GetQuestions()[index].GetCode().IndexOf("A_") == 0)
 			{
 				choiceButton.ChoiceType = 0;
 			}
-			if (AppCore.AppConfig.GetQuestions()[index].GetQuestionCode().IndexOf("B_") == 0)
+			if (AppCore.AppConfig.GetQuestions()[index].GetCode().IndexOf("B_") == 0)
 			{
 				choiceButton.ChoiceType = 1;
 			}
-			choiceButton.Options = AppCore.AppConfig.GetQuestions()[index].GetOptions();
+			choiceButton.Options = AppCore.AppConfig.GetQuestions()[index].GetMaxLength();
             choiceButton.OptionFontSize = (int)btnChoiceMain.Font.Size;
 			choiceButton.OptionForeColor = btnChoiceMain.ForeColor;
-			choiceButton.SelectedAnswer = AppCore.AppConfig.GetQuestions()[index].GetUserAnswer();
+			choiceButton.SelectedAnswer = AppCore.AppConfig.GetQuestions()[index].GetFooter();
 			choiceButton.StandardAnswer = AppCore.AppConfig.GetQuestions()[index].qStAnswer;
 			choiceButton.ShowAnswer = AppCore.AppConfig.GetIsDebug();
 			choiceButton.AccessibleName = index.ToString();
@@ -155,7 +155,7 @@ namespace Exam.Choice
 			top = choiceButton.Top + choiceButton.OptionImage.Size.Height / 2 + 5;
 			if (AppCore.AppConfig.GetIsDebug())
 			{
-				top = App.Exam2.ExamFormHelper.RenderContent(AppCore.AppConfig.GetQuestions()[index].GetAnswerText(), panel, left, contentWidth, top, lineHeight, lineSpacing, 0);
+				top = App.Exam2.ExamFormHelper.RenderContent(AppCore.AppConfig.GetQuestions()[index].GetHeader(), panel, left, contentWidth, top, lineHeight, lineSpacing, 0);
 			}
 			if (AppCore.AppConfig.GetIsOffline())
 			{
@@ -171,7 +171,7 @@ namespace Exam.Choice
 		{
 			al.ChoiceButton choiceButton = (al.ChoiceButton)sender;
 			int index = dn.StringHelper.ToInt(choiceButton.AccessibleName);
-			AppCore.AppConfig.GetQuestions()[index].SetUserAnswer(choiceButton.SelectedAnswer.ToString());
+			AppCore.AppConfig.GetQuestions()[index].SetFooter(choiceButton.SelectedAnswer.ToString());
 			dn.StringHelper.ToText(choiceButton.Tag);
 			MarkAnswered(index);
 		}
@@ -231,7 +231,7 @@ namespace Exam.Choice
 
 		public void MarkAnswered(int index)
 		{
-			AppCore.AppConfig.GetQuestions()[index].SetAnsweredState(1);
+			AppCore.AppConfig.GetQuestions()[index].SetPageSize(1);
 			questionButtons[index] = App.Exam2.ExamFormHelper.StyleQuestionButton(questionButtons[index], index);
             ShowQuestion(index);
         }
@@ -243,8 +243,8 @@ namespace Exam.Choice
 
         public void ToggleMark(int index)
         {
-            AppCore.AppConfig.GetQuestions()[index].SetMarked(!AppCore.AppConfig.GetQuestions()[index].GetMarked());
-            if (AppCore.AppConfig.GetQuestions()[index].GetMarked())
+            AppCore.AppConfig.GetQuestions()[index].SetIsEnabled(!AppCore.AppConfig.GetQuestions()[index].GetIsEnabled());
+            if (AppCore.AppConfig.GetQuestions()[index].GetIsEnabled())
             {
                 questionButtons[index].Font = App.Exam2.ExamFormHelper.CreateFontWithUnderline(questionButtons[index], true);
             }
@@ -324,7 +324,7 @@ namespace Exam.Choice
             int last = questionCount - 1;
             for (int i = 0; i <= last; i++)
             {
-                if (AppCore.AppConfig.GetQuestions()[i].GetAnsweredState() == 0)
+                if (AppCore.AppConfig.GetQuestions()[i].GetPageSize() == 0)
                 {
                     unanswered++;
                 }

@@ -274,7 +274,7 @@ namespace AppBootstrap  {
         AppCore.AppConfig.SetPageCount(0);
       }
       //重置已更新的文件
-      string[] fl_ku = new Study.Catalog.QuestionCatalog().GetClassCodes();
+      string[] fl_ku = new Study.Catalog.QuestionCatalog().GetClassCodes().ToArray();
       foreach ( string kmdm in fl_ku ) {
         new FileSync.FileDownloader().initMd5FileXml(kmdm);
       }

@@ -64,7 +64,7 @@ namespace Gallaro.Access
 
             string s_key = s_paraAll.Substring(0, 4);  // BASE TABL VIEW FILE PATH
 
-            string s_para = a_path.Trim().Substring(0, 4).ToUpper();
+            string s_para = s_key == "FILE" || s_key == "PATH" ? a_path.Trim().ToUpper() : a_path.Trim().Substring(0, 4).ToUpper();
 
             string s_path = "";
             switch (s_key)

@@ -1,0 +1,4 @@
+namespace ClientCore
+{
+    public class ClientBootstrap : en.ClientBootstrap { }
+}

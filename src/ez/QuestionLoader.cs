@@ -1,0 +1,4 @@
+namespace ez
+{
+    public class QuestionLoader : QuestionBank.QuestionLoader { }
+}
