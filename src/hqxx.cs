@@ -175,7 +175,7 @@ namespace App.Exam
 		private void ResetPathToDefault (object sender, EventArgs e)
 		{
 			string s = StringHelper.fba (AppConfig.userDefaultPath, '/');
-			s = StringHelper.fba (AppConfig.userDefaultPath, '\\');
+			s = StringHelper.fba (s, '\\');
 			s = Path.GetFileName (s);
 			this.userPathLabel.Text = Environment.GetFolderPath (Environment.SpecialFolder.Personal) + "\\" + s;
 			this.userPathLabel.Text = "[MyDocuments]\\" + s;
@@ -187,7 +187,7 @@ namespace App.Exam
 			folderBrowserDialog1.Description = "请选择考生文件夹路径：";
 			if (folderBrowserDialog1.ShowDialog () == DialogResult.OK) {
 				string s = StringHelper.fba (AppConfig.userDefaultPath, '/');
-				s = StringHelper.fba (AppConfig.userDefaultPath, '\\');
+				s = StringHelper.fba (s, '\\');
 				s = Path.GetFileName (s);
 				this.userPathLabel.Text = folderBrowserDialog1.SelectedPath + "\\" + s;
 				if (e.Button == MouseButtons.Right) {
@@ -645,6 +645,8 @@ namespace App.Exam
 				if (this.closeCode == 0) {
 					if (MessageBox.Show (m, ca, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel) {
 						this.checkTimer.Enabled = true;
+						this.reconnectTimer.Enabled = this.autoStartCheck.Checked;
+						this.startupTimer.Enabled = this.timerTicks <= 30;
 						e.Cancel = true;
 						return;
 					}
@@ -710,7 +712,7 @@ namespace App.Exam
 			if (fl < 30 && FileHelper.ReadFirstLine (s1, "GB2312").IndexOf ("end-updata..") >= 0) {
 				AppConfig.SetStatusText ("");
 				this.CheckUpdateFiles ();
-				this.examVersionLabel.Text = "题库版本：" + AppConfig.GetPapers ().verQues + "(" + AppConfig.GetOptOutFlag ().ToUpper () + ")";
+				this.Invoke ((MethodInvoker)delegate { this.examVersionLabel.Text = "题库版本：" + AppConfig.GetPapers ().verQues + "(" + AppConfig.GetOptOutFlag ().ToUpper () + ")"; });
 				return;
 			}
 		}
@@ -939,10 +941,8 @@ namespace App.Exam
 				this.payListGrid.Columns ["eName"].FillWeight = 50f;
 				this.payListGrid.Columns ["eName"].HeaderText = "历次试卷库";
 
-				this.payNameBox.Text += this.payListGrid.RowTemplate.Height + "-";
 				this.payListGrid.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.None;
 				this.payListGrid.RowTemplate.Height = 25;
-				this.payNameBox.Text += this.payListGrid.RowTemplate.Height;
 				this.payListGrid.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCellsExceptHeaders;
 
 				if (dn.StringHelper.fcl (this.examNoBox.Text) <= 0) {

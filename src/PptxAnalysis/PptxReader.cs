@@ -36,7 +36,7 @@ namespace PptxAnalysis
             slides = new List<string>();
             foreach (XmlNode slideId in doc.SelectNodes("p:presentation/p:sldIdLst/p:sldId", ns))
             {
-                slides.Add(RelTarget(presentationPath, Attr(slideId, "r:id")));
+                slides.Add(RelTarget(presentationPath, Value(slideId, "@r:id", "")));
             }
             return true;
         }
@@ -84,11 +84,7 @@ namespace PptxAnalysis
 
         private string Attr(XmlNode node, string name)
         {
-            XmlNode attr = node == null || node.Attributes == null ? null : node.Attributes.GetNamedItem(name);
-            if (attr == null && node != null && name.StartsWith("r:"))
-            {
-                attr = node.Attributes.GetNamedItem(name.Substring(2), "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
-            }
+            XmlNode attr = node.Attributes.GetNamedItem(name);
             return attr == null ? "" : attr.Value;
         }
 

@@ -7,7 +7,7 @@ namespace dq
             string answer = (question.GetFooter() ?? "").Trim().ToUpper();
             bool right = answer != "" && answer == question.qStAnswer.Trim().ToUpper();
             question.SetOpacity(right ? question.GetScale() : 0);
-            question.SetHeader("本题满分：" + question.GetScale() + "分 ◎" + (right ? "[√]" : "[×]") + "标准答案：" + question.qStAnswer.Trim() + "，您的答案：" + answer + "◎");
+            question.SetHeader("本题满分：" + question.GetScale() + "分 ◎" + (right ? "√" : "×") + "标准答案：" + question.qStAnswer.Trim() + "，您的答案：" + answer + "◎");
             return question;
         }
     }

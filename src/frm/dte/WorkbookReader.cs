@@ -213,6 +213,7 @@ namespace XlsxReader {
 		private SheetInfo[] glSheets() {
 			if (sheets == null) {
 				string path = unzipPath + "xl/workbook.xml";
+				if (!System.IO.File.Exists(path)) { return null; }
 				System.Xml.XmlDocument xmldoc = new System.Xml.XmlDocument();
 				xmldoc.Load(path);
 				System.Xml.XmlNodeList xnl = xmldoc.DocumentElement["sheets"].ChildNodes;

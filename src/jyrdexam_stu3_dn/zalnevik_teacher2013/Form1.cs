@@ -293,6 +293,7 @@ namespace App.Exam
             if (new AppBootstrap.AppInitializer().CheckSoftwareVersion() == 1)
             {
                 Close();
+                return;
             }
 
 
@@ -304,6 +305,7 @@ namespace App.Exam
             this.Text = AppCore.AppConfig.GetBrandText() + "考试练习系统（教师端）";
             StartLoadData();
             readKmdm();
+            if (closeCode == 1) return;
             eduSubmitFlag = FileIO.FileHelper.ReadFirstLine(Application.StartupPath + "\\submitEduScc.ini", "GB2312");
             FileIO.FileHelper.CopyFileToFolder(Application.StartupPath + "\\学生端安装包(机房版).exe", Application.StartupPath + @"\html\", "stu_setup.exe");
             
@@ -806,7 +808,7 @@ namespace App.Exam
             AppCore.AppConfig.SetCustomUrl(App.Settings2.SettingsService.ReadSetting("showpara"));
             if (AppCore.AppConfig.GetCustomUrl().IndexOf("nojiao") >= 0)
             {
-                payTab.Visible = false;
+                mainTabs.TabPages.Remove(payTab);
             }
             if (AppCore.AppConfig.GetCustomUrl().IndexOf("nomokuai") >= 0)
             {

@@ -834,7 +834,7 @@ namespace ExamPractice
 
                 examGrid2.Columns["Number"].Visible = true;
                 examGrid2.Columns["Number"].HeaderText = "N0";
-                examGrid2.Columns["Number"].Width = 1;
+                examGrid2.Columns["Number"].Width = 5;
 
                 if (practiceGrid.DataSource == null)
                 {
