@@ -46,7 +46,8 @@ namespace gallaroPsd
                     {
                         PsdReader r = new PsdReader(l.Lfx2);
                         r.Skip(8);
-                        Descriptor(r, Add(Add(Add(e, "BlendingOptions"), "Resources"), "lfx2"));
+                        try { Descriptor(r, Add(Add(Add(e, "BlendingOptions"), "Resources"), "lfx2")); }
+                        catch { }
                     }
                 }
                 doc.Save(xmlPath);

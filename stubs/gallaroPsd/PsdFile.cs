@@ -46,8 +46,9 @@ namespace gallaroPsd
             int len = I32();
             Palette = Bytes(len);
             int end = I32(); end += Pos;
-            while (Pos + 12 <= end && Ascii(4) == "8BIM")
+            while (Pos + 12 <= end)
             {
+                Skip(4);
                 int id = U16();
                 int nameLen = Data[Pos]; Pos += (nameLen + 2) & ~1;
                 len = I32();

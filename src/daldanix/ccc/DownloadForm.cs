@@ -52,6 +52,7 @@ namespace QuestionBankUpdater
 			if (missingCount == 0)
 			{
 				Close();
+				return;
 			}
 			FileIO.FileHelper.SetAccessState(1);
 			string tempDir = Application.StartupPath + "\\tmp\\qclass\\";

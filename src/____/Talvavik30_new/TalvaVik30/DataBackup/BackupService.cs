@@ -11,7 +11,7 @@ namespace DataBackup
         }
         public string GetBackupFolder()
         {
-            string ss = AppCore.AppConfig.GetDataDirectory() + " \\ksdata\\";
+            string ss = AppCore.AppConfig.GetDataDirectory() + "ksdata\\";
             FileIO.FileHelper.EnsureDirectory(ss);
             return ss;
         }

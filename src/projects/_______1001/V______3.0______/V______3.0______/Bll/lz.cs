@@ -68,7 +68,7 @@ namespace App.Pc
                 tempStr = StringHelper.fbh(tempStr).Substring(0, 50);
                 FileHelper.WriteTextFile(pcNoFileName, tempStr, "GB2312");
             }
-            AppConfig.GetMessageText().Replace("[PCNO]", "");
+            AppConfig.SetMessageText(AppConfig.GetMessageText().Replace("[PCNO]", ""));
             AppConfig.SetMessageText(AppConfig.GetMessageText() + "[PCNO]" + tempStr + "[ENDPCNO]");
             return tempStr;
         }
