@@ -391,7 +391,7 @@ namespace App.Exam
 
             StartLocalServer();
             LoadHomeImages();
-            weixinQrPictureBox.Image = new System.Drawing.Bitmap(Application.StartupPath + @"\zxrddata\img\weixinzxrd.jpg");
+            weixinQrPictureBox.Image = new System.Drawing.Bitmap(new MemoryStream(File.ReadAllBytes(Application.StartupPath + @"\zxrddata\img\weixinzxrd.jpg")));
 
             dataLoaded = false;
 
@@ -414,12 +414,12 @@ namespace App.Exam
 
         private void LoadHomeImages()
         {
-            versionIconPictureBox.Image = new System.Drawing.Bitmap(Application.StartupPath + @"\zxrddata\img\upjdata.png");
-            helpIconPictureBox.Image = new System.Drawing.Bitmap(Application.StartupPath + @"\jhelp.png");
+            versionIconPictureBox.Image = new System.Drawing.Bitmap(new MemoryStream(File.ReadAllBytes(Application.StartupPath + @"\zxrddata\img\upjdata.png")));
+            helpIconPictureBox.Image = new System.Drawing.Bitmap(new MemoryStream(File.ReadAllBytes(Application.StartupPath + @"\jhelp.png")));
             string s = Application.StartupPath + @"\zxrddata\img\jlogo.jpg";
             if (File.Exists(s))
             {
-                logoPictureBox.Image = new System.Drawing.Bitmap(s);
+                logoPictureBox.Image = new System.Drawing.Bitmap(new MemoryStream(File.ReadAllBytes(s)));
             }
             versionIconPictureBox.Left = versionLabel.Left + versionLabel.Width;
             versionIconPictureBox.Top = versionLabel.Top - 3;

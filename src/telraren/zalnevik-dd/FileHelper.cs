@@ -316,7 +316,7 @@ namespace FileIO
                     enc = Encoding.UTF32;
                     break;
                 default:
-                    enc = Encoding.Default;
+                    enc = Encoding.GetEncoding("GB2312");
                     break;
             }
             return enc;
@@ -1186,7 +1186,7 @@ namespace FileIO
 
         public static void CreateZip(string srcDir, string zipfname, string mpas = "")
         {
-            using (ZipFile zip = new ZipFile(zipfname, Encoding.Default))
+            using (ZipFile zip = new ZipFile(zipfname, Encoding.GetEncoding("GB2312")))
             {
                 if (mpas != "")
                 {
@@ -1393,7 +1393,7 @@ namespace FileIO
 
         public static Encoding DetectEncodingFromStream(FileStream fs)
         {
-            Encoding reT = Encoding.Default;
+            Encoding reT = Encoding.GetEncoding("GB2312");
             BinaryReader r = new BinaryReader(fs, System.Text.Encoding.Default);
             int i;
             int.TryParse(fs.Length.ToString(), out i);

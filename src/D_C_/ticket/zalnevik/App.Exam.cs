@@ -313,11 +313,11 @@ namespace App.Exam {
 		private void ToggleHelpImage(object e, EventArgs o) {
 			examVersionLabel.Visible = !examVersionLabel.Visible;
 			if (examVersionLabel.Visible) {
-				helpIconPictureBox.Image = new Bitmap(System.Windows.Forms.Application.StartupPath + "\\jhelp.png");
+				helpIconPictureBox.Image = new Bitmap(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(System.Windows.Forms.Application.StartupPath + "\\jhelp.png")));
 			} else
 
 			{
-				helpIconPictureBox.Image = new Bitmap(System.Windows.Forms.Application.StartupPath + "\\jhelp2.png");
+				helpIconPictureBox.Image = new Bitmap(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(System.Windows.Forms.Application.StartupPath + "\\jhelp2.png")));
 			}
 		}
 

@@ -1,0 +1,188 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Security.Cryptography;
+using System.Text;
+using System.Windows.Forms;
+using AppCore;
+using ClassConfig;
+using FileIO;
+using Xunit;
+using Timer = System.Windows.Forms.Timer;
+
+namespace ZalneVik.Tests
+{
+    // connection, subject and settings dialogs, and the file sync from the teacher's server (MariaDB of .ci/mariadb.sh)
+    public class DialogsAndSyncTests : IDisposable
+    {
+        const string Km = "hjkm";
+        static readonly string App = Application.StartupPath + "\\";
+        readonly Dictionary<string, byte[]> kept = new Dictionary<string, byte[]>();
+        readonly List<string> boxes = new List<string>();
+        readonly List<Form> forms = new List<Form>();
+        readonly object[] saved = { AppConfig.GetOptOutFlag(), AppConfig.GetRetryCount(), AppConfig.GetTempPath(), AppConfig.GetDataDirectory(), AppConfig.GetAnswers(), AppConfig.GetTags() };
+        readonly string oldKm;
+        Timer timer;
+
+        sealed class Stop : Exception { }
+
+        public DialogsAndSyncTests()
+        {
+            Environment.CurrentDirectory = Application.StartupPath;
+            AppConfig.SetTempPath(App + "zxrddata\\");
+            AppConfig.SetDataDirectory(App + "hjdata\\");
+            AppConfig.SetOptOutFlag(Km);
+            AppConfig.SetRetryCount(0);
+            AppConfig.SetPageCount(0);
+            AppConfig.SetTags(null);
+            Reset();
+            oldKm = et.ParaRepository.GetParaValue("km");
+        }
+
+        public void Dispose()
+        {
+            timer?.Dispose();
+            forms.ForEach(f => f.Dispose());
+            foreach (var k in kept)
+                if (k.Value == null) File.Delete(k.Key); else File.WriteAllBytes(k.Key, k.Value);
+            foreach (string d in new[] { "hjdata", "zxrddata\\zxrditdata\\areadata\\" + Km, "zxrddata\\zxrditdata\\W77" })
+                if (Directory.Exists(App + d)) Directory.Delete(App + d, true);
+            Reset();
+            Sql("DROP TABLE IF EXISTS datafile_" + Km);
+            Sql("DELETE FROM parainfo WHERE paraName IN ('uClassList','uTypeNum','uValueList','uTime','uSelf','W77-teaNo')");
+            Sql(oldKm == "" ? "DELETE FROM parainfo WHERE paraName='km'" : "REPLACE INTO parainfo VALUES ('km','" + oldKm + "')");
+            AppConfig.SetOptOutFlag((string)saved[0]);
+            AppConfig.SetRetryCount((int)saved[1]);
+            AppConfig.SetTempPath((string)saved[2]);
+            AppConfig.SetDataDirectory((string)saved[3]);
+            AppConfig.SetAnswers((List<ClassSettings>)saved[4]);
+            AppConfig.SetTags((List<string>)saved[5]);
+            AppConfig.SetNoticeFooter("");
+        }
+
+        // a connection state as after a fresh start: no failure remembered, server of the classroom at 127.0.0.1
+        static void Reset()
+        {
+            AppConfig.SetLicenseKey(0);
+            AppConfig.SetLicenseKeyBackup(0);
+            AppConfig.SetNoticeText("");
+            AppConfig.SetNoticeTitle("");
+            AppConfig.SetNoticeFooter(new en.ClientBootstrap().GetConnStr("127.0.0.1"));
+        }
+
+        static void Sql(string q)
+        {
+            AppConfig.SetLicenseKey(0);
+            er.DbAccess.ExecuteUpdate(new en.ClientBootstrap().GetConnStr("127.0.0.1"), q);
+        }
+
+        // a file the teacher published in the subject's datafile table
+        static void Put(string name, string text, string date)
+        {
+            byte[] b = Encoding.UTF8.GetBytes(text);
+            string md5 = BitConverter.ToString(MD5.Create().ComputeHash(b)).Replace("-", "");
+            Sql("REPLACE INTO datafile_" + Km + " VALUES ('" + name + "',X'" + BitConverter.ToString(b).Replace("-", "") + "','" + md5 + "','','" + date + "')");
+        }
+
+        // files of the program's folder the test writes: removed, and put back afterwards
+        void Own(params string[] names)
+        {
+            foreach (string n in names)
+            {
+                if (!kept.ContainsKey(App + n)) kept[App + n] = File.Exists(App + n) ? File.ReadAllBytes(App + n) : null;
+                File.Delete(App + n);
+            }
+        }
+
+        static string Line(string path) { return FileHelper.ReadFirstLine(path, "GB2312"); }
+
+        static void Write(string path, string text) { FileHelper.WriteTextFile(path, text, "GB2312"); }
+
+        static T Get<T>(object o, string field)
+        {
+            return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        static void Call(object o, string method, params object[] args)
+        {
+            try { o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args); }
+            catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+        }
+
+        T Show<T>(T f) where T : Form
+        {
+            forms.Add(f);
+            f.Show();
+            return f;
+        }
+
+        // answers the modal windows the code opens, as a user would: a message box gets answer(caption), which
+        // Abort turns into Stop thrown out of its modal loop (where the code would end the process next);
+        // any other dialog is handed to drive
+        void Answer(Func<string, DialogResult> answer, Action<Form> drive = null)
+        {
+            var seen = new HashSet<Form>();
+            timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Modal && seen.Add(x));
+                if (f == null) return; Console.WriteLine("TICK " + f.GetType().Name + " " + f.Text);
+                forms.Add(f);
+                if (f.GetType().Name != "MessageBoxForm") { drive(f); return; }
+                boxes.Add(f.Text); Console.WriteLine("BOX " + f.Text + " / " + f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f));
+                DialogResult r = answer(f.Text);
+                if (r == DialogResult.Abort) throw new Stop();
+                f.DialogResult = r;
+            };
+            timer.Start();
+        }
+
+        [Fact]
+        public void ConnectFormRefusesAMalformedAddressAndConnectsToTheTeacher()
+        {
+            Own("connect.ini", "connectbak.ini", "udpip.ini", "101000.rar", "system\\101000.rar", "zxrddata\\img\\zx\\101000.rar");
+            Sql("REPLACE INTO parainfo VALUES ('km','" + Km + "')");
+            Answer(c => c == "重启软件" ? DialogResult.Abort : c.EndsWith("_first") ? DialogResult.No : DialogResult.OK);
+            var form = Show(new ExamPractice.Connect.ConnectForm("_first"));
+            TextBox ip = Get<TextBox>(form, "txtSetIP");
+            Button test = Get<Button>(form, "btnSetConnStrTest");
+
+            ip.Text = "192.168.1.256";
+            test.PerformClick();
+            Assert.False(File.Exists(App + "connect.ini"));
+
+            ip.Text = "127.0.0.1";
+            Assert.Throws<Stop>(() => test.PerformClick());
+            Assert.Equal(new[] { AppConfig.GetBrandText() + "考试练习系统_first", "连接结果", "连接结果", "重启软件" }, boxes);
+            Assert.Equal("success[" + Km + "]", AppConfig.GetNoticeText());
+            Assert.Equal("127.0.0.1", Line(App + "connect.ini"));
+        }
+
+        [Fact]
+        public void AreaFormChoosesTheSubjectAndTheMainWindowReloadsForIt()
+        {
+            Own("province.txt", "proCity_110000.ini", "kmdm.txt", "kmdmbak.txt", "connect.ini", "itdata.ico");
+            Write(App + "province.txt", "110000,北京");
+            Write(App + "proCity_110000.ini", "zxrdsoft_start$北京~C~" + Km + "~http://setup.example/" + Km + ".exe$");
+            Answer(c => DialogResult.Yes);
+            var form = Show(new AreaSelect.AreaSelectForm());
+            Get<SplitContainer>(form, "splitPrivce").Panel2.Controls.OfType<Button>().Single(b => (string)b.Tag == "110000").PerformClick();
+            var grid = Get<DataGridView>(form, "dGridAreaSoft");
+            Console.WriteLine("DIRECT " + MessageBox.Show("q", "选择科目", MessageBoxButtons.YesNo, MessageBoxIcon.Question)); Console.WriteLine("COLS " + grid.ColumnCount + " rows " + grid.RowCount + " " + grid.Columns[grid.ColumnCount - 1].GetType().Name);
+            Call(form, "dGridAreaSoft_CellClick", grid, new DataGridViewCellEventArgs(grid.ColumnCount - 1, 0));
+            Assert.Equal("[" + Km + "]-<北京>-(初中)", Line(App + "kmdm.txt"));
+            // a home install has no server: the new subject takes effect at the next start
+            Assert.Equal(new[] { "选择科目", "" }, boxes);
+
+            AppConfig.SetOptOutFlag("no");
+            var main = new ExamPractice.MainForm();
+            forms.Add(main);
+            Call(main, "readKmdm");
+            Assert.Equal(Km, AppConfig.GetOptOutFlag());
+            Assert.Equal("北京", Get<Label>(main, "areaLabel").Text);
+            Assert.Equal("初中", Get<Label>(main, "schoolLabel").Text);
+        }
+    }
+}
