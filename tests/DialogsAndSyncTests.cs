@@ -25,12 +25,14 @@ namespace ZalneVik.Tests
         readonly object[] saved = { AppConfig.GetOptOutFlag(), AppConfig.GetRetryCount(), AppConfig.GetTempPath(), AppConfig.GetDataDirectory(), AppConfig.GetAnswers(), AppConfig.GetTags() };
         readonly string oldKm;
         Timer timer;
+        Form aborted;
 
         sealed class Stop : Exception { }
 
         public DialogsAndSyncTests()
         {
             Environment.CurrentDirectory = Application.StartupPath;
+            Application.DoEvents();
             AppConfig.SetTempPath(App + "zxrddata\\");
             AppConfig.SetDataDirectory(App + "hjdata\\");
             AppConfig.SetOptOutFlag(Km);
@@ -44,7 +46,9 @@ namespace ZalneVik.Tests
         public void Dispose()
         {
             timer?.Dispose();
+            if (aborted != null) { aborted.Close(); Application.DoEvents(); }
             forms.ForEach(f => f.Dispose());
+            Application.DoEvents();
             foreach (var k in kept)
                 if (k.Value == null) File.Delete(k.Key); else File.WriteAllBytes(k.Key, k.Value);
             foreach (string d in new[] { "hjdata", "zxrddata\\zxrditdata\\areadata\\" + Km, "zxrddata\\zxrditdata\\W77" })
@@ -128,12 +132,12 @@ namespace ZalneVik.Tests
             timer.Tick += (s, e) =>
             {
                 Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Modal && seen.Add(x));
-                if (f == null) return; Console.WriteLine("TICK " + f.GetType().Name + " " + f.Text);
+                if (f == null) return;
                 forms.Add(f);
                 if (f.GetType().Name != "MessageBoxForm") { drive(f); return; }
-                boxes.Add(f.Text); Console.WriteLine("BOX " + f.Text + " / " + f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f));
+                boxes.Add(f.Text);
                 DialogResult r = answer(f.Text);
-                if (r == DialogResult.Abort) throw new Stop();
+                if (r == DialogResult.Abort) { aborted = f; throw new Stop(); }
                 f.DialogResult = r;
             };
             timer.Start();
@@ -170,7 +174,6 @@ namespace ZalneVik.Tests
             var form = Show(new AreaSelect.AreaSelectForm());
             Get<SplitContainer>(form, "splitPrivce").Panel2.Controls.OfType<Button>().Single(b => (string)b.Tag == "110000").PerformClick();
             var grid = Get<DataGridView>(form, "dGridAreaSoft");
-            Console.WriteLine("DIRECT " + MessageBox.Show("q", "选择科目", MessageBoxButtons.YesNo, MessageBoxIcon.Question)); Console.WriteLine("COLS " + grid.ColumnCount + " rows " + grid.RowCount + " " + grid.Columns[grid.ColumnCount - 1].GetType().Name);
             Call(form, "dGridAreaSoft_CellClick", grid, new DataGridViewCellEventArgs(grid.ColumnCount - 1, 0));
             Assert.Equal("[" + Km + "]-<北京>-(初中)", Line(App + "kmdm.txt"));
             // a home install has no server: the new subject takes effect at the next start
@@ -183,6 +186,30 @@ namespace ZalneVik.Tests
             Assert.Equal(Km, AppConfig.GetOptOutFlag());
             Assert.Equal("北京", Get<Label>(main, "areaLabel").Text);
             Assert.Equal("初中", Get<Label>(main, "schoolLabel").Text);
+        }
+
+        [Fact]
+        public void ClassroomSyncFetchesAgainOnlyTheFileChangedOnTheServer()
+        {
+            Own("connect.ini", "connectbak.ini", "udpip.ini", "kmdm.txt", "kmdmbak.txt");
+            Sql("CREATE TABLE datafile_" + Km + " LIKE datafile_0");
+            Sql("REPLACE INTO parainfo VALUES ('km','" + Km + "')");
+            Put("289023", "km:" + Km, "2024-03-01 08:00:00");
+            Put("290035", "W77:C:\\Office\\WINWORD.EXE", "2024-03-01 08:00:00");
+            Write(App + "connect.ini", "127.0.0.1");
+            Assert.StartsWith("success", new AppBootstrap.AppInitializer().getKmdmInfo());
+            Assert.Equal(Km, AppConfig.GetOptOutFlag());
+
+            string dir = ExamFiles.ExamFilePaths.GetDataFolder(Km);
+            Assert.True(new FileSync.FileDownloader().downFileList(Km, 0) > 0);
+            Assert.Equal("km:" + Km, File.ReadAllText(dir + "289023.rar"));
+            DateTime old = new DateTime(2024, 3, 1);
+            File.SetLastWriteTime(dir + "290035.rar", old);
+
+            Put("289023", "km:" + Km + "\r\nsubject:Word", "2024-03-02 08:00:00");
+            new FileSync.FileDownloader().downFileList(Km, 0);
+            Assert.Equal("km:" + Km + "\r\nsubject:Word", File.ReadAllText(dir + "289023.rar"));
+            Assert.Equal(old, File.GetLastWriteTime(dir + "290035.rar"));
         }
     }
 }

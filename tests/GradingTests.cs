@@ -80,7 +80,9 @@ namespace ZalneVik.Tests
             Assert.Contains("√第3小题 表格行数-操作正确。", q.GetHeader());
             // an unregistered copy grades only the free papers (number a multiple of 100)
             AppConfig.SetPageIndex(7);
-            Assert.Equal(0f, Grade("W1", "w.docx", WordKey, 6).GetOpacity());
+            float unregistered = Grade("W1", "w.docx", WordKey, 6).GetOpacity();
+            AppConfig.SetPageIndex(0);
+            Assert.Equal(0f, unregistered);
             Assert.False(Directory.GetDirectories(Dir, "DOCX*").Length > 0, "the reader's work folder is left behind");
         }
 
@@ -217,6 +219,17 @@ namespace ZalneVik.Tests
             File.WriteAllBytes(Path.Combine(Dir, "p.psd"), f.ToArray());
             string key = "1,1,==,HEAD001,WITH,画布宽度,4◎1,1,N=,HEAD001,HDPI,分辨率,300◎2,1,==,LAYRA标题,LEFT,图层位置,1◎2,1,==,LAYRA标题,VISB,图层可见,True";
             ExamSettings q = Grade("S1", "p.psd", key, 4);
+            Assert.True(q.GetOpacity() == 4f, q.GetHeader());
+        }
+
+        // through the GallaroCtrlAcc stand-in (mdbtools); .ci/test puts the sample database in testdata/
+        [Fact]
+        public void AccessDatabaseScoresFullPoints()
+        {
+            File.Copy(Path.Combine(Application.StartupPath, "testdata", "fruit.mdb"), Path.Combine(Dir, "fruit.mdb"), true);
+            string key = "1,1,==,BASE,TCUT,表的数量,5◎2,1,==,TABLFruit,FKEY,主键,Fruit◎2,1,==,TABLFruit|Fruit,FLEN,字段长度,50"
+                + "◎3,1,==,TABLFruit|Fruit,DATAFiber|9,查询记录,Blackberry";
+            ExamSettings q = Grade("H1", "fruit.mdb", key, 4);
             Assert.True(q.GetOpacity() == 4f, q.GetHeader());
         }
 

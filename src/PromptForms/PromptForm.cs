@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using App.Exam.Config;
 using AppCore;
 using dn;
-using RtfExport;
 using Study.Catalog;
 
 namespace PromptForms
@@ -33,11 +32,7 @@ namespace PromptForms
             box.Dock = DockStyle.Fill;
             box.ReadOnly = true;
             box.BackColor = Color.White;
-            string rtf = RtfFormatter.ConvertToRtf(text);
-            if (rtf != "")
-            {
-                box.Rtf = rtf;
-            }
+            box.Text = text.Replace("◎", "\r\n");
             Controls.Add(box);
             Name = "FrmPrompt";
             Text = (q.GetRetryCount() + 1) + "." + (kind == -1 ? "答案解析" : "文字解析");

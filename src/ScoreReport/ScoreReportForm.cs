@@ -10,7 +10,6 @@ using AppCore;
 using ExamPractice;
 using ExamSubmission;
 using Grading;
-using RtfExport;
 
 namespace ScoreReport
 {
@@ -39,7 +38,7 @@ namespace ScoreReport
                 AppConfig.GetQuestions()[i] = q;
                 total += q.GetOpacity();
                 full += q.GetScale();
-                report.Append("◎" + (q.GetOpacity() >= q.GetScale() ? "√" : "×") + (q.GetRetryCount() + 1) + "." + q.GetTitle() + "  得分：" + q.GetOpacity().ToString("0.##") + "/" + q.GetScale() + "◎" + q.GetHeader() + "◎");
+                report.Append("◎" + (q.GetOpacity() >= q.GetScale() ? "√" : "×") + (q.GetRetryCount() + 1) + "." + q.GetTitle() + "  得分：" + q.GetOpacity().ToString("0.##") + "/" + q.GetScale() + "◎" + q.GetHeader());
             }
             AppConfig.SetPageSize(0);
             AppConfig.GetExamInfo().eLastScore = total;
@@ -66,7 +65,7 @@ namespace ScoreReport
             rtbReport.Dock = DockStyle.Fill;
             rtbReport.ReadOnly = true;
             rtbReport.BackColor = Color.White;
-            rtbReport.Rtf = RtfFormatter.ConvertToRtf(AppConfig.GetLogPath());
+            rtbReport.Text = AppConfig.GetLogPath().Replace("◎", "\r\n");
             Panel panButtons = new Panel();
             panButtons.Dock = DockStyle.Bottom;
             panButtons.Height = 44;

@@ -26,7 +26,7 @@ namespace GallaroCtrlAcc
 
         static int Main(string[] args)
         {
-            db = args[0];
+            db = args[0].Replace('\\', '/'); // the grader passes Windows-style paths
             XmlDocument doc = new XmlDocument();
             XmlElement root = Add(doc, "sydalin");
             List<string> tables = new List<string>();

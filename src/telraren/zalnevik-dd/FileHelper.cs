@@ -757,7 +757,7 @@ namespace FileIO
             float dpi = 0;
             try
             {
-                System.Drawing.Image image = System.Drawing.Image.FromFile(file1);
+                System.Drawing.Image image = System.Drawing.Image.FromFile(file1.Replace('\\', Path.DirectorySeparatorChar));
                 dpi = image.HorizontalResolution;
                 image.Dispose();
             }

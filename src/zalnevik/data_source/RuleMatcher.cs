@@ -783,7 +783,7 @@ namespace Rules
         {
             string bracketPart = StringHelper.faz(text, "[", "]");
             string res;
-            if (bracketPart != text)
+            if (bracketPart != text && bracketPart != "")
             {
                 res = text.Replace(bracketPart, "");
             }
