@@ -23,10 +23,8 @@ start)
   mkdir -p "$dir"; rm -rf "$dir/data"
   mariadb-install-db --no-defaults --user=root --datadir="$dir/data" --skip-test-db >"$dir/install.log" 2>&1 \
     || { cat "$dir/install.log"; exit 1; }
-  mariadbd --no-defaults --user=root --datadir="$dir/data" --socket="$sock" --pid-file="$dir/mariadbd.pid" \
-    --port="$port" --bind-address=127.0.0.1 --skip-name-resolve --lower_case_table_names=1 \
-    --character-set-server=utf8mb4 --collation-server=utf8mb4_general_ci --log-error="$dir/error.log" \
-    </dev/null >/dev/null 2>&1 &
+  # the teacher console's own launcher: runs the server as process "zxsqld", the name the console looks for
+  ZXRD_DB_DIR="$dir" ZXRD_DB_PORT="$port" sh "$root/data/startsql.bat"
   for _ in $(seq 60); do cli -e 'SELECT 1' >/dev/null 2>&1 && break; sleep 1; done
   cli -e 'SELECT 1' >/dev/null || { cat "$dir/error.log"; exit 1; }
   cli -e "CREATE USER 'root'@'127.0.0.1' IDENTIFIED BY 'DB_PASSWORD';

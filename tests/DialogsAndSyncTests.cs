@@ -22,7 +22,7 @@ namespace ZalneVik.Tests
         readonly Dictionary<string, byte[]> kept = new Dictionary<string, byte[]>();
         readonly List<string> boxes = new List<string>();
         readonly List<Form> forms = new List<Form>();
-        readonly object[] saved = { AppConfig.GetOptOutFlag(), AppConfig.GetRetryCount(), AppConfig.GetTempPath(), AppConfig.GetDataDirectory(), AppConfig.GetAnswers(), AppConfig.GetTags() };
+        readonly object[] saved = { AppConfig.GetOptOutFlag(), AppConfig.GetRetryCount(), AppConfig.GetTempPath(), AppConfig.GetDataDirectory(), AppConfig.GetAnswers(), AppConfig.GetTags(), FileHelper.GetAccessState() };
         readonly string oldKm;
         Timer timer;
         Form aborted;
@@ -63,6 +63,7 @@ namespace ZalneVik.Tests
             AppConfig.SetDataDirectory((string)saved[3]);
             AppConfig.SetAnswers((List<ClassSettings>)saved[4]);
             AppConfig.SetTags((List<string>)saved[5]);
+            FileHelper.SetAccessState((int)saved[6]);
             AppConfig.SetNoticeFooter("");
         }
 
@@ -98,6 +99,25 @@ namespace ZalneVik.Tests
                 if (!kept.ContainsKey(App + n)) kept[App + n] = File.Exists(App + n) ? File.ReadAllBytes(App + n) : null;
                 File.Delete(App + n);
             }
+        }
+
+        // the subject's defaults and a Word class W77 of three questions, loaded as the main window loads them at start
+        static void Bank()
+        {
+            Write(ExamFiles.ExamFilePaths.GetDataFolder(Km) + "289023.rar", "km:" + Km + "\r\ndClassList:W77\r\ndTypeNum:2\r\ndValueList:5\r\ndTime:60");
+            var w = new ClassSettings { qClass = "W77", qCName = "Word操作" };
+            w.SetEncodingName("0377");
+            w.SetIndexes(new List<int> { 1, 2, 3 });
+            w.SetChoices(new List<int> { 1, 2, 3 });
+            AppConfig.SetAnswers(new List<ClassSettings> { w });
+            string dir = ExamFiles.ExamFilePaths.GetDataFolder("W77"), list = "";
+            for (int i = 1; i <= 3; i++)
+            {
+                string code = "03770" + i + "01";
+                Write(dir + code + ".rar", "******----qTitle----******\r\n把第" + i + "段设为黑体\r\n******----qStAnswer----******\r\n1,10,#=,FILE,EXIT,exam.docx,1");
+                list += "<File><fCode>" + code + "</fCode><fMd5>" + FileHelper.ComputeFileMd5(dir + code + ".rar") + "</fMd5><fBk></fBk><fDate>20240301080000</fDate></File>";
+            }
+            Write(dir + "101000.rar", "<?xml version='1.0' encoding='gb2312'?>\r\n<Files>" + list + "</Files>");
         }
 
         static string Line(string path) { return FileHelper.ReadFirstLine(path, "GB2312"); }
@@ -210,6 +230,92 @@ namespace ZalneVik.Tests
             new FileSync.FileDownloader().downFileList(Km, 0);
             Assert.Equal("km:" + Km + "\r\nsubject:Word", File.ReadAllText(dir + "289023.rar"));
             Assert.Equal(old, File.GetLastWriteTime(dir + "290035.rar"));
+        }
+
+        [Fact]
+        public void ModuleSettingSavedByTheTeacherIsReadBackOnTheStudentPc()
+        {
+            Bank();
+            AppConfig.SetRetryCount(2);
+            Answer(c => DialogResult.OK);
+            var form = Show(new ExamModuleSettings.ModuleSettingsForm(1));
+            Assert.Equal("60", Get<TextBox>(form, "txtSelfTime").Text);
+            Get<Button>(form, "btnSelfSet").PerformClick();
+            Get<NumericUpDown[]>(form, "numQuestionCounts")[0].Value = 3;
+            Get<TextBox>(form, "txtSelfTime").Text = "90";
+            Get<CheckBox>(form, "checkSelfKaoChang").Checked = true;
+            Get<CheckBox>(form, "checkUserSub").Checked = true;
+            Get<Button>(form, "btnSetfSave").PerformClick();
+            Assert.Equal(new[] { "自定义设置" }, boxes);
+
+            // a student PC of the classroom, without a local copy, gets them from the teacher's server
+            File.Delete(ExamFiles.ExamFilePaths.GetSysArchivePath());
+            AppConfig.SetRetryCount(1);
+            var back = Show(new ExamModuleSettings.ModuleSettingsForm(0));
+            Assert.Equal("90", Get<TextBox>(back, "txtSelfTime").Text);
+            Assert.Equal(3, Get<NumericUpDown[]>(back, "numQuestionCounts")[0].Value);
+            Assert.True(Get<CheckBox>(back, "checkSelfKaoChang").Checked);
+        }
+
+        [Fact]
+        public void ClassRangeDialogReturnsTheQuestionsChosen()
+        {
+            Bank();
+            Own("range_W77.txt");
+            var form = Show(new ExamModuleSettings.ModuleSettingsForm(0));
+            Label range = Get<Label[]>(form, "lblRanges")[0];
+            Assert.Equal("1-3", range.Text);
+            Answer(c => DialogResult.OK, dlg =>
+            {
+                var grid = Get<DataGridView>(dlg, "dGridQuesClassData");
+                foreach (int row in new[] { 0, 2 }) Call(dlg, "DGridQuesClassData_CellClick", grid, new DataGridViewCellEventArgs(1, row));
+                Get<Button>(dlg, "btnOk").PerformClick();
+                dlg.Close();
+            });
+            Get<Button>(form, "btnSelfSet").PerformClick();
+            Call(form, "btnRange_MouseDown", Get<Button[]>(form, "btnRanges")[0], new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            Assert.Equal("1,3", range.Text);
+            Assert.Equal("W77-teaNo:1,3", Line(App + "range_W77.txt"));
+            Assert.Empty(boxes);
+        }
+
+        [Fact]
+        public void ScoresBackupIsFoundAndRestoredByTheRecoveryDialog()
+        {
+            string scores = AppConfig.GetDataDirectory() + "uksdata\\" + Km + "_1.rar";
+            Write(scores, "20240301,80,80,1");
+            new DataBackup.BackupService().BackupData();
+            string made = Directory.GetDirectories(AppConfig.GetDataDirectory() + "ksdata").Single();
+            File.Delete(scores);
+
+            Answer(c => DialogResult.Yes);
+            var form = Show(new DataRecovery.RecoveryForm());
+            ListBox list = Get<ListBox>(form, "backupList");
+            Assert.Equal(Path.GetFileName(made), list.Items.Cast<string>().Single());
+            list.SelectedIndex = 0;
+            Call(form, "RestoreSelected", null, null);
+            Assert.Equal(new[] { "恢复数据", "恢复数据" }, boxes);
+            Assert.Equal("20240301,80,80,1", Line(scores));
+        }
+
+        [Fact]
+        public void QuestionBankUpdateGoesOnlineOnlyForAMissingBankAndFailsCleanlyWithoutTheVendorHost()
+        {
+            Bank();
+            Own("zipdata.ico");
+            Answer(c => DialogResult.OK);
+            string bank = ExamFiles.ExamFilePaths.BuildArchivePath("W77035", "W77");
+            Write(bank, "W77");
+            var done = new QuestionBankUpdater.DownloadForm();
+            forms.Add(done);
+            Call(done, "OnRetryClick", null, null);
+            Assert.Empty(boxes);
+
+            File.Delete(bank);
+            var update = new QuestionBankUpdater.DownloadForm();
+            forms.Add(update);
+            Call(update, "OnRetryClick", null, null);
+            Assert.Equal(new[] { "" }, boxes);
         }
     }
 }

@@ -28,7 +28,18 @@ namespace al
         public string fvo { get => StandardAnswer; set => StandardAnswer = value; }
         public bool fvn { get => ShowAnswer; set => ShowAnswer = value; }
 
-        private Image face;
+        private Image[] faces;
+
+        /// <summary>选项图上下两半：未选、已选</summary>
+        private static Image Half(Image img, int part)
+        {
+            if (img == null || img.Height < 2)
+            {
+                return null;
+            }
+            Bitmap b = new Bitmap(img);
+            return b.Clone(new Rectangle(0, part * (img.Height / 2), img.Width, img.Height / 2), b.PixelFormat);
+        }
 
         public string SelectedAnswer { get => OperationResult; set => OperationResult = value; }
 
@@ -45,7 +56,7 @@ namespace al
         public void BuildOptions(Image img)
         {
             Controls.Clear();
-            face = img;
+            faces = new Image[] { Half(img, 0), Half(img, 1) };
             int h = 0;
             string answer = (StandardAnswer ?? "").ToUpper();
             Size min = img == null ? Size.Empty : new Size(img.Width, img.Height / 2);
@@ -57,7 +68,6 @@ namespace al
                 b.Text = letter;
                 b.Tag = letter;
                 b.FlatStyle = FlatStyle.Flat;
-                b.BackgroundImage = img;
                 b.BackgroundImageLayout = ImageLayout.Stretch;
                 b.Font = new Font("微软雅黑", OptionFontSize);
                 b.ForeColor = OptionForeColor;
@@ -104,8 +114,8 @@ namespace al
             {
                 bool on = result.IndexOf((string)b.Tag) >= 0;
                 ((Button)b).FlatAppearance.BorderSize = on ? 3 : 1;
-                b.BackColor = on ? SystemColors.Highlight : SystemColors.Control;
-                ((Button)b).BackgroundImage = on ? null : face;
+                b.BackColor = on && faces[1] == null ? SystemColors.Highlight : SystemColors.Control;
+                b.BackgroundImage = faces[on ? 1 : 0];
             }
         }
     }
