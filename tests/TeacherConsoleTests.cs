@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using AppCore;
@@ -10,23 +11,34 @@ using Xunit;
 
 namespace ZalneVik.Tests
 {
-    // the teacher console (issue 11) as Program.Main starts it from a "_teacher" folder, against the MariaDB
+    // the teacher console (issue 11) as Program.Main starts it from a "_teacher" folder, against the MariaDB;
+    // this copy is unregistered
     [Trait("side", "teacher")]
     public class TeacherConsoleTests : IDisposable
     {
         static readonly string Dir = Application.StartupPath + "\\";
+        static readonly Encoding Gb = Encoding.GetEncoding("GB2312");
+        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
         readonly List<string> boxes = new List<string>();
+        readonly string tmp = Path.Combine(Path.GetTempPath(), "zxteach" + DateTime.Now.Ticks);
         App.Exam.MainForm f;
 
         public TeacherConsoleTests()
         {
             Environment.CurrentDirectory = Application.StartupPath;
+            Directory.CreateDirectory(tmp);
+            FileIO.FileHelper.SetAccessState(0);   // offline: no web calls at exit
+            f = new App.Exam.MainForm();
+            Answer(() => { f.Show(); Pump(() => Get<bool>("dataLoaded"), 40000); });
+            Assert.True(Get<bool>("dataLoaded"), string.Join("\n", boxes));
+            Sql("DELETE FROM kaoshi; DELETE FROM historykaoshi; DELETE FROM sysuser; DELETE FROM examination; DELETE FROM syspc");
         }
 
         public void Dispose()
         {
             foreach (Form o in Application.OpenForms.Cast<Form>().ToArray()) o.Dispose();
             Application.DoEvents();
+            Directory.Delete(tmp, true);
         }
 
         static void Pump(Func<bool> done, int ms)
@@ -34,11 +46,25 @@ namespace ZalneVik.Tests
             for (DateTime end = DateTime.Now.AddMilliseconds(ms); !done() && DateTime.Now < end; Thread.Sleep(20)) Application.DoEvents();
         }
 
-        T Get<T>(string name) { return (T)typeof(App.Exam.MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f); }
+        static object Sql(string sql)
+        {
+            using (var c = new MySql.Data.MySqlClient.MySqlConnection(AppConfig.GetNoticeFooter()))
+            {
+                c.Open();
+                return new MySql.Data.MySqlClient.MySqlCommand(sql, c).ExecuteScalar();
+            }
+        }
+
+        static int Count(string table) { return Convert.ToInt32(Sql("SELECT COUNT(*) FROM " + table)); }
+
+        T Get<T>(string field) { return (T)typeof(App.Exam.MainForm).GetField(field, Any).GetValue(f); }
+
+        T C<T>(string name) where T : Control { return (T)f.Controls.Find(name, true)[0]; }
 
         // runs act; each modal window the code opens meanwhile is answered as a user would: a message box gets
-        // answer(its caption) after its text is kept in boxes, a file dialog gets the file name file
-        void Answer(Action act, Func<string, DialogResult> answer = null, string file = null)
+        // answer(its caption) and its caption and text go to boxes; a file dialog gets the file name file; other
+        // dialogs are handed to drive
+        void Answer(Action act, Func<string, DialogResult> answer = null, string file = null, Action<Form> drive = null)
         {
             var seen = new HashSet<Form>();
             using (var t = new System.Windows.Forms.Timer { Interval = 100 })
@@ -47,36 +73,194 @@ namespace ZalneVik.Tests
                 {
                     Form m = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Modal && seen.Add(x));
                     if (m == null) return;
-                    FieldInfo text = m.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    FieldInfo text = m.GetType().GetField("msgbox_text", Any);
+                    var d = m.GetType().GetField("owner", Any)?.GetValue(m) as FileDialog;
                     if (text != null)
                     {
-                        boxes.Add(m.Text + ": " + text.GetValue(m));
+                        boxes.Add(m.Text + ":" + text.GetValue(m));
                         m.DialogResult = answer == null ? DialogResult.OK : answer(m.Text);
-                        return;
                     }
-                    var d = m.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(m) as FileDialog;
-                    if (d == null) { m.Close(); return; }
-                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(d)).Text = file;
-                    typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(d, new object[] { null, EventArgs.Empty });
+                    else if (d != null)
+                    {
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(d)).Text = file;
+                        typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Any).Invoke(d, new object[] { null, EventArgs.Empty });
+                    }
+                    else drive(m);
                 };
                 t.Start();
                 act();
             }
         }
 
-        void Start()
+        void Click(string button, Func<string, DialogResult> answer = null, string file = null, Action<Form> drive = null)
         {
-            f = new App.Exam.MainForm();
-            Answer(() => { f.Show(); Pump(() => Get<bool>("dataLoaded"), 40000); });
+            Answer(() => C<Button>(button).PerformClick(), answer, file, drive);
+        }
+
+        // selects a tab; the unregistered copy asks to register on the way ("否" = go on trying it)
+        void Tab(string page)
+        {
+            Answer(() => { C<TabControl>("tabMain").SelectedTab = C<TabPage>(page); Application.DoEvents(); }, c => DialogResult.No);
+        }
+
+        static void CellClick(DataGridView g, string column, int row)
+        {
+            g.ClearSelection();
+            g.Rows[row].Selected = true;
+            typeof(DataGridView).GetMethod("OnCellClick", Any).Invoke(g, new object[] { new DataGridViewCellEventArgs(g.Columns[column].Index, row) });
+        }
+
+        static List<string> Column(DataGridView g, string column)
+        {
+            return g.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => Convert.ToString(r.Cells[column].Value)).ToList();
+        }
+
+        // a student's finished exam, saved the way the student client's SubmitExam does
+        static void StudentSubmits(string no, string name, string cls, string memo)
+        {
+            ExamData.ExamRecordExporter.GetRecordPosition(new App.Exam.Sessions.ExamSession
+            {
+                userNo = no, userName = name, userClass = cls, userMemo = "0", pcName = "PC" + no, pcIP = "192.168.1." + no.Substring(5),
+                starttime = "2024-05-06 08:00:00", state = "已交卷", ques = "期中考试", score = "80", memo = memo, scorelist = "A01 4,C01 1||2,2,1,"
+            });
+        }
+
+        string Text(string name, string content)
+        {
+            string p = Path.Combine(tmp, name);
+            File.WriteAllText(p, content, Gb);
+            return p;
+        }
+
+        [Fact]
+        public void ExamStatusListsAStudentsSavedExamAndExportsItToCsvAndXlsx()
+        {
+            StudentSubmits("2024001", "张三", "七年级1班", "m1");
+            Tab("tabPageExamState");
+            Click("btnKaoRefresh");
+            DataGridView g = C<DataGridView>("dGridKaoshiList");
+            Assert.Equal(new[] { "张三" }, Column(g, "userName"));
+            Assert.Equal("80", g.Rows[0].Cells["score"].FormattedValue);
+            Assert.Equal("共1条记录", C<Label>("lblKaoshiState").Text);
+
+            string csv = Path.Combine(tmp, "成绩.csv"), xlsx = Path.Combine(tmp, "成绩.xlsx");
+            Click("btnKaoToExcel", file: csv);
+            Click("btnKaoToExcel", file: xlsx);
+            Assert.Equal("导出考试信息:已导考试信息至：" + csv + "！", boxes[0]);
+            string[] lines = File.ReadAllLines(csv, Gb);
+            Assert.StartsWith("考题名,班级,考号,姓名,总成绩,", lines[0]);
+            Assert.StartsWith("期中考试,七年级1班,2024001,张三,080,", lines[1]);
+            Assert.EndsWith(",已交卷,2,2,1,", lines[1]);
+            List<string> rows = new ce.DataGateway().ekh(xlsx, true, "1");
+            Assert.Equal(lines[1].TrimEnd(','), rows[1].TrimEnd(','));
+        }
+
+        [Fact]
+        public void ExamStatusDeletesSelectedArchivesToHistoryAndDeletesAll()
+        {
+            StudentSubmits("2024001", "张三", "七年级1班", "m1");
+            StudentSubmits("2024002", "李四", "七年级1班", "m2");
+            StudentSubmits("2024003", "王五", "七年级2班", "m3");
+            Tab("tabPageExamState");
+            Click("btnKaoRefresh");
+            DataGridView g = C<DataGridView>("dGridKaoshiList");
+            CellClick(g, "userName", Column(g, "userName").IndexOf("李四"));
+            Click("btnKaoDelSelect", c => DialogResult.Yes);
+            Assert.Equal("删除考试信息:已删除1条考试信息！", boxes.Last());
+            Assert.Equal(new[] { "王五", "张三" }, Column(g, "userName"));
+
+            Click("btnKaoToHist", c => DialogResult.Yes);
+            Assert.Equal("保存到历史记录:已转移2条考试信息！", boxes.Last());
+            Assert.Equal(0, Count("kaoshi"));
+            Assert.Equal(2, Count("historykaoshi"));
+            Click("btnKaoViewHist");
+            Assert.Equal(2, Column(g, "userName").Count);
+            Assert.False(C<Button>("btnKaoDelAll").Enabled);
+            Click("btnKaoViewHist");
+
+            StudentSubmits("2024004", "赵六", "七年级2班", "m4");
+            Click("btnKaoDelAll", c => DialogResult.Yes);
+            Assert.Equal("删除考试信息:已删除1条考试信息！", boxes.Last());
+            Assert.Equal(0, Count("kaoshi"));
+        }
+
+        [Fact]
+        public void StudentTabImportsClassListsFiltersByClassAndDeletes()
+        {
+            string csv = Text("名单.csv", "考号,姓名,班级,性别,备注\r\n2024001,张三,七年级1班,男,\r\n2024002,李四,七年级1班,女,班长\r\n2024003,王五,七年级2班,男,\r\n");
+            string xlsx = Path.Combine(tmp, "名单.xlsx");
+            new ce.DataGateway().ekg(new List<string> { "考号,姓名,班级,性别,备注", "2024004,赵六,七年级2班,女,-", "2024005,钱七,七年级3班,男,-" }, xlsx);
+            Sql("INSERT INTO sysuser(userNo,userName,userClass) VALUES('1999001','旧生','九年级1班')");
+            Tab("tabPageStuInfo");
+            Click("btnUserImport", c => DialogResult.No, csv);   // "否" = overwrite the old list
+            Click("btnUserImport", c => DialogResult.Yes, xlsx); // "是" = append
+            Assert.Equal(new[] { "导入学生信息:已导入3条学生信息！", "导入学生信息:已导入2条学生信息！" }, boxes.Where(b => b.StartsWith("导入学生")));
+            DataGridView g = C<DataGridView>("dGridUserList");
+            Assert.Equal(new[] { "2024001", "2024002", "2024003", "2024004", "2024005" }, Column(g, "userNo").OrderBy(x => x));
+            Assert.Equal("班长", Sql("SELECT userMemo FROM sysuser WHERE userNo='2024002'"));
+
+            ComboBox classes = C<ComboBox>("comboBox1");
+            classes.SelectedItem = "七年级2班";
+            Assert.Equal("2", C<Label>("lblUserCount").Text);
+            Assert.Equal(new[] { "王五", "赵六" }, g.Rows.Cast<DataGridViewRow>().Where(r => r.Visible).Select(r => (string)r.Cells["userName"].Value).OrderBy(x => x));
+            classes.SelectedItem = "全部班级";
+            Assert.Equal("5", C<Label>("lblUserCount").Text);
+
+            CellClick(g, "userNo", Column(g, "userNo").IndexOf("2024002"));
+            Click("btnUserDelSelect", c => DialogResult.Yes);
+            Assert.Equal("删除学生信息:已删除1条学生信息！", boxes.Last());
+            Assert.Equal(0, Count("sysuser WHERE userNo='2024002'"));
+            Click("btnUserDelAll", c => DialogResult.Yes);
+            Assert.Equal("删除学生信息:已删除4条学生信息！", boxes.Last());
+            Assert.Equal(0, g.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+        }
+
+        // "再登录一次": the candidate's earlier exams no longer count when the student client checks for a repeat login
+        [Fact]
+        public void LogInOnceMoreLetsOnlyThatCandidateRepeat()
+        {
+            StudentSubmits("2024001", "张三", "七年级1班", "m1");
+            StudentSubmits("2024002", "李四", "七年级1班", "m2");
+            Tab("tabPageStuInfo");
+            C<TextBox>("txtRepeatKsNo").Text = "2024001";
+            Click("btnRepeat");
+            C<TextBox>("txtRepeatKsNo").Text = "2029999";
+            Click("btnRepeat");
+            Assert.Equal(new[] { ":考号：2024001可以再登录一次！", ":考号：2029999未找到或未成功设置重复登录！" }, boxes);
+            Assert.Equal(0, ExamData.ExamRecordExporter.CountRecordsByUser("2024001"));
+            Assert.Equal(1, ExamData.ExamRecordExporter.CountRecordsByUser("2024002"));
+        }
+
+        // student PCs register with the server as the student client does; unregistered, the console lists and
+        // deletes them but never authorises them (no pcCode)
+        [Fact]
+        public void MachineTabListsRefreshesAndDeletesStudentPcsButAuthorisesNone()
+        {
+            foreach (string n in new[] { "21", "22", "23" })
+                App.Pc.PcRegistration.SavePcRecord(new bw.PcRecord { pcId = "temp", pcName = "PC" + n, pcNo = "NO" + n, pcIP = "192.168.1." + n, pcMac = "MAC" + n, pcTest = "3.0" });
+            Tab("tabPagePCInfo");
+            Click("btnPCReFresh");
+            DataGridView g = C<DataGridView>("dGridPCList");
+            Assert.Equal(new[] { "PC21", "PC22", "PC23" }, Column(g, "pcName"));
+            Pump(() => !Get<System.Windows.Forms.Timer>("checkTimer").Enabled, 5000);
+            Assert.False(Get<System.Windows.Forms.Timer>("checkTimer").Enabled);
+            Assert.Equal(0, Count("syspc WHERE IFNULL(pcCode,'')<>''"));
+
+            CellClick(g, "pcName", 1);
+            Click("btnPCDelSelect", c => DialogResult.Yes);
+            Assert.Equal("删除考试机信息:已删除1条考试机信息！", boxes.Last());
+            Assert.Equal(new[] { "PC21", "PC23" }, Column(g, "pcName"));
+            Click("btnPCDelAll", c => DialogResult.Yes);
+            Assert.Equal("删除学生机信息:已删除2条学生机信息！", boxes.Last());
+            Assert.Equal(0, Count("syspc"));
         }
 
         [Fact]
         public void Explore()
         {
-            Start();
             File.WriteAllText("/tmp/hN/explore.txt", string.Join("\n", boxes) + "\nloaded=" + Get<bool>("dataLoaded") + " ticks=" + Get<int>("timerTicks")
-                + "\nnotice=" + AppConfig.GetNoticeText() + "\nfooter=" + AppConfig.GetNoticeFooter() + "\nflag=" + AppConfig.GetOptOutFlag()
-                + "\n" + File.ReadAllText(Dir + "loadlog.txt"));
+                + "\nnotice=" + AppConfig.GetNoticeText() + "\nflag=" + AppConfig.GetOptOutFlag() + " reg=" + AppConfig.GetOrders().pcIsReg
+                + "\nuClassList=" + App.Settings2.SettingsService.ReadSetting("uClassList") + " dClassList=" + App.Settings2.SettingsService.ReadSetting("dClassList"));
         }
     }
 }
