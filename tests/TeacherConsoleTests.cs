@@ -16,7 +16,6 @@ namespace ZalneVik.Tests
     [Trait("side", "teacher")]
     public class TeacherConsoleTests : IDisposable
     {
-        static readonly string Dir = Application.StartupPath + "\\";
         static readonly Encoding Gb = Encoding.GetEncoding("GB2312");
         const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
         readonly List<string> boxes = new List<string>();
@@ -28,10 +27,12 @@ namespace ZalneVik.Tests
             Environment.CurrentDirectory = Application.StartupPath;
             Directory.CreateDirectory(tmp);
             FileIO.FileHelper.SetAccessState(0);   // offline: no web calls at exit
+            AppConfig.SetNoticeFooter(new en.ClientBootstrap().GetConnStr("127.0.0.1"));
+            Sql("DELETE FROM kaoshi; DELETE FROM historykaoshi; DELETE FROM sysuser; DELETE FROM examination; DELETE FROM syspc");
+            AppConfig.SetNoticeText("");           // as a fresh program: not yet connected
             f = new App.Exam.MainForm();
             Answer(() => { f.Show(); Pump(() => Get<bool>("dataLoaded"), 40000); });
             Assert.True(Get<bool>("dataLoaded"), string.Join("\n", boxes));
-            Sql("DELETE FROM kaoshi; DELETE FROM historykaoshi; DELETE FROM sysuser; DELETE FROM examination; DELETE FROM syspc");
         }
 
         public void Dispose()
@@ -54,6 +55,8 @@ namespace ZalneVik.Tests
                 return new MySql.Data.MySqlClient.MySqlCommand(sql, c).ExecuteScalar();
             }
         }
+
+        static string Para(string name) { return (string)Sql("SELECT paraValue FROM parainfo WHERE paraName='" + name + "'"); }
 
         static int Count(string table) { return Convert.ToInt32(Sql("SELECT COUNT(*) FROM " + table)); }
 
@@ -85,7 +88,8 @@ namespace ZalneVik.Tests
                         ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(d)).Text = file;
                         typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Any).Invoke(d, new object[] { null, EventArgs.Empty });
                     }
-                    else drive(m);
+                    else if (drive != null) drive(m);
+                    else m.Close();
                 };
                 t.Start();
                 act();
@@ -101,6 +105,8 @@ namespace ZalneVik.Tests
         void Tab(string page)
         {
             Answer(() => { C<TabControl>("tabMain").SelectedTab = C<TabPage>(page); Application.DoEvents(); }, c => DialogResult.No);
+            Assert.StartsWith("激活注册（或验证）提示:软件尚未注册或验证", boxes.Single());
+            boxes.Clear();
         }
 
         static void CellClick(DataGridView g, string column, int row)
@@ -121,7 +127,7 @@ namespace ZalneVik.Tests
             ExamData.ExamRecordExporter.GetRecordPosition(new App.Exam.Sessions.ExamSession
             {
                 userNo = no, userName = name, userClass = cls, userMemo = "0", pcName = "PC" + no, pcIP = "192.168.1." + no.Substring(5),
-                starttime = "2024-05-06 08:00:00", state = "已交卷", ques = "期中考试", score = "80", memo = memo, scorelist = "A01 4,C01 1||2,2,1,"
+                starttime = "2024-05-06 08:00:00", state = "已交卷", ques = "期中考试", score = "80", memo = memo, scorelist = "A01 4,W01 10||2,2,10,"
             });
         }
 
@@ -148,9 +154,10 @@ namespace ZalneVik.Tests
             Click("btnKaoToExcel", file: xlsx);
             Assert.Equal("导出考试信息:已导考试信息至：" + csv + "！", boxes[0]);
             string[] lines = File.ReadAllLines(csv, Gb);
-            Assert.StartsWith("考题名,班级,考号,姓名,总成绩,", lines[0]);
-            Assert.StartsWith("期中考试,七年级1班,2024001,张三,080,", lines[1]);
-            Assert.EndsWith(",已交卷,2,2,1,", lines[1]);
+            // a column per question type of the subject (A01, W01), then the per-question scores
+            Assert.StartsWith("考题名,班级,考号,姓名,总成绩,单项选择题,Word操作题,改错后成绩,电脑名,IP,", lines[0]);
+            Assert.StartsWith("期中考试,七年级1班,2024001,张三,080,4,10,000,PC2024001,192.168.1.01,", lines[1]);
+            Assert.EndsWith(",已交卷,2,2,10,", lines[1]);
             List<string> rows = new ce.DataGateway().ekh(xlsx, true, "1");
             Assert.Equal(lines[1].TrimEnd(','), rows[1].TrimEnd(','));
         }
@@ -202,7 +209,7 @@ namespace ZalneVik.Tests
             ComboBox classes = C<ComboBox>("comboBox1");
             classes.SelectedItem = "七年级2班";
             Assert.Equal("2", C<Label>("lblUserCount").Text);
-            Assert.Equal(new[] { "王五", "赵六" }, g.Rows.Cast<DataGridViewRow>().Where(r => r.Visible).Select(r => (string)r.Cells["userName"].Value).OrderBy(x => x));
+            Assert.Equal(new[] { "2024003", "2024004" }, g.Rows.Cast<DataGridViewRow>().Where(r => r.Visible).Select(r => (string)r.Cells["userNo"].Value).OrderBy(x => x));
             classes.SelectedItem = "全部班级";
             Assert.Equal("5", C<Label>("lblUserCount").Text);
 
@@ -215,13 +222,18 @@ namespace ZalneVik.Tests
             Assert.Equal(0, g.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
         }
 
-        // "再登录一次": the candidate's earlier exams no longer count when the student client checks for a repeat login
+        // with exam numbers checked and repeat logins off, "再登录一次" lets one candidate in again: the student
+        // client's repeat check no longer counts that candidate's earlier exams
         [Fact]
         public void LogInOnceMoreLetsOnlyThatCandidateRepeat()
         {
             StudentSubmits("2024001", "张三", "七年级1班", "m1");
             StudentSubmits("2024002", "李四", "七年级1班", "m2");
             Tab("tabPageStuInfo");
+            C<CheckBox>("checkQiangZhi").Checked = true;
+            C<CheckBox>("checkRepeat").Checked = false;
+            Assert.Equal("YESUNO", Para("qiangzhi"));
+            Assert.Equal("NOREPEAT", Para("repeat"));
             C<TextBox>("txtRepeatKsNo").Text = "2024001";
             Click("btnRepeat");
             C<TextBox>("txtRepeatKsNo").Text = "2029999";
@@ -232,10 +244,13 @@ namespace ZalneVik.Tests
         }
 
         // student PCs register with the server as the student client does; unregistered, the console lists and
-        // deletes them but never authorises them (no pcCode)
+        // deletes them but never authorises them (no pcCode), and "启动服务器" starts the registration (校名 first) instead
         [Fact]
         public void MachineTabListsRefreshesAndDeletesStudentPcsButAuthorisesNone()
         {
+            Click("btnMainSer");
+            Assert.Equal(":请填写正确校名！", boxes.Single());
+            boxes.Clear();
             foreach (string n in new[] { "21", "22", "23" })
                 App.Pc.PcRegistration.SavePcRecord(new bw.PcRecord { pcId = "temp", pcName = "PC" + n, pcNo = "NO" + n, pcIP = "192.168.1." + n, pcMac = "MAC" + n, pcTest = "3.0" });
             Tab("tabPagePCInfo");
@@ -255,12 +270,143 @@ namespace ZalneVik.Tests
             Assert.Equal(0, Count("syspc"));
         }
 
+        // unregistered, a question type loads no bank to pick from; quick-add builds the paper from the subject's
+        // structure instead; it is reordered, saved, sent as the current paper (what a student's 组卷考试 gets) and deleted
         [Fact]
-        public void Explore()
+        public void ComposeTabQuickAddsReordersSavesSendsAndDeletesAPaper()
         {
-            File.WriteAllText("/tmp/hN/explore.txt", string.Join("\n", boxes) + "\nloaded=" + Get<bool>("dataLoaded") + " ticks=" + Get<int>("timerTicks")
-                + "\nnotice=" + AppConfig.GetNoticeText() + "\nflag=" + AppConfig.GetOptOutFlag() + " reg=" + AppConfig.GetOrders().pcIsReg
-                + "\nuClassList=" + App.Settings2.SettingsService.ReadSetting("uClassList") + " dClassList=" + App.Settings2.SettingsService.ReadSetting("dClassList"));
+            Tab("tabPageSelf");
+            C<ComboBox>("icomClass").SelectedIndex = 1;
+            Assert.Equal(0, C<DataGridView>("dGridQuesClassData").RowCount);
+            Click("btnSelfQuesAdd");
+            Assert.Equal("分数不能为0:请重新选择试题类型或者修改分值。", boxes.Single());
+
+            Click("btnSelfQuickAdd", drive: m => m.BeginInvoke((Action)(() => ((Button)m.Controls.Find("btnSetfSave", true)[0]).PerformClick())));
+            Assert.Equal("自定义设置:已添加试题结构，请继续组卷保存!", boxes.Last());
+            DataGridView items = C<DataGridView>("dGridPaperStructure");
+            Assert.Equal(new[] { "A01", "A01", "W01" }, Column(items, "tClass"));
+            Assert.Equal(new[] { "1", "2" }, Column(items, "QuestionCode").Take(2));
+            CellClick(items, "QuestionNo", 1);
+            Click("btnSelfQuesUp");
+            Assert.Equal(new[] { "2", "1" }, Column(items, "QuestionCode").Take(2));
+            Assert.Equal(new[] { "1", "2", "3" }, Column(items, "QuestionNo"));
+
+            C<TextBox>("txtSelfExamName").Text = "期中考试";
+            C<TextBox>("txtSelfTime").Text = "30";
+            Click("btnSelfQuesSave");
+            Assert.StartsWith("生成试题:保存试题成功。", boxes.Last());
+            string w = Column(items, "QuestionCode")[2];
+            Assert.Equal("期中考试|2,1," + w + "|A01,A01,W01|5,5,10|1800|0",
+                Sql("SELECT CONCAT_WS('|',eName,eQNoList,eClassList,eValueList,eTime,eFixed) FROM examination"));
+
+            DataGridView papers = C<DataGridView>("dGridPaperList");
+            CellClick(papers, "eName", 0);
+            Click("btnSelfQuesSend", c => DialogResult.Yes);
+            Assert.Equal(new[] { "期中考试" }, Column(C<DataGridView>("dGridPaperCur"), "eName"));
+            Exercises.ExerciseRecord paper = new ExamCatalog.ExamProvider().GetExam(300);
+            Assert.Equal("期中考试", paper.eName);
+            Assert.Equal("2,1," + w, paper.eQNoList);
+
+            CellClick(papers, "eName", 0);
+            Click("btnSelfDelHis", c => DialogResult.Yes);
+            Assert.Equal("删除考试信息:已删除1条考试信息！", boxes.Last());
+            Assert.Equal(0, Count("examination"));
+            Assert.Equal("历次试卷库(未组卷)", papers.Columns[0].HeaderText);
+        }
+
+        static void SavePaper(string name, string nos, string classes, string values)
+        {
+            var r = new Exercises.ExerciseRecord { Number = -300, eName = name, eQNoList = nos, eClassList = classes, eValueList = values, eTime = 1800, eTypeList = "R" };
+            r.SetPoints(nos.Split(',').Length);
+            r.eTypeNum = r.GetPoints().ToString();
+            new Study.Records.RecordStore().GetAttemptCount(r, 0);
+        }
+
+        static string Papers()
+        {
+            return (string)Sql("SELECT GROUP_CONCAT(CONCAT_WS('|',eName,eQNoList,eClassList,eValueList,eTime) ORDER BY eName SEPARATOR ';') FROM examination");
+        }
+
+        // the backup (xlsx/txt) of the saved papers brings them back after "导入备份" overwrites the list; a file
+        // that is no workbook is reported and changes nothing
+        [Fact]
+        public void PapersAreBackedUpAndImportedAndABadFileChangesNothing()
+        {
+            SavePaper("单元测验", "1，2,1", "A01,W01", "5,10");
+            SavePaper("期末考试", "3,2,1", "A01,A01,W01", "5,5,10");
+            string saved = Papers();
+            Tab("tabPageSelf");
+            Click("btnSelfBrush");
+            Assert.Equal(new[] { "单元测验", "期末考试" }.OrderBy(x => x), Column(C<DataGridView>("dGridPaperList"), "eName").OrderBy(x => x));
+
+            string xlsx = Path.Combine(tmp, "试卷.xlsx"), txt = Path.Combine(tmp, "试卷.txt");
+            Click("btnSelfQuesbk", file: xlsx);
+            Click("btnSelfQuesbk", file: txt);
+            string[] lines = File.ReadAllLines(txt, Gb);
+            Assert.Equal("序号,考题名称,题数,题号列表,类型列表,分值列表,考试时长", lines[0]);
+            Assert.Contains(lines, l => l.EndsWith(",单元测验,2,1，2|1,A01|W01,5|10,1800"));
+
+            SavePaper("临时卷", "1", "A01", "5");
+            boxes.Clear();
+            Click("btnSelfQuesImport", c => c.StartsWith("导入数据") ? DialogResult.No : DialogResult.OK, xlsx);
+            Assert.Equal("导入自定义考试信息:保存试题成功。2", boxes.Last());
+            Assert.Equal(saved, Papers());
+            Assert.Equal(2, C<DataGridView>("dGridPaperList").RowCount);
+
+            string bad = Text("坏文件.xlsx", "序号,考题名称,题数\r\n1,不是工作簿,1\r\n");
+            Click("btnSelfQuesImport", c => c.StartsWith("导入数据") ? DialogResult.Yes : DialogResult.OK, bad);
+            Assert.Equal("导入自定义考试信息:保存试题失败！", boxes.Last());
+            Assert.Equal(saved, Papers());
+        }
+
+        // the options the student clients read from the server's parainfo table
+        [Fact]
+        public void SettingsStudentsReadAreWrittenToParainfo()
+        {
+            Tab("tabPageExamState");
+            CheckBox real = C<CheckBox>("checkExamStyle");
+            real.Checked = true;
+            Assert.Equal("YESREAL", Para("examstyle"));
+            real.Checked = false;
+            Assert.Equal("NO_Exam", Para("examstyle"));
+
+            Tab("tabPageSelf");
+            CheckBox answer = C<CheckBox>("checkAnsJiao"), report = C<CheckBox>("checkShowReport");
+            Answer(() => answer.Checked = true);
+            Assert.Equal(":您还没有发送当前考试试卷！", boxes.Single());
+            Assert.False(answer.Checked);
+            Assert.Equal("NO_Exam", Para("examansjiao"));
+            SavePaper("期中考试", "1", "A01", "5");
+            new Study.Records.RecordStore().GetSolvedCount(Convert.ToInt32(Sql("SELECT eNo FROM examination")), 0);
+            answer.Checked = true;
+            report.Checked = false;
+            Assert.Equal("YESREAL", Para("examansjiao"));
+            Assert.Equal("NOREPORT", Para("examreport"));
+            report.Checked = true;
+            Assert.Equal("YESREPORT", Para("examreport"));
+        }
+
+        // "取消" keeps the console running with its auto refresh; "确定" archives the results (when asked to) and
+        // stops the database server
+        [Fact]
+        public void LeavingTheConsoleAsksArchivesAndStopsTheServer()
+        {
+            StudentSubmits("2024001", "张三", "七年级1班", "m1");
+            C<CheckBox>("checkAutoBrush").Checked = true;
+            C<CheckBox>("checkSetAutoDaochu").Checked = true;
+            Answer(f.Close, c => DialogResult.Cancel);
+            Assert.True(f.Visible);
+            Assert.True(Get<System.Windows.Forms.Timer>("reconnectTimer").Enabled);
+            Answer(f.Close);
+            Assert.Equal(new[] { "退出系统", "退出系统" }, boxes.Select(b => b.Split(':')[0]));
+            Assert.True(f.IsDisposed);
+            Pump(() => !FileIO.FileHelper.IsProcessRunning("zxsqld"), 5000);
+            Assert.False(FileIO.FileHelper.IsProcessRunning("zxsqld"));
+
+            new AppFiles.AppFilePaths().StartSqlServiceIfNeeded();
+            Pump(() => en.ClientBootstrap.GetConSuccess(AppConfig.GetNoticeFooter(), 1).StartsWith("success"), 30000);
+            Assert.Equal(0, Count("kaoshi"));
+            Assert.Equal(1, Count("historykaoshi"));
         }
     }
 }

@@ -44,7 +44,7 @@ namespace ScoreReport
             AppConfig.GetExamInfo().eLastScore = total;
             AppConfig.SetScale(total);
             string summary = "本次成绩：" + total.ToString("0.##") + " 分（满分 " + full.ToString("0.##") + " 分）";
-            AppConfig.SetLogPath(summary + "◎" + report);
+            AppConfig.SetLogPath(summary + report);
             AppConfig.SetStatusText("");
             if (!regrade)
             {
@@ -106,6 +106,7 @@ namespace ScoreReport
         private void BtnReview_Click(object sender, EventArgs e)
         {
             AppConfig.SetStatusText("backques");
+            examForm.Show();
             Close();
         }
 

@@ -66,7 +66,7 @@ namespace Spreadsheets
             string nameSpace = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
             string f_xml = path_outDir + "xl/worksheets/sheet" + sheetNo + ".xml";
             System.Xml.XmlNodeList xnRows = dp.XmlQuery2.fed(f_xml, "e:worksheet/e:sheetData/e:row[1]/e:c", "e", nameSpace, "0", "0", "0", "0", "0", "0");
-            if (xnRows.Count <= 0)
+            if (xnRows == null || xnRows.Count <= 0)
             {
                 return null;
             }

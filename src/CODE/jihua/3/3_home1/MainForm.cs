@@ -836,11 +836,11 @@ namespace ExamPractice
                 examGrid2.Columns["Number"].HeaderText = "N0";
                 examGrid2.Columns["Number"].Width = 5;
 
+                practiceGrid.Visible = true;
                 if (practiceGrid.DataSource == null)
                 {
                     LoadPracticeList(0);
                 }
-                practiceGrid.Visible = true;
                 examGrid2.Columns["Number"].Visible = false;
             }
         }

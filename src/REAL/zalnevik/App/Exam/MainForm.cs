@@ -909,6 +909,16 @@ namespace App.Exam
 
             //需要主动取消可编辑状态，否则修改不能提交
             practiceGrid.CurrentCell = null;
+            //Mono 不能隐藏数据源当前位置的行：先把当前行移到第一条要显示的行
+            foreach (DataGridViewRow row in practiceGrid.Rows)
+            {
+                if (className == "" || className == "全部班级" || dn.StringHelper.fcn(row.Cells["userClass"].Value).Trim() == className.Trim())
+                {
+                    row.Visible = true;
+                    practiceGrid.CurrentCell = row.Cells["userNo"];
+                    break;
+                }
+            }
 
             int visibleCount = 0;
             for (int i = 0; i < practiceGrid.RowCount; i++)
