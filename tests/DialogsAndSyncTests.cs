@@ -22,7 +22,7 @@ namespace ZalneVik.Tests
         readonly Dictionary<string, byte[]> kept = new Dictionary<string, byte[]>();
         readonly List<string> boxes = new List<string>();
         readonly List<Form> forms = new List<Form>();
-        readonly object[] saved = { AppConfig.GetOptOutFlag(), AppConfig.GetRetryCount(), AppConfig.GetTempPath(), AppConfig.GetDataDirectory(), AppConfig.GetAnswers(), AppConfig.GetTags(), FileHelper.GetAccessState() };
+        readonly object[] saved = { AppConfig.GetOptOutFlag(), AppConfig.GetRetryCount(), AppConfig.GetTempPath(), AppConfig.GetDataDirectory(), AppConfig.GetAnswers(), AppConfig.GetTags(), FileHelper.GetAccessState(), AppConfig.GetPapers() };
         readonly string oldKm;
         Timer timer;
         Form aborted;
@@ -53,7 +53,7 @@ namespace ZalneVik.Tests
             forms.ForEach(f => f.Dispose());
             Application.DoEvents();
             foreach (var k in kept)
-                if (k.Value == null) File.Delete(k.Key); else File.WriteAllBytes(k.Key, k.Value);
+                if (k.Value != null) File.WriteAllBytes(k.Key, k.Value); else if (File.Exists(k.Key)) File.Delete(k.Key);
             foreach (string d in new[] { "hjdata", "zxrddata\\zxrditdata\\areadata\\" + Km, "zxrddata\\zxrditdata\\W77" })
                 if (Directory.Exists(App + d)) Directory.Delete(App + d, true);
             Reset();
@@ -67,6 +67,7 @@ namespace ZalneVik.Tests
             AppConfig.SetAnswers((List<ClassSettings>)saved[4]);
             AppConfig.SetTags((List<string>)saved[5]);
             FileHelper.SetAccessState((int)saved[6]);
+            AppConfig.SetPapers((bx.CacheService)saved[7]);
             AppConfig.SetNoticeFooter("");
         }
 
@@ -100,7 +101,7 @@ namespace ZalneVik.Tests
             foreach (string n in names)
             {
                 if (!kept.ContainsKey(App + n)) kept[App + n] = File.Exists(App + n) ? File.ReadAllBytes(App + n) : null;
-                File.Delete(App + n);
+                if (File.Exists(App + n)) File.Delete(App + n);
             }
         }
 
@@ -113,6 +114,7 @@ namespace ZalneVik.Tests
             w.SetIndexes(new List<int> { 1, 2, 3 });
             w.SetChoices(new List<int> { 1, 2, 3 });
             AppConfig.SetAnswers(new List<ClassSettings> { w });
+            AppConfig.SetPapers(new App.Exam3.ExamConfigLoader().LoadExamConfig());
             string dir = ExamFiles.ExamFilePaths.GetDataFolder("W77"), list = "";
             for (int i = 1; i <= 3; i++)
             {
@@ -192,15 +194,20 @@ namespace ZalneVik.Tests
         {
             Own("province.txt", "proCity_110000.ini", "kmdm.txt", "kmdmbak.txt", "connect.ini", "itdata.ico");
             Write(App + "province.txt", "110000,北京");
-            Write(App + "proCity_110000.ini", "zxrdsoft_start$北京~C~" + Km + "~http://setup.example/" + Km + ".exe$");
             answer = c => DialogResult.Yes;
             var form = Show(new AreaSelect.AreaSelectForm());
-            Get<SplitContainer>(form, "splitPrivce").Panel2.Controls.OfType<Button>().Single(b => (string)b.Tag == "110000").PerformClick();
+            Button province = Get<SplitContainer>(form, "splitPrivce").Panel2.Controls.OfType<Button>().Single(b => (string)b.Tag == "110000");
             var grid = Get<DataGridView>(form, "dGridAreaSoft");
+            // the vendor's host can't be had for the province's subject list: the user is told to check the network
+            province.PerformClick();
+            Assert.Equal(0, grid.RowCount);
+            // the list fetched earlier (kept two days) serves instead
+            Write(App + "proCity_110000.ini", "zxrdsoft_start$北京~C~" + Km + "~http://setup.example/" + Km + ".exe$");
+            province.PerformClick();
             Call(form, "dGridAreaSoft_CellClick", grid, new DataGridViewCellEventArgs(grid.ColumnCount - 1, 0));
             Assert.Equal("[" + Km + "]-<北京>-(初中)", Line(App + "kmdm.txt"));
             // a home install has no server: the new subject takes effect at the next start
-            Assert.Equal(new[] { "选择科目", "" }, boxes);
+            Assert.Equal(new[] { "", "选择科目", "" }, boxes);
 
             AppConfig.SetOptOutFlag("no");
             var main = new ExamPractice.MainForm();

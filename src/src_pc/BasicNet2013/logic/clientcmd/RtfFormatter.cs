@@ -35,7 +35,7 @@ namespace RtfExport  {
       if ( strValue.Contains("〓[") ) {
         strValue = FormatLinkMarker(strValue);
       }
-      return strValue+"\\cf0"+"\\par}";
+      return EscapeUnicode(strValue+"\\cf0"+"\\par}");
     }
     // 显示题目,careStr,分析
     public static string BuildQuestionRtf ( App.Exam.Config.ExamSettings curQues, bool showCare, bool showAnalysis ) {
@@ -100,7 +100,7 @@ namespace RtfExport  {
       if ( strValue.Contains("〓[") ) {
         strValue = FormatLinkMarker(strValue);
       }
-      return strValue+"\\cf0"+"\\par}";
+      return EscapeUnicode(strValue+"\\cf0"+"\\par}");
     }
     public string TextToRtf ( string txt, string fonthei = "18", string spacy = "288" ) {
       if ( txt == null ) {
@@ -113,7 +113,7 @@ namespace RtfExport  {
       strVal.Append(orgStr);
 
       strVal.Append("\\cf0"+"\\par}");
-      return strVal.ToString();
+      return EscapeUnicode(strVal.ToString());
     }
 
     //颜色标记：[red]...[/red] 等
@@ -285,6 +285,14 @@ namespace RtfExport  {
       return infivevalue.Replace("{","\\{").Replace("}","\\}").Replace("◎","\\par ").Replace("\\\\par ","\\par ");
     }
 
+    //非ASCII字符写成\uN?，RTF读取器不按代码页解释
+    private static string EscapeUnicode ( string rtf ) {
+      System.Text.StringBuilder sb = new System.Text.StringBuilder(rtf.Length);
+      foreach ( char c in rtf ) {
+        if ( c > 127 ) { sb.Append("\\u" + (short)c + "?"); } else { sb.Append(c); }
+      }
+      return sb.ToString();
+    }
     private static string BuildRtfHeader ( string fonthei = "22" , string spacy = "288") {
       if ( string.Compare(fonthei,"22") == 0 ) {
         fonthei = (2*AppCore.AppConfig.GetFontSize()+2).ToString();
