@@ -207,6 +207,7 @@ namespace ExamPractice
         Form loadingForm;
         private void ShowLoading()
         {
+            if (InvokeRequired) { BeginInvoke(new MethodInvoker(ShowLoading)); return; }
             try
             {
                 Form f = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.CenterScreen, Size = new Size(260, 60), ShowInTaskbar = false, TopMost = true };
@@ -216,12 +217,13 @@ namespace ExamPractice
                 t.Tick += delegate
                 {
                     Form exam = null, pre = null;
-                    try { exam = Application.OpenForms["FrmMainExam"]; pre = Application.OpenForms["FrmLogPre"]; } catch { }
+                    try { exam = Application.OpenForms["FrmMainExam"] ?? Application.OpenForms["FrmMNCREMain"]; pre = Application.OpenForms["FrmLogPre"]; } catch { }
                     if (++ticks > 30 || exam != null || (pre != null && pre.Visible)) { t.Stop(); f.Close(); }
                 };
                 loadingForm = f;
                 t.Start();
-                Application.Run(f);
+                f.Show();
+                return;
             }
             catch { }
             loadingForm = null;

@@ -139,6 +139,24 @@ namespace ZalneVik.Tests
             Assert.Equal(before, Stored());
         }
 
+        // a last-seen time a day or more ahead of the clock means the clock was set back: the stored letter codes go
+        [Fact]
+        public void ClockSetBackClearsTheStoredRegistration()
+        {
+            var f = Student();
+            var c = new Domain.ActivationChecker();
+            c.ReportLicenseMismatch("QWERT-YUIOP-ASDFG-HJKLZ-XCVBN", "MNBVC-XZLKJ-HGFDS-APOIU-YTREW");
+            var settings = new App.Settings2.SettingsService();
+            settings.SaveSetting("user80", (new dn.StringHelper().longGetTimeNow() + 2 * 86400).ToString());
+            try
+            {
+                Tab(f, "tabPageReg");
+                Assert.Equal("TIMEH-ASBEE-NMORE-THANA-YEARATIMEH-ASBEE-NMORE-THANA-YEARA", c.ReadPrimaryTime() + c.ReadSecondaryTime());
+                Assert.Equal(0, AppConfig.GetOrders().pcIsReg);
+            }
+            finally { settings.SaveSetting("user80", ""); }
+        }
+
         [Fact]
         public void UnregisteredStudentGetsTheFirstExamFreeAndIsAskedToRegisterForOthers()
         {
@@ -152,6 +170,27 @@ namespace ZalneVik.Tests
             int col = grid.Columns.Cast<DataGridViewColumn>().First(c => c is DataGridViewButtonColumn).Index;
             Answer(() => typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(col, 0) }));
             Assert.False(f.Visible);
+        }
+
+        // unregistered, "启动服务器" runs the registration, which refuses the empty code: the server is not started
+        [Fact, Trait("side", "teacher")]
+        public void TeacherConsoleDoesNotStartTheServerUnregistered()
+        {
+            var t = new App.Exam.MainForm();
+            forms.Add(t);
+            FieldInfo loaded = t.GetType().GetField("dataLoaded", BindingFlags.NonPublic | BindingFlags.Instance);
+            Answer(() => { t.Show(); Pump(() => (bool)loaded.GetValue(t), 40000); });
+            Find<TextBox>(t, "txtRegName").Text = "第一中学";
+            try
+            {
+                Assert.Equal(new[] { "授权码有错误，请仔细认真检查后重新输入！" }, Answer(Find<Button>(t, "btnMainSer").PerformClick));
+                Assert.True(AppConfig.GetOrders().pcIsReg < 2);
+            }
+            finally
+            {
+                System.IO.File.Delete(Application.StartupPath + "\\school.txt");
+                System.IO.File.Delete(Application.StartupPath + "\\html\\school.txt");
+            }
         }
     }
 }

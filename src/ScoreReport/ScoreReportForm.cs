@@ -131,6 +131,11 @@ namespace ScoreReport
             }
             finished = true;
             AppConfig.SetIsDebug(true);
+            // Mono ignores Close() on the forms this dialog disabled
+            foreach (Form f in Application.OpenForms)
+            {
+                f.Enabled = true;
+            }
             ExamFormHelper helper = new ExamFormHelper();
             helper.CloseForm("FrmMNCREOper");
             helper.CloseForm("FrmMNChoice");

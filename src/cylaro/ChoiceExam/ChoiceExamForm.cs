@@ -168,7 +168,7 @@ namespace ChoiceExam
                 classButton.TextAlign = ContentAlignment.MiddleCenter;
                 classButton.TextImageRelation = TextImageRelation.ImageBeforeText;
                 string path = new ExamFilePaths().GetPhotoPath(i);
-                classButton.Image = new Bitmap(path);
+                classButton.Image = new Bitmap(path.Replace('\\', '/'));
                 classButton = StyleNavButton(classButton, startIndex);
                 this.classButtons[i] = classButton;
                 this.panNBigClass.Controls.Add(this.classButtons[i]);
@@ -193,7 +193,7 @@ namespace ChoiceExam
                         navButton.TextAlign = ContentAlignment.MiddleCenter;
                         navButton.ImageAlign = ContentAlignment.MiddleCenter;
                         navButton.TextImageRelation = TextImageRelation.Overlay;
-                        navButton.Image = new Bitmap(new ExamFilePaths().GetAlbumArchivePath(0));
+                        navButton.Image = new Bitmap(new ExamFilePaths().GetAlbumArchivePath(0).Replace('\\', '/'));
                         navButton = ExamFormHelper.StyleQuestionButton(navButton, j);
                         navButton.AutoSize = false;
                         this.questionButtons[j] = navButton;

@@ -1366,6 +1366,7 @@ namespace FileIO
             try
             {
                 HttpWebRequest req = (HttpWebRequest)HttpWebRequest.Create(purl1);
+                req.Timeout = 5000; // the registration dialog gives up after 8 s: no call outlives it
                 HttpWebResponse rep = (HttpWebResponse)req.GetResponse();
                 Encoding enc = GetEncoding(encoding);
                 StreamReader streamReader = new StreamReader(rep.GetResponseStream(), enc);

@@ -194,8 +194,8 @@ namespace ExamPractice {
                 if (a < 0 || a >= practiceGrid.Rows.Count)
                     return;
                 practiceGrid.Rows[a].Cells["eLastTime"].Value = dvHist.eLastTime;
-                practiceGrid.Rows[a].Cells["eGoodScore"].Value = dvHist.eGoodScore.ToString("0.##");
-                practiceGrid.Rows[a].Cells["eLastScore"].Value = dvHist.eLastScore.ToString("0.##");
+                practiceGrid.Rows[a].Cells["eGoodScore"].Value = Math.Round(dvHist.eGoodScore, 2);
+                practiceGrid.Rows[a].Cells["eLastScore"].Value = Math.Round(dvHist.eLastScore, 2);
                 practiceGrid.Rows[a].Cells["eDoTimes"].Value = dvHist.eDoTimes;
             }
             else {
@@ -205,8 +205,8 @@ namespace ExamPractice {
                 if (a < 0 || a >= examGrid.Rows.Count)
                     return;
                 examGrid.Rows[a].Cells["eLastTime"].Value = dvHist.eLastTime;
-                examGrid.Rows[a].Cells["eGoodScore"].Value = dvHist.eGoodScore.ToString("0.##");
-                examGrid.Rows[a].Cells["eLastScore"].Value = dvHist.eLastScore.ToString("0.##");
+                examGrid.Rows[a].Cells["eGoodScore"].Value = Math.Round(dvHist.eGoodScore, 2);
+                examGrid.Rows[a].Cells["eLastScore"].Value = Math.Round(dvHist.eLastScore, 2);
                 examGrid.Rows[a].Cells["eDoTimes"].Value = dvHist.eDoTimes;
             }
             SelectTabByState();

@@ -44,6 +44,8 @@ namespace App.Exam4
             this.InitializeComponent();
             this.Icon = AppConfig.GetIcon();
             petLogForm = loginForm;
+            AppConfig.SetCachePath(new AppBootstrap.AppInitializer().GetUserDataPath());
+            AppConfig.SetCacheDir(new AppBootstrap.AppInitializer().ResolveVisualDrive());
             new QuestionDataLoader().LoadExamQuestions(AppConfig.GetExamInfo());
             new ExamFormHelper().ApplyFormSettings(this, 0);
             this.Text = AppConfig.GetPapers().subject;

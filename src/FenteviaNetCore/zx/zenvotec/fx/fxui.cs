@@ -307,7 +307,7 @@ namespace App.Exam2
                 string picPath = me.GetAlbumArchivePath(1);
                 if (System.IO.File.Exists(picPath))
                 {
-                    Btn.Image = new Bitmap(picPath);
+                    Btn.Image = new Bitmap(picPath.Replace('\\', '/'));
                 }
                 else
                 {
@@ -320,7 +320,7 @@ namespace App.Exam2
                 string picPath = me.GetAlbumArchivePath(0);
                 if (System.IO.File.Exists(picPath))
                 {
-                    Btn.Image = new Bitmap(picPath);
+                    Btn.Image = new Bitmap(picPath.Replace('\\', '/'));
                 }
                 else
                 {

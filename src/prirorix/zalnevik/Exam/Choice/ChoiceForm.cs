@@ -88,7 +88,7 @@ namespace Exam.Choice
 				button.TextAlign = ContentAlignment.MiddleCenter;
 				button.ImageAlign = ContentAlignment.MiddleCenter;
 				button.TextImageRelation = TextImageRelation.Overlay;
-				button.Image = new Bitmap(new ExamFiles.ExamFilePaths().GetAlbumArchivePath(0));
+				button.Image = new Bitmap(new ExamFiles.ExamFilePaths().GetAlbumArchivePath(0).Replace('\\', '/'));
 				button.Location = new System.Drawing.Point(buttonWidth + i % columns * columnStep, 10 + i / columns * rowStep);
 				button.Font = new Font("Microsoft Yahei", button.Font.Size, FontStyle.Bold);
 				button.AutoSize = false;
