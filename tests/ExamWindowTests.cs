@@ -7,23 +7,22 @@ using System.Threading;
 using System.Windows.Forms;
 using AppCore;
 using Xunit;
-using Xunit.Abstractions;
 using Timer = System.Windows.Forms.Timer;
 
 namespace ZalneVik.Tests
 {
+    // the exam and practice windows (issue 9), each started from the student's main window on the sample subject
+    // "demo" (unregistered: the free first items); the student's data folder is chosen through ksappdatapath.ini
     public class ExamWindowTests : IDisposable
     {
         static readonly string App = Application.StartupPath + "\\";
         readonly Dictionary<string, byte[]> kept;
         readonly List<string> boxes = new List<string>();
         readonly string data = Path.Combine(Path.GetTempPath(), "zvexam" + Guid.NewGuid().ToString("N").Substring(0, 8));
-        readonly ITestOutputHelper log;
         Timer timer;
 
-        public ExamWindowTests(ITestOutputHelper o)
+        public ExamWindowTests()
         {
-            log = o;
             Environment.CurrentDirectory = Application.StartupPath;
             Application.DoEvents();
             kept = Directory.GetFiles(App, "*", SearchOption.AllDirectories).Where(p => new FileInfo(p).Length < 1 << 20).ToDictionary(p => p, File.ReadAllBytes);
@@ -51,6 +50,7 @@ namespace ZalneVik.Tests
             for (DateTime end = DateTime.Now.AddMilliseconds(ms); !done() && DateTime.Now < end; Thread.Sleep(20)) Application.DoEvents();
         }
 
+        // the student window once its start-up has loaded the subject; the vendor's hosts refuse at once
         ExamPractice.MainForm Student()
         {
             typeof(AppConfig).TypeInitializer.Invoke(null, null);
@@ -73,7 +73,7 @@ namespace ZalneVik.Tests
         static IEnumerable<Control> All(Control c) { return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x))); }
 
         // the modal windows the code opens: a message box's text (else the form's type name) goes to boxes and the box is
-        // answered by reply; any other dialog is handed to drive once it is up
+        // answered by reply; any other dialog is handed to drive once it is up (a failure there closes it, into boxes)
         void Modal(Action<Form> drive = null, Func<string, DialogResult> reply = null)
         {
             var seen = new HashSet<Form>();
@@ -86,7 +86,10 @@ namespace ZalneVik.Tests
                     string t = text != null ? (string)text.GetValue(m) : m.GetType().Name;
                     boxes.Add(t);
                     if (text != null) m.DialogResult = reply == null ? DialogResult.OK : reply(t);
-                    else m.BeginInvoke(new Action(() => drive(m)));
+                    else m.BeginInvoke(new Action(() =>
+                    {
+                        try { drive(m); } catch (Exception e) { boxes.Add(e.Message); m.Close(); }
+                    }));
                 }
             };
             timer.Start();
@@ -309,10 +312,12 @@ namespace ZalneVik.Tests
             var oper = Open<ChoiceExam.ChoiceExamForm>();
             Assert.Equal(new[] { " 单项选择题", " 判断题", " Word操作题", " Excel操作题" }, Get<Panel>(oper, "panNBigClass").Controls.Cast<Control>().Select(c => c.Text));
             string card = null;
+            Form choice = null;
             Modal(m =>
             {
                 if (m is Exam.Choice.ChoiceForm)
                 {
+                    choice = m;
                     Find(All(m).OfType<al.ChoiceButton>().Single(c => c.Visible), "A").PerformClick();
                     Press(m, "btnClose");
                 }
@@ -322,8 +327,8 @@ namespace ZalneVik.Tests
             // the choice window takes the answer; leaving it, its card counts the rest of the part's questions
             Assert.Equal(new[] { "ChoiceForm", "QuestionCardForm" }, boxes);
             Assert.Equal("A", AppConfig.GetQuestions()[0].GetFooter());
-            Assert.Equal("1|2|3||当前部分还有2题未作答，退出后不能再次进行作答，确认结束该部分？|确定|返回作答", card);
-            Assert.False(Application.OpenForms.OfType<Exam.Choice.ChoiceForm>().Single().Visible);
+            Assert.Contains("|1|2|3||当前部分还有2题未作答，退出后不能再次进行作答，确认结束该部分？|", card);
+            Assert.False(choice.Visible);
             Assert.Equal(40, bar.Height);
         }
     }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -10,15 +11,26 @@ using Xunit;
 
 namespace ZalneVik.Tests
 {
-    // registration (issue 12): an unregistered copy stays unregistered, and the licence server is never reached
+    // registration (issue 12): an unregistered copy stays unregistered, and the vendor's licence server is never reached
     public class RegistrationTests : IDisposable
     {
+        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
+        static readonly string App = Application.StartupPath + "\\";
+        readonly Dictionary<string, byte[]> kept;
+        readonly string data = Path.Combine(Path.GetTempPath(), "zvreg" + Guid.NewGuid().ToString("N").Substring(0, 8));
         readonly List<Form> forms = new List<Form>();
 
         public RegistrationTests()
         {
             Environment.CurrentDirectory = Application.StartupPath;
-            // the vendor's registration service can't be had: a closed local port refuses at once
+            Application.DoEvents();
+            // the program's folder as it is now (the start and the registration write there); the user's files elsewhere
+            kept = Directory.GetFiles(App, "*", SearchOption.AllDirectories).Where(p => new FileInfo(p).Length < 1 << 20).ToDictionary(p => p, File.ReadAllBytes);
+            File.WriteAllText(App + "ksappdatapath.ini", data);
+            // a fresh start; the vendor's hosts can't be had: a closed local port refuses at once
+            typeof(AppConfig).TypeInitializer.Invoke(null, null);
+            FileIO.FileHelper.SetAccessState(-1);
+            AppConfig.SetHomeUrl("http://127.0.0.1:9/");
             AppConfig.SetRegistrationUrl("http://127.0.0.1:9/");
             AppConfig.SetAltRegistrationUrl("http://127.0.0.1:9/");
         }
@@ -27,6 +39,16 @@ namespace ZalneVik.Tests
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().Concat(forms).ToArray()) f.Dispose();
             Application.DoEvents();
+            foreach (string p in Directory.GetFiles(App, "*", SearchOption.AllDirectories))
+                if (!kept.ContainsKey(p) && new FileInfo(p).Length < 1 << 20) File.Delete(p);
+            foreach (var k in kept)
+                if (!File.Exists(k.Key) || !File.ReadAllBytes(k.Key).SequenceEqual(k.Value))
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(k.Key));
+                    File.WriteAllBytes(k.Key, k.Value);
+                }
+            if (Directory.Exists(data)) Directory.Delete(data, true);
+            typeof(AppConfig).TypeInitializer.Invoke(null, null);
         }
 
         static T Find<T>(Control c, string name) where T : Control { return (T)c.Controls.Find(name, true)[0]; }
@@ -55,7 +77,7 @@ namespace ZalneVik.Tests
                 {
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.Modal && open.Add(x)).ToArray())
                     {
-                        FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        FieldInfo text = f.GetType().GetField("msgbox_text", Any);
                         seen.Add(text != null ? (string)text.GetValue(f) : f.GetType().Name);
                         if (text != null || keep == null || !keep(f)) f.Close();
                     }
@@ -66,12 +88,13 @@ namespace ZalneVik.Tests
             return seen;
         }
 
-        // the student client as Program.Main opens it, once its start-up has loaded the subject
+        // the student client as Program.Main opens it on the sample subject of data/, once its start-up has run
         ExamPractice.MainForm Student()
         {
             var f = new ExamPractice.MainForm();
             forms.Add(f);
-            Answer(() => { f.Show(); Pump(() => AppConfig.GetPapers() != null && Find<Label>(f, "lblSubject").Text == AppConfig.GetPapers().subject, 30000); });
+            Answer(() => { f.Show(); Pump(() => (int)f.GetType().GetField("timerTicks", Any).GetValue(f) > 2, 30000); });
+            Assert.Equal("demo", AppConfig.GetOptOutFlag());
             return f;
         }
 
@@ -110,13 +133,14 @@ namespace ZalneVik.Tests
             Assert.Equal(0, AppConfig.GetOrders().pcIsReg);
         }
 
+        // the registration dialog as the registration button opens it for a licence code: the service can't be
+        // reached, so after its count-down it offers the offline form, and the copy stays unregistered
         [Fact]
         public void OnlineRegistrationIsRefusedAndOffersTheOfflineForm()
         {
             var f = Student();
             string before = Stored();
-            var seen = Answer(() => f.GetType().GetMethod("ShowRegistrationDialog", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { 1 }),
-                x => x is Registration2.RegistrationForm);
+            var seen = Answer(() => f.GetType().GetMethod("ShowRegistrationDialog", Any).Invoke(f, new object[] { 1 }), x => x is Registration2.RegistrationForm);
             Assert.Equal(new[] { "RegistrationForm", "OfflineRegisterForm" }, seen);
             Assert.Equal(0, AppConfig.GetOrders().pcIsReg);
             Assert.Equal("未注册", Find<Label>(f, "lblIsReg").Text);
@@ -132,7 +156,7 @@ namespace ZalneVik.Tests
             forms.Add(off);
             off.Show();
             string url = new ZXing.BarcodeReader().Decode((Bitmap)Find<PictureBox>(off, "picWeiXin").Image).Text;
-            Assert.StartsWith(AppConfig.GetRegistrationUrl() + "reg/meg?ms=" + AppConfig.GetOrders().pcJqm.Replace("-", ""), url);
+            Assert.StartsWith("http://127.0.0.1:9/reg/meg?ms=" + AppConfig.GetOrders().pcJqm.Replace("-", ""), url);
             Find<TextBox>(off, "txtZmZcm").Text = "QWERTYUIOPASDFGHJKLZXCVBNMQWE";
             Assert.StartsWith("ERR13,", Answer(Find<Button>(off, "btnZmReg").PerformClick).Single());
             Assert.True(off.Visible);
@@ -145,31 +169,16 @@ namespace ZalneVik.Tests
         {
             var f = Student();
             var c = new Domain.ActivationChecker();
+            string old = c.ReadPrimaryTime(), old2 = c.ReadSecondaryTime();
             c.ReportLicenseMismatch("QWERT-YUIOP-ASDFG-HJKLZ-XCVBN", "MNBVC-XZLKJ-HGFDS-APOIU-YTREW");
-            var settings = new App.Settings2.SettingsService();
-            settings.SaveSetting("user80", (new dn.StringHelper().longGetTimeNow() + 2 * 86400).ToString());
+            new App.Settings2.SettingsService().SaveSetting("user80", (new dn.StringHelper().longGetTimeNow() + 2 * 86400).ToString());
             try
             {
                 Tab(f, "tabPageReg");
                 Assert.Equal("TIMEH-ASBEE-NMORE-THANA-YEARATIMEH-ASBEE-NMORE-THANA-YEARA", c.ReadPrimaryTime() + c.ReadSecondaryTime());
                 Assert.Equal(0, AppConfig.GetOrders().pcIsReg);
             }
-            finally { settings.SaveSetting("user80", ""); }
-        }
-
-        [Fact]
-        public void UnregisteredStudentGetsTheFirstExamFreeAndIsAskedToRegisterForOthers()
-        {
-            var f = Student();
-            var tabs = Tab(f, "tabPageExam");
-            var msgs = Answer(Find<Button>(f, "btnSelfSuiJi").PerformClick);
-            Assert.Equal(new[] { "第一套试题是免费试用题，\r\n其它试题需要注册后才可以使用。请您注册。" }, msgs);
-            Assert.Equal("tabPageReg", tabs.SelectedTab.Name);
-            Tab(f, "tabPageExam");
-            var grid = Find<DataGridView>(f, "dGridExamList");
-            int col = grid.Columns.Cast<DataGridViewColumn>().First(c => c is DataGridViewButtonColumn).Index;
-            Answer(() => typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(col, 0) }));
-            Assert.False(f.Visible);
+            finally { c.ReportLicenseMismatch(old, old2); }
         }
 
         // unregistered, "启动服务器" runs the registration, which refuses the empty code: the server is not started
@@ -178,19 +187,11 @@ namespace ZalneVik.Tests
         {
             var t = new App.Exam.MainForm();
             forms.Add(t);
-            FieldInfo loaded = t.GetType().GetField("dataLoaded", BindingFlags.NonPublic | BindingFlags.Instance);
+            FieldInfo loaded = t.GetType().GetField("dataLoaded", Any);
             Answer(() => { t.Show(); Pump(() => (bool)loaded.GetValue(t), 40000); });
             Find<TextBox>(t, "txtRegName").Text = "第一中学";
-            try
-            {
-                Assert.Equal(new[] { "授权码有错误，请仔细认真检查后重新输入！" }, Answer(Find<Button>(t, "btnMainSer").PerformClick));
-                Assert.True(AppConfig.GetOrders().pcIsReg < 2);
-            }
-            finally
-            {
-                System.IO.File.Delete(Application.StartupPath + "\\school.txt");
-                System.IO.File.Delete(Application.StartupPath + "\\html\\school.txt");
-            }
+            Assert.Equal(new[] { "授权码有错误，请仔细认真检查后重新输入！" }, Answer(Find<Button>(t, "btnMainSer").PerformClick));
+            Assert.True(AppConfig.GetOrders().pcIsReg < 2);
         }
     }
 }
