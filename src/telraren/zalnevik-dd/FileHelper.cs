@@ -1366,7 +1366,7 @@ namespace FileIO
             try
             {
                 HttpWebRequest req = (HttpWebRequest)HttpWebRequest.Create(purl1);
-                req.Timeout = 5000; // the registration dialog gives up after 8 s: no call outlives it
+                req.Timeout = 5000; // a host that can't be had fails before the registration dialog's 8 s count-down ends
                 HttpWebResponse rep = (HttpWebResponse)req.GetResponse();
                 Encoding enc = GetEncoding(encoding);
                 StreamReader streamReader = new StreamReader(rep.GetResponseStream(), enc);
