@@ -277,8 +277,7 @@ namespace ZalneVik.Tests
             {
                 var grid = Get<DataGridView>(dlg, "dGridQuesClassData");
                 foreach (int row in new[] { 0, 2 }) Call(dlg, "DGridQuesClassData_CellClick", grid, new DataGridViewCellEventArgs(1, row));
-                Get<Button>(dlg, "btnOk").PerformClick();
-                dlg.Close();
+                Call(dlg, "BtnOk_Click", null, null);
             };
             Get<Button>(form, "btnSelfSet").PerformClick();
             Call(form, "btnRange_MouseDown", Get<Button[]>(form, "btnRanges")[0], new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));

@@ -472,7 +472,8 @@ namespace dn
             if (string.IsNullOrEmpty(plain) || string.IsNullOrEmpty(code)) return 0;
             return string.Equals(fdu(plain), code.Trim(), StringComparison.OrdinalIgnoreCase) ? 1 : 0;
         }
-        public string fcx() { return new App.Network.NetworkInfo().GetHardwareId(); }
+        // the same on the teacher's and the students' machines (tertim, systm.txt): the day; also the daily backup folder
+        public string fcx() { return DateTime.Now.ToString("yyyyMMdd"); }
         public string GetMachineCode() { return fcx(); }
         // the count's formula is not in the sources: it grants nothing
         public static int GetRegistrationCount(string exeMd5, string versionInfo, int mode) { return 0; }
