@@ -270,7 +270,7 @@ namespace ZalneVik.Tests
             // a wrong code: the student goes on answering, nothing is graded
             Assert.True(exam.Visible);
             Assert.All(AppConfig.GetQuestions(), q => Assert.Equal("", q.GetHeader()));
-            Assert.False(File.Exists(data + "/sydalin/uksdata/demo_1.rar"));
+            Assert.False(File.Exists(data + "/sydalin/uksdata/demo_0.rar"));
 
             code = "Y";
             Press(exam, "btnCtrlJiaoJuan");
@@ -279,7 +279,7 @@ namespace ZalneVik.Tests
             Assert.Contains("×标准答案：C，您的答案：", report);
             Assert.True(exam.IsDisposed);
             Assert.True(f.Visible);
-            Assert.EndsWith(",5,5,1", File.ReadAllText(data + "/sydalin/uksdata/demo_1.rar"));
+            Assert.EndsWith(",5,5,1", File.ReadAllText(data + "/sydalin/uksdata/demo_0.rar"));
         }
 
         [Fact]
@@ -293,7 +293,7 @@ namespace ZalneVik.Tests
             Assert.Equal(new[] { "答题时间已到，将要交卷。 \r\n请注意先保存好您的文件，关闭文件后，再点确定！", "ScoreReportForm" }, boxes);
             Assert.True(exam.IsDisposed);
             Assert.True(AppConfig.GetIsDebug());
-            Assert.EndsWith(",0,0,1", File.ReadAllText(data + "/sydalin/uksdata/demo_1.rar"));
+            Assert.EndsWith(",0,0,1", File.ReadAllText(data + "/sydalin/uksdata/demo_0.rar"));
         }
 
         [Fact]

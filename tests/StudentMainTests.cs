@@ -297,10 +297,10 @@ namespace ZalneVik.Tests
             var choice = Catalog.ItemSource.GetItemsForKind(2);
             Assert.Equal(new[] { "3000 A01_0 1. 单选1-2 1,2", "3001 A01_1 2. 单选3 3" }, choice.Select(i => i.AttemptNumber + " " + i.eNoString + " " + i.uName + " " + i.GetRemark()));
             var exams = new Study.Records.RecordStore().GetRecordList();
-            Assert.Equal(new[] { "1 demo_1 模拟考试一 A01,A01,C01,W01,E01 1,2,1,1,1", "2 demo_2 模拟考试二 A01,C01,W01 3,2,2" },
+            Assert.Equal(new[] { "0 demo_0 模拟考试一 A01,A01,C01,W01,E01 1,2,1,1,1", "1 demo_1 模拟考试二 A01,C01,W01 3,2,2" },
                 exams.Select(e => e.Number + " " + e.eNoString + " " + e.eName + " " + e.eClassList + " " + e.eQNoList));
             AppConfig.SetExamInfos(exams);
-            Assert.Equal("模拟考试二", new Study.Records.RecordStore().GetRecordById(2).eName);
+            Assert.Equal("模拟考试二", new Study.Records.RecordStore().GetRecordById(1).eName);
 
             Click(Get<DataGridView>(f, "examGrid2"), 2, "uName");
             var items = Get<DataGridView>(f, "practiceGrid");
