@@ -13,50 +13,26 @@ namespace ZalneVik.Tests
 {
     // the exam and practice windows (issue 9), each started from the student's main window on the sample subject
     // "demo" (unregistered: the free first items); the student's data folder is chosen through ksappdatapath.ini
-    public class ExamWindowTests : IDisposable
+    public class ExamWindowTests : ProgramFolderTest
     {
-        static readonly string App = Application.StartupPath + "\\";
-        readonly Dictionary<string, byte[]> kept;
         readonly List<string> boxes = new List<string>();
-        readonly string data = Path.Combine(Path.GetTempPath(), "zvexam" + Guid.NewGuid().ToString("N").Substring(0, 8));
         Timer timer;
 
         public ExamWindowTests()
         {
-            Environment.CurrentDirectory = Application.StartupPath;
-            Application.DoEvents();
-            kept = Directory.GetFiles(App, "*", SearchOption.AllDirectories).Where(p => new FileInfo(p).Length < 1 << 20).ToDictionary(p => p, File.ReadAllBytes);
-            File.WriteAllText(App + "ksappdatapath.ini", data);
             Directory.CreateDirectory(data + "/sydalin/uksdata/");
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             timer?.Dispose();
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose();
-            Application.DoEvents();
-            foreach (string p in Directory.GetFiles(App, "*", SearchOption.AllDirectories))
-                if (!kept.ContainsKey(p) && new FileInfo(p).Length < 1 << 20) File.Delete(p);
-            foreach (var k in kept)
-                if (!File.Exists(k.Key) || !File.ReadAllBytes(k.Key).SequenceEqual(k.Value)) File.WriteAllBytes(k.Key, k.Value);
-            Directory.Delete(data, true);
-            typeof(AppConfig).TypeInitializer.Invoke(null, null);
-        }
-
-        static T Get<T>(object o, string field) { return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o); }
-
-        static void Pump(Func<bool> done, int ms)
-        {
-            for (DateTime end = DateTime.Now.AddMilliseconds(ms); !done() && DateTime.Now < end; Thread.Sleep(20)) Application.DoEvents();
+            base.Dispose();
         }
 
         // the student window once its start-up has loaded the subject; the vendor's hosts refuse at once
         ExamPractice.MainForm Student()
         {
-            typeof(AppConfig).TypeInitializer.Invoke(null, null);
-            AppConfig.SetHomeUrl("http://127.0.0.1:9/");
-            AppConfig.SetRegistrationUrl("http://127.0.0.1:9/");
-            AppConfig.SetAltRegistrationUrl("http://127.0.0.1:9/");
+            FreshStart();
             var f = new ExamPractice.MainForm();
             f.Show();
             Pump(() => Get<int>(f, "timerTicks") > 2, 30000);

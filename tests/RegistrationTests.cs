@@ -12,51 +12,17 @@ using Xunit;
 namespace ZalneVik.Tests
 {
     // registration (issue 12): an unregistered copy stays unregistered, and the vendor's licence server is never reached
-    public class RegistrationTests : IDisposable
+    public class RegistrationTests : ProgramFolderTest
     {
         const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
-        static readonly string App = Application.StartupPath + "\\";
-        readonly Dictionary<string, byte[]> kept;
-        readonly string data = Path.Combine(Path.GetTempPath(), "zvreg" + Guid.NewGuid().ToString("N").Substring(0, 8));
-        readonly List<Form> forms = new List<Form>();
 
         public RegistrationTests()
         {
-            Environment.CurrentDirectory = Application.StartupPath;
-            Application.DoEvents();
-            // the program's folder as it is now (the start and the registration write there); the user's files elsewhere
-            kept = Directory.GetFiles(App, "*", SearchOption.AllDirectories).Where(p => new FileInfo(p).Length < 1 << 20).ToDictionary(p => p, File.ReadAllBytes);
-            File.WriteAllText(App + "ksappdatapath.ini", data);
-            // a fresh start; the vendor's hosts can't be had: a closed local port refuses at once
-            typeof(AppConfig).TypeInitializer.Invoke(null, null);
+            FreshStart();
             FileIO.FileHelper.SetAccessState(-1);
-            AppConfig.SetHomeUrl("http://127.0.0.1:9/");
-            AppConfig.SetRegistrationUrl("http://127.0.0.1:9/");
-            AppConfig.SetAltRegistrationUrl("http://127.0.0.1:9/");
-        }
-
-        public void Dispose()
-        {
-            foreach (Form f in Application.OpenForms.Cast<Form>().Concat(forms).ToArray()) f.Dispose();
-            Application.DoEvents();
-            foreach (string p in Directory.GetFiles(App, "*", SearchOption.AllDirectories))
-                if (!kept.ContainsKey(p) && new FileInfo(p).Length < 1 << 20) File.Delete(p);
-            foreach (var k in kept)
-                if (!File.Exists(k.Key) || !File.ReadAllBytes(k.Key).SequenceEqual(k.Value))
-                {
-                    Directory.CreateDirectory(Path.GetDirectoryName(k.Key));
-                    File.WriteAllBytes(k.Key, k.Value);
-                }
-            if (Directory.Exists(data)) Directory.Delete(data, true);
-            typeof(AppConfig).TypeInitializer.Invoke(null, null);
         }
 
         static T Find<T>(Control c, string name) where T : Control { return (T)c.Controls.Find(name, true)[0]; }
-
-        static void Pump(Func<bool> done, int ms)
-        {
-            for (DateTime end = DateTime.Now.AddMilliseconds(ms); !done() && DateTime.Now < end; Thread.Sleep(20)) Application.DoEvents();
-        }
 
         // what the code keeps of a registration: letter codes 96/97, licence code 98, daily code 82, expiry 90
         static string Stored()

@@ -13,57 +13,30 @@ namespace ZalneVik.Tests
 {
     // the student client's main window (issue 8) on the sample subject "demo" shipped under data/, home mode,
     // unregistered; and the unit/exam lists of its workbook with the grid clicks on them (issue 5)
-    public class StudentMainTests : IDisposable
+    public class StudentMainTests : ProgramFolderTest
     {
-        static readonly string App = Application.StartupPath + "\\";
         const string Set = "zxrddata\\zxrditdata\\areadata\\demo\\289024.rar";
-        readonly Dictionary<string, byte[]> kept;
         readonly List<string> boxes = new List<string>();
-        readonly List<Form> forms = new List<Form>();
-        // the student's data folder (scores, favourites, back-ups), chosen through ksappdatapath.ini as an install may
-        readonly string data = Path.Combine(Path.GetTempPath(), "zvstu" + Guid.NewGuid().ToString("N").Substring(0, 8));
         readonly string uks;
         Timer timer;
 
         public StudentMainTests()
         {
-            Environment.CurrentDirectory = Application.StartupPath;
-            Application.DoEvents();
-            // every file of the program's folder as it is now: the start, the exam windows and the tests write there
-            kept = Directory.GetFiles(App, "*", SearchOption.AllDirectories).Where(p => new FileInfo(p).Length < 1 << 20).ToDictionary(p => p, File.ReadAllBytes);
-            File.WriteAllText(App + "ksappdatapath.ini", data);
             uks = data + "/sydalin/uksdata/";
             Directory.CreateDirectory(uks);
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             timer?.Dispose();
-            foreach (Form f in Application.OpenForms.Cast<Form>().Concat(forms).ToArray()) f.Dispose();
-            Application.DoEvents();
-            foreach (string p in Directory.GetFiles(App, "*", SearchOption.AllDirectories))
-                if (!kept.ContainsKey(p) && new FileInfo(p).Length < 1 << 20) File.Delete(p);
-            foreach (var k in kept)
-                if (!File.Exists(k.Key) || !File.ReadAllBytes(k.Key).SequenceEqual(k.Value)) File.WriteAllBytes(k.Key, k.Value);
-            Directory.Delete(data, true);
-            typeof(AppConfig).TypeInitializer.Invoke(null, null);
-        }
-
-        static T Get<T>(object o, string field) { return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o); }
-
-        static void Pump(Func<bool> done, int ms)
-        {
-            for (DateTime end = DateTime.Now.AddMilliseconds(ms); !done() && DateTime.Now < end; Thread.Sleep(20)) Application.DoEvents();
+            base.Dispose();
         }
 
         // the student window as Program.Main opens it on a fresh start, once checkTimer has run CheckDataFiles
         // (readKmdm, StartLoadData, LoadHomeData); the vendor's hosts can't be had: a closed local port refuses at once
         ExamPractice.MainForm Student()
         {
-            typeof(AppConfig).TypeInitializer.Invoke(null, null);
-            AppConfig.SetHomeUrl("http://127.0.0.1:9/");
-            AppConfig.SetRegistrationUrl("http://127.0.0.1:9/");
-            AppConfig.SetAltRegistrationUrl("http://127.0.0.1:9/");
+            FreshStart();
             var f = new ExamPractice.MainForm();
             forms.Add(f);
             f.Show();
