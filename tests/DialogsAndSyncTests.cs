@@ -15,14 +15,11 @@ using Timer = System.Windows.Forms.Timer;
 namespace ZalneVik.Tests
 {
     // connection, subject and settings dialogs, and the file sync from the teacher's server (MariaDB of .ci/mariadb.sh)
-    public class DialogsAndSyncTests : IDisposable
+    public class DialogsAndSyncTests : ProgramFolderTest
     {
         const string Km = "hjkm";
-        static readonly string App = Application.StartupPath + "\\";
-        readonly Dictionary<string, byte[]> kept = new Dictionary<string, byte[]>();
         readonly List<string> boxes = new List<string>();
-        readonly List<Form> forms = new List<Form>();
-        readonly object[] saved = { AppConfig.GetOptOutFlag(), AppConfig.GetRetryCount(), AppConfig.GetTempPath(), AppConfig.GetDataDirectory(), AppConfig.GetAnswers(), AppConfig.GetTags(), FileHelper.GetAccessState(), AppConfig.GetPapers() };
+        readonly int accessState = FileHelper.GetAccessState();
         readonly string oldKm;
         Timer timer;
         Form aborted;
@@ -33,8 +30,7 @@ namespace ZalneVik.Tests
 
         public DialogsAndSyncTests()
         {
-            Environment.CurrentDirectory = Application.StartupPath;
-            Application.DoEvents();
+            FreshStart();
             AppConfig.SetTempPath(App + "zxrddata\\");
             AppConfig.SetDataDirectory(App + "hjdata\\");
             AppConfig.SetOptOutFlag(Km);
@@ -46,29 +42,18 @@ namespace ZalneVik.Tests
             StartAnswering();
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             timer?.Dispose();
             if (aborted != null) { aborted.Close(); Application.DoEvents(); }
-            forms.ForEach(f => f.Dispose());
-            Application.DoEvents();
-            foreach (var k in kept)
-                if (k.Value != null) File.WriteAllBytes(k.Key, k.Value); else if (File.Exists(k.Key)) File.Delete(k.Key);
             foreach (string d in new[] { "hjdata", "zxrddata\\zxrditdata\\areadata\\" + Km, "zxrddata\\zxrditdata\\W77" })
                 if (Directory.Exists(App + d)) Directory.Delete(App + d, true);
             Reset();
             Sql("DROP TABLE IF EXISTS datafile_" + Km);
             Sql("DELETE FROM parainfo WHERE paraName IN ('uClassList','uTypeNum','uValueList','uTime','uSelf','W77-teaNo')");
             Sql(oldKm == "" ? "DELETE FROM parainfo WHERE paraName='km'" : "REPLACE INTO parainfo VALUES ('km','" + oldKm + "')");
-            AppConfig.SetOptOutFlag((string)saved[0]);
-            AppConfig.SetRetryCount((int)saved[1]);
-            AppConfig.SetTempPath((string)saved[2]);
-            AppConfig.SetDataDirectory((string)saved[3]);
-            AppConfig.SetAnswers((List<ClassSettings>)saved[4]);
-            AppConfig.SetTags((List<string>)saved[5]);
-            FileHelper.SetAccessState((int)saved[6]);
-            AppConfig.SetPapers((bx.CacheService)saved[7]);
-            AppConfig.SetNoticeFooter("");
+            FileHelper.SetAccessState(accessState);
+            base.Dispose();
         }
 
         // a connection state as after a fresh start: no failure remembered, server of the classroom at 127.0.0.1
@@ -95,14 +80,10 @@ namespace ZalneVik.Tests
             Sql("REPLACE INTO datafile_" + Km + " VALUES ('" + name + "',X'" + BitConverter.ToString(b).Replace("-", "") + "','" + md5 + "','','" + date + "')");
         }
 
-        // files of the program's folder the test writes: removed, and put back afterwards
-        void Own(params string[] names)
+        // files of the program's folder the test writes: removed (the folder is put back afterwards)
+        static void Own(params string[] names)
         {
-            foreach (string n in names)
-            {
-                if (!kept.ContainsKey(App + n)) kept[App + n] = File.Exists(App + n) ? File.ReadAllBytes(App + n) : null;
-                if (File.Exists(App + n)) File.Delete(App + n);
-            }
+            foreach (string n in names) File.Delete(App + n);
         }
 
         // the subject's defaults and a Word class W77 of three questions, loaded as the main window loads them at start
@@ -128,11 +109,6 @@ namespace ZalneVik.Tests
         static string Line(string path) { return FileHelper.ReadFirstLine(path, "GB2312"); }
 
         static void Write(string path, string text) { FileHelper.WriteTextFile(path, text, "GB2312"); }
-
-        static T Get<T>(object o, string field)
-        {
-            return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
 
         static void Call(object o, string method, params object[] args)
         {

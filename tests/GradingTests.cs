@@ -23,6 +23,7 @@ namespace ZalneVik.Tests
 
         public GradingTests()
         {
+            ProgramFolderTest.FreshStart();
             Environment.CurrentDirectory = Application.StartupPath;
             Directory.CreateDirectory(Dir);
             List<ClassSettings> classes = new List<ClassSettings>();

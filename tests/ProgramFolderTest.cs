@@ -43,10 +43,12 @@ namespace ZalneVik.Tests
         }
 
         // a fresh start; the vendor's hosts can't be had: a closed local port refuses at once
-        protected static void FreshStart()
+        internal static void FreshStart()
         {
             typeof(AppConfig).TypeInitializer.Invoke(null, null);
             AppConfig.SetHomeUrl("http://127.0.0.1:9/");
+            AppConfig.SetResourceUrl("http://127.0.0.1:9/");
+            AppConfig.SetAltResourceUrl("http://127.0.0.1:9/");
             AppConfig.SetRegistrationUrl("http://127.0.0.1:9/");
             AppConfig.SetAltRegistrationUrl("http://127.0.0.1:9/");
         }

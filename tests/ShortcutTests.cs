@@ -6,21 +6,21 @@ using Xunit;
 
 namespace ZalneVik.Tests
 {
-    public class ShortcutTests
+    public class ShortcutTests : ProgramFolderTest
     {
-        // an installed application is found through the desktop shortcut that ShortcutCreator made (Windows Script Host stand-in)
+        // an installed application is found through the desktop shortcut that ShortcutCreator made (Windows Script Host stand-in);
+        // the desktop is the test's own folder
         [Fact]
         public void DesktopShortcutLeadsQuestionCatalogToTheInstalledProgram()
         {
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", data);
             string target = Application.StartupPath + "/zxtestapp/ZxTestWriter.exe";
             Directory.CreateDirectory(Path.GetDirectoryName(target));
             File.WriteAllText(target, "");
-            string link = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), "写字板测试.lnk");
-            var old = AppCore.AppConfig.GetAnswers();
             try
             {
                 new Shortcuts.ShortcutCreator().CreateDesktopShortcut("写字板测试", target);
-                Assert.True(File.Exists(link));
+                Assert.True(File.Exists(Path.Combine(data, "写字板测试.lnk")));
                 var c = new ClassConfig.ClassSettings { qClass = "T01" };
                 c.SetTemplate("ZxTestWriter.exe");
                 AppCore.AppConfig.SetAnswers(new List<ClassConfig.ClassSettings> { c });
@@ -28,8 +28,6 @@ namespace ZalneVik.Tests
             }
             finally
             {
-                AppCore.AppConfig.SetAnswers(old);
-                File.Delete(link);
                 Directory.Delete(Path.GetDirectoryName(target), true);
             }
         }

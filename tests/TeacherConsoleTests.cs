@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using AppCore;
 using Xunit;
@@ -14,18 +13,16 @@ namespace ZalneVik.Tests
     // the teacher console (issue 11) as Program.Main starts it from a "_teacher" folder, against the MariaDB;
     // this copy is unregistered
     [Trait("side", "teacher")]
-    public class TeacherConsoleTests : IDisposable
+    public class TeacherConsoleTests : ProgramFolderTest
     {
         static readonly Encoding Gb = Encoding.GetEncoding("GB2312");
         const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
         readonly List<string> boxes = new List<string>();
-        readonly string tmp = Path.Combine(Path.GetTempPath(), "zxteach" + DateTime.Now.Ticks);
         App.Exam.MainForm f;
 
         public TeacherConsoleTests()
         {
-            Environment.CurrentDirectory = Application.StartupPath;
-            Directory.CreateDirectory(tmp);
+            Directory.CreateDirectory(data);
             FileIO.FileHelper.SetAccessState(0);   // offline: no web calls at exit
             AppConfig.SetNoticeFooter(new en.ClientBootstrap().GetConnStr("127.0.0.1"));
             Sql("DELETE FROM kaoshi; DELETE FROM historykaoshi; DELETE FROM sysuser; DELETE FROM examination; DELETE FROM syspc");
@@ -33,18 +30,6 @@ namespace ZalneVik.Tests
             f = new App.Exam.MainForm();
             Answer(() => { f.Show(); Pump(() => Get<bool>("dataLoaded"), 40000); });
             Assert.True(Get<bool>("dataLoaded"), string.Join("\n", boxes));
-        }
-
-        public void Dispose()
-        {
-            foreach (Form o in Application.OpenForms.Cast<Form>().ToArray()) o.Dispose();
-            Application.DoEvents();
-            Directory.Delete(tmp, true);
-        }
-
-        static void Pump(Func<bool> done, int ms)
-        {
-            for (DateTime end = DateTime.Now.AddMilliseconds(ms); !done() && DateTime.Now < end; Thread.Sleep(20)) Application.DoEvents();
         }
 
         static object Sql(string sql)
@@ -133,7 +118,7 @@ namespace ZalneVik.Tests
 
         string Text(string name, string content)
         {
-            string p = Path.Combine(tmp, name);
+            string p = Path.Combine(data, name);
             File.WriteAllText(p, content, Gb);
             return p;
         }
@@ -149,7 +134,7 @@ namespace ZalneVik.Tests
             Assert.Equal("80", g.Rows[0].Cells["score"].FormattedValue);
             Assert.Equal("共1条记录", C<Label>("lblKaoshiState").Text);
 
-            string csv = Path.Combine(tmp, "成绩.csv"), xlsx = Path.Combine(tmp, "成绩.xlsx");
+            string csv = Path.Combine(data, "成绩.csv"), xlsx = Path.Combine(data, "成绩.xlsx");
             Click("btnKaoToExcel", file: csv);
             Click("btnKaoToExcel", file: xlsx);
             Assert.Equal("导出考试信息:已导考试信息至：" + csv + "！", boxes[0]);
@@ -195,7 +180,7 @@ namespace ZalneVik.Tests
         public void StudentTabImportsClassListsFiltersByClassAndDeletes()
         {
             string csv = Text("名单.csv", "考号,姓名,班级,性别,备注\r\n2024001,张三,七年级1班,男,\r\n2024002,李四,七年级1班,女,班长\r\n2024003,王五,七年级2班,男,\r\n");
-            string xlsx = Path.Combine(tmp, "名单.xlsx");
+            string xlsx = Path.Combine(data, "名单.xlsx");
             new ce.DataGateway().ekg(new List<string> { "考号,姓名,班级,性别,备注", "2024004,赵六,七年级2班,女,-", "2024005,钱七,七年级3班,男,-" }, xlsx);
             Sql("INSERT INTO sysuser(userNo,userName,userClass) VALUES('1999001','旧生','九年级1班')");
             Tab("tabPageStuInfo");
@@ -252,7 +237,7 @@ namespace ZalneVik.Tests
             Assert.Equal(":请填写正确校名！", boxes.Single());
             boxes.Clear();
             foreach (string n in new[] { "21", "22", "23" })
-                App.Pc.PcRegistration.SavePcRecord(new bw.PcRecord { pcId = "temp", pcName = "PC" + n, pcNo = "NO" + n, pcIP = "192.168.1." + n, pcMac = "MAC" + n, pcTest = "3.0" });
+                global::App.Pc.PcRegistration.SavePcRecord(new bw.PcRecord { pcId = "temp", pcName = "PC" + n, pcNo = "NO" + n, pcIP = "192.168.1." + n, pcMac = "MAC" + n, pcTest = "3.0" });
             Tab("tabPagePCInfo");
             Click("btnPCReFresh");
             DataGridView g = C<DataGridView>("dGridPCList");
@@ -339,7 +324,7 @@ namespace ZalneVik.Tests
             Click("btnSelfBrush");
             Assert.Equal(new[] { "单元测验", "期末考试" }.OrderBy(x => x), Column(C<DataGridView>("dGridPaperList"), "eName").OrderBy(x => x));
 
-            string xlsx = Path.Combine(tmp, "试卷.xlsx"), txt = Path.Combine(tmp, "试卷.txt");
+            string xlsx = Path.Combine(data, "试卷.xlsx"), txt = Path.Combine(data, "试卷.txt");
             Click("btnSelfQuesbk", file: xlsx);
             Click("btnSelfQuesbk", file: txt);
             string[] lines = File.ReadAllLines(txt, Gb);

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace ZalneVik
 {
-    // The start the first commit lacks: the teacher console in a "_teacher" folder, else the student client.
+    // The start: the teacher console when the exe runs from a "_teacher" folder, else the student client.
     static class Program
     {
         [STAThread]

@@ -19,14 +19,101 @@ namespace al
         public string StandardAnswer { get; set; }
         public bool ShowAnswer { get; set; }
 
-        public Image fvh { get => OptionImage; set => OptionImage = value; }
-        public int fvk { get => ButtonWidth; set => ButtonWidth = value; }
-        public int fvi { get => ChoiceType; set => ChoiceType = value; }
-        public int fvj { get => Options; set => Options = value; }
-        public int fvl { get => OptionFontSize; set => OptionFontSize = value; }
-        public Color fvm { get => OptionForeColor; set => OptionForeColor = value; }
-        public string fvo { get => StandardAnswer; set => StandardAnswer = value; }
-        public bool fvn { get => ShowAnswer; set => ShowAnswer = value; }
+        public Image fvh
+        {
+            get
+            {
+                return OptionImage;
+            }
+            set
+            {
+                OptionImage = value;
+            }
+        }
+
+        public int fvk
+        {
+            get
+            {
+                return ButtonWidth;
+            }
+            set
+            {
+                ButtonWidth = value;
+            }
+        }
+
+        public int fvi
+        {
+            get
+            {
+                return ChoiceType;
+            }
+            set
+            {
+                ChoiceType = value;
+            }
+        }
+
+        public int fvj
+        {
+            get
+            {
+                return Options;
+            }
+            set
+            {
+                Options = value;
+            }
+        }
+
+        public int fvl
+        {
+            get
+            {
+                return OptionFontSize;
+            }
+            set
+            {
+                OptionFontSize = value;
+            }
+        }
+
+        public Color fvm
+        {
+            get
+            {
+                return OptionForeColor;
+            }
+            set
+            {
+                OptionForeColor = value;
+            }
+        }
+
+        public string fvo
+        {
+            get
+            {
+                return StandardAnswer;
+            }
+            set
+            {
+                StandardAnswer = value;
+            }
+        }
+
+        public bool fvn
+        {
+            get
+            {
+                return ShowAnswer;
+            }
+            set
+            {
+                ShowAnswer = value;
+            }
+        }
 
         private Image[] faces;
 
@@ -41,7 +128,17 @@ namespace al
             return b.Clone(new Rectangle(0, part * (img.Height / 2), img.Width, img.Height / 2), b.PixelFormat);
         }
 
-        public string SelectedAnswer { get => OperationResult; set => OperationResult = value; }
+        public string SelectedAnswer
+        {
+            get
+            {
+                return OperationResult;
+            }
+            set
+            {
+                OperationResult = value;
+            }
+        }
 
         public void SetAnswerChangedHandler(EventHandler handler)
         {

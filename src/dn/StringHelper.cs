@@ -475,7 +475,7 @@ namespace dn
         // the same on the teacher's and the students' machines (tertim, systm.txt): the day; also the daily backup folder
         public string fcx() { return DateTime.Now.ToString("yyyyMMdd"); }
         public string GetMachineCode() { return fcx(); }
-        // the count's formula is not in the sources: it grants nothing
+        // the registrations left: always 0, which grants nothing
         public static int GetRegistrationCount(string exeMd5, string versionInfo, int mode) { return 0; }
     }
 
@@ -483,4 +483,3 @@ namespace dn
 }
 
 namespace Common { public class StringHelper : dn.StringHelper { } }
-namespace Utilities { public class StringHelper : dn.StringHelper { } }
