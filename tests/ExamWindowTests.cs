@@ -273,7 +273,7 @@ namespace ZalneVik.Tests
         }
 
         [Fact]
-        public void NcreSubjectOpensTheTopBarTheOperationWindowAndTheChoiceWindow()
+        public void NcrePaperRunsInTheTopBarTheOperationWindowAndTheChoiceWindowAndIsScoredWithItsChoicePart()
         {
             // the subject's area in its start-up line selects the NCRE layout
             File.WriteAllText(App + "kmdm.txt", File.ReadAllText(App + "kmdm.txt").Replace("<演示地区>", "<NCRE>"));
@@ -287,7 +287,7 @@ namespace ZalneVik.Tests
             // the operation window below it, its class tabs and the way into the choice part
             var oper = Open<ChoiceExam.ChoiceExamForm>();
             Assert.Equal(new[] { " 单项选择题", " 判断题", " Word操作题", " Excel操作题" }, Get<Panel>(oper, "panNBigClass").Controls.Cast<Control>().Select(c => c.Text));
-            string card = null;
+            string card = null, report = null;
             Form choice = null;
             Modal(m =>
             {
@@ -297,8 +297,9 @@ namespace ZalneVik.Tests
                     Find(All(m).OfType<al.ChoiceButton>().Single(c => c.Visible), "A").PerformClick();
                     Press(m, "btnClose");
                 }
+                else if (m is ScoreReport.ScoreReportForm) { report = string.Join("|", All(m).Select(c => c.Text)); Find(m, "返回首页").PerformClick(); }
                 else { card = string.Join("|", All(m).Select(c => c.Text)); Find(m, "确定").PerformClick(); }
-            });
+            }, t => DialogResult.Yes);
             Press(oper, "btnStartChoice");
             // the choice window takes the answer; leaving it, its card counts the rest of the part's questions
             Assert.Equal(new[] { "ChoiceForm", "QuestionCardForm" }, boxes);
@@ -306,6 +307,13 @@ namespace ZalneVik.Tests
             Assert.Contains("|1|2|3||当前部分还有2题未作答，退出后不能再次进行作答，确认结束该部分？|", card);
             Assert.False(choice.Visible);
             Assert.Equal(40, bar.Height);
+
+            // the top bar's 交卷, the paper's card, then the score report with the choice part's points
+            Press(bar, "btnClose");
+            Assert.Equal(new[] { "您要交卷评分吗？\r\n\r\n【是】-交卷评分\r\n【否】-退出系统\r\n【取消】-先不评分，再看看", "QuestionCardForm", "ScoreReportForm" }, boxes.Skip(2));
+            Assert.Contains("本次成绩：5 分（满分 35 分）", report);
+            Assert.Contains("√标准答案：A，您的答案：A", report);
+            Assert.True(f.Visible);
         }
     }
 }

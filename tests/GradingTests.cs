@@ -26,7 +26,7 @@ namespace ZalneVik.Tests
             Environment.CurrentDirectory = Application.StartupPath;
             Directory.CreateDirectory(Dir);
             List<ClassSettings> classes = new List<ClassSettings>();
-            foreach (string c in new[] { "W1", "E1", "P1", "L5", "F1", "X1", "H1", "S1" }) classes.Add(new ClassSettings { qClass = c });
+            foreach (string c in new[] { "W1", "E1", "P1", "L5", "F1", "X1", "H1", "S1", "G1" }) classes.Add(new ClassSettings { qClass = c });
             AppConfig.SetAnswers(classes);
             AppConfig.SetPageIndex(0);
         }
@@ -220,6 +220,18 @@ namespace ZalneVik.Tests
             string key = "1,1,==,HEAD001,WITH,画布宽度,4◎1,1,N=,HEAD001,HDPI,分辨率,300◎2,1,==,LAYRA标题,LEFT,图层位置,1◎2,1,==,LAYRA标题,VISB,图层可见,True";
             ExamSettings q = Grade("S1", "p.psd", key, 4);
             Assert.True(q.GetOpacity() == 4f, q.GetHeader());
+        }
+
+        // a Python program is run by python3 and what it prints is checked
+        [Fact]
+        public void PythonProgramSavedRightScoresFullPointsAndWrongLess()
+        {
+            string key = "1,2,==,TEXT,NSPA,乘积,12";
+            File.WriteAllText(Path.Combine(Dir, "calc.py"), "a = 3\r\nb = 4\r\nprint(a * b)\r\n");
+            ExamSettings q = Grade("G1", "calc.py", key, 2);
+            Assert.True(q.GetOpacity() == 2f, q.GetHeader());
+            File.WriteAllText(Path.Combine(Dir, "calc.py"), "a = 3\r\nb = 4\r\nprint(a + b)\r\n");
+            Assert.True(Grade("G1", "calc.py", key, 2).GetOpacity() < 2f);
         }
 
         // through the GallaroCtrlAcc stand-in (mdbtools); .ci/test puts the sample database in testdata/

@@ -205,12 +205,24 @@ namespace ExamPractice
             string appId = dn.StringHelper.faz(((Button) sender).Tag.ToString(), "[", "]"); //版本id
             string url = AppCore.AppConfig.GetHomeUrl() + "Itexam/DownAPP/" + appId;
             MessageBox.Show("点 “确定” 后仔细看一下打开的网页。\r\n如果你找不到打开的网页，也可以复制上到的地址到浏览器中。");
-            Process.Start(url); //要用默认浏览器打开
+            try
+            {
+                Process.Start(url); //要用默认浏览器打开
+            }
+            catch
+            {
+            }
         }
         private void OpenCommonQuestions(object sender, MouseEventArgs e)
         {
             string appId = dn.StringHelper.faz(((Button) sender).Tag.ToString(), "[", "]"); //版本id
-            Process.Start(AppCore.AppConfig.GetHomeUrl() + "Itexam/AppQues/" + appId); //要用默认浏览器打开
+            try
+            {
+                Process.Start(AppCore.AppConfig.GetHomeUrl() + "Itexam/AppQues/" + appId); //要用默认浏览器打开
+            }
+            catch
+            {
+            }
         }
         private void AutoInstallSoftware(object sender, MouseEventArgs e)
         {
@@ -363,7 +375,13 @@ namespace ExamPractice
             string url = AppCore.AppConfig.GetHomeUrl() + "Itexam/DownSoft/play";
             MessageBox.Show("请打开网页\r\n" + url + "\r\n下载视频播放工具\r\n\r\n" +
                             "三个地址都可以下载，\r\n若一个不行，可以试另一个\r\n", "下载播放器");
-            Process.Start(url);
+            try
+            {
+                Process.Start(url);
+            }
+            catch
+            {
+            }
         }
         private void LaunchSavedPlayer(object sender, EventArgs e)
         {
@@ -915,13 +933,13 @@ namespace ExamPractice
             string testVideo = Application.StartupPath + "\\videos\\mp4视频测试文件.mp4";
             if (File.Exists(playerPath) && File.Exists(testVideo))
             {
-                Process.Start("\"" + playerPath + "\"", "\"" + testVideo + "\"");
+                Process.Start(playerPath, "\"" + testVideo + "\"");
                 return;
             }
 
             if (File.Exists(playerPath))
             {
-                Process.Start("\"" + playerPath + "\"");
+                Process.Start(playerPath);
             }
         }
         private void SaveElseSettings(object sender, EventArgs e)

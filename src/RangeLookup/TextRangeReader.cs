@@ -39,6 +39,7 @@ namespace RangeLookup
             {
                 return FileHelper.ReadAllText(filePath, "GB2312", "");
             }
+            filePath = Path.GetFullPath(filePath.Replace('\\', '/'));
             string runFile = filePath + "run.py";
             string resultFile = filePath + ".txt";
             FileHelper.DeletePath(resultFile);

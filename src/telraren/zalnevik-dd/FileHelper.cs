@@ -1047,15 +1047,21 @@ namespace FileIO
                 return;
             }
             string currentDirectoryName = new DirectoryInfo(iconShowPath).Name;
-            foreach (string s1 in GetVisibleWindowTitles())
+            try
             {
-                if (s1.ToLower() == currentDirectoryName.ToLower())
+                foreach (string s1 in GetVisibleWindowTitles())
                 {
-                    return;
+                    if (s1.ToLower() == currentDirectoryName.ToLower())
+                    {
+                        return;
+                    }
                 }
+
+                Process.Start("explorer.exe", iconShowPath);
             }
-                
-            Process.Start("explorer.exe", iconShowPath);
+            catch
+            {
+            }
         }
 
         public string CloseExplorerWindowFor(string appTitle)

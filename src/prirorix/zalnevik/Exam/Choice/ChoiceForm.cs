@@ -334,7 +334,7 @@ namespace Exam.Choice
             cardForm.ShowDialog();
             if (AppCore.AppConfig.GetStatusText() == "askqueryokexits")
             {
-                Visible = false;
+                Close();
                 Form mainWindow = new App.Exam2.ExamFormHelper().FindOpenForm("FrmMNCREMain");
                 if (mainWindow != null)
                 {

@@ -180,7 +180,7 @@ namespace AppBootstrap  {
         matStr.Append("subst "+vmPath+" \""+mslogpath+"\"");
         FileIO.FileHelper.WriteTextFile(mp1,matStr.ToString(),"GB2312");
         if ( System.IO.File.Exists(mp1) ) {
-          System.Diagnostics.Process.Start(mp1);
+          try { System.Diagnostics.Process.Start(mp1); } catch { }
         }
       }
       if ( !System.IO.Directory.Exists(mpath) ) {
