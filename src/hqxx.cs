@@ -95,7 +95,7 @@ namespace App.Exam
 					}
 				}
 				int r = new PcRegistration ().RemovePcRecord (StringHelper.fbu (sb.ToString ()));
-				this.reportGrid.DataSource = PcRegistration.LoadAllPcRecords ();
+				this.BindPcGrid ();
 				string bf = "已删除" + r + "条考试机信息！";
 				ca = "删除考试机信息";
 				MessageBox.Show (bf, ca, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -108,7 +108,7 @@ namespace App.Exam
 			string ca = "删除全部学生机信息";
 			if (MessageBox.Show (m, ca, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes) {
 				int r = new PcRegistration ().CountPcRecords ();
-				this.reportGrid.DataSource = PcRegistration.LoadAllPcRecords ();
+				this.BindPcGrid ();
 				string bf = "已删除" + r + "条学生机信息！";
 				ca = "删除学生机信息";
 				MessageBox.Show (bf, ca, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

@@ -288,7 +288,7 @@ namespace ExamPractice.ClassRange
             // 
             this.dGridQuesClassData.AllowUserToAddRows = false;
             this.dGridQuesClassData.AllowUserToDeleteRows = false;
-            alternatingStyle.Padding = new Padding(3);
+            alternatingStyle.Padding = new Padding(3, 0, 3, 0);
             this.dGridQuesClassData.AlternatingRowsDefaultCellStyle = alternatingStyle;
             this.dGridQuesClassData.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             this.dGridQuesClassData.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCellsExceptHeaders;
@@ -305,7 +305,7 @@ namespace ExamPractice.ClassRange
             this.dGridQuesClassData.RowHeadersBorderStyle = DataGridViewHeaderBorderStyle.None;
             this.dGridQuesClassData.RowHeadersVisible = false;
             this.dGridQuesClassData.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
-            rowsStyle.Padding = new Padding(3);
+            rowsStyle.Padding = new Padding(3, 0, 3, 0);
             this.dGridQuesClassData.RowsDefaultCellStyle = rowsStyle;
             this.dGridQuesClassData.RowTemplate.Height = 23;
             this.dGridQuesClassData.ScrollBars = ScrollBars.Vertical;

@@ -550,7 +550,7 @@ namespace ExamScore
             // 
             this.dGridExamList.AllowUserToAddRows = false;
             this.dGridExamList.AllowUserToDeleteRows = false;
-            cellStyle.Padding = new Padding(3);
+            cellStyle.Padding = new Padding(3, 0, 3, 0);
             this.dGridExamList.AlternatingRowsDefaultCellStyle = cellStyle;
             this.dGridExamList.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             this.dGridExamList.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCellsExceptHeaders;
@@ -567,7 +567,7 @@ namespace ExamScore
             this.dGridExamList.RowHeadersBorderStyle = DataGridViewHeaderBorderStyle.None;
             this.dGridExamList.RowHeadersVisible = false;
             this.dGridExamList.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
-            cellStyle1.Padding = new Padding(3);
+            cellStyle1.Padding = new Padding(3, 0, 3, 0);
             this.dGridExamList.RowsDefaultCellStyle = cellStyle1;
             this.dGridExamList.RowTemplate.Height = 23;
             this.dGridExamList.ScrollBars = ScrollBars.Vertical;
@@ -705,7 +705,7 @@ namespace ExamScore
             // 
             this.dGridUnitDetail.AllowUserToAddRows = false;
             this.dGridUnitDetail.AllowUserToDeleteRows = false;
-            cellStyle4.Padding = new Padding(3);
+            cellStyle4.Padding = new Padding(3, 0, 3, 0);
             this.dGridUnitDetail.AlternatingRowsDefaultCellStyle = cellStyle4;
             this.dGridUnitDetail.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             this.dGridUnitDetail.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCellsExceptHeaders;
@@ -722,7 +722,7 @@ namespace ExamScore
             this.dGridUnitDetail.RowHeadersBorderStyle = DataGridViewHeaderBorderStyle.None;
             this.dGridUnitDetail.RowHeadersVisible = false;
             this.dGridUnitDetail.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
-            cellStyle5.Padding = new Padding(3);
+            cellStyle5.Padding = new Padding(3, 0, 3, 0);
             this.dGridUnitDetail.RowsDefaultCellStyle = cellStyle5;
             this.dGridUnitDetail.RowTemplate.Height = 23;
             this.dGridUnitDetail.ScrollBars = ScrollBars.Vertical;

@@ -1019,7 +1019,7 @@ namespace App.Exam
             // 
             this.examGrid.AllowUserToAddRows = false;
             this.examGrid.AllowUserToDeleteRows = false;
-            dataGridViewCellStyle1.Padding = new System.Windows.Forms.Padding(3);
+            dataGridViewCellStyle1.Padding = new System.Windows.Forms.Padding(3, 0, 3, 0);
             this.examGrid.AlternatingRowsDefaultCellStyle = dataGridViewCellStyle1;
             this.examGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.examGrid.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCellsExceptHeaders;
@@ -1059,7 +1059,7 @@ namespace App.Exam
             this.examGrid.RowHeadersDefaultCellStyle = dataGridViewCellStyle4;
             this.examGrid.RowHeadersVisible = false;
             this.examGrid.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
-            dataGridViewCellStyle5.Padding = new System.Windows.Forms.Padding(3);
+            dataGridViewCellStyle5.Padding = new System.Windows.Forms.Padding(3, 0, 3, 0);
             this.examGrid.RowsDefaultCellStyle = dataGridViewCellStyle5;
             this.examGrid.RowTemplate.Height = 23;
             this.examGrid.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
@@ -1328,7 +1328,7 @@ namespace App.Exam
             // 
             this.practiceGrid.AllowUserToAddRows = false;
             this.practiceGrid.AllowUserToDeleteRows = false;
-            dataGridViewCellStyle6.Padding = new System.Windows.Forms.Padding(3);
+            dataGridViewCellStyle6.Padding = new System.Windows.Forms.Padding(3, 0, 3, 0);
             this.practiceGrid.AlternatingRowsDefaultCellStyle = dataGridViewCellStyle6;
             this.practiceGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.practiceGrid.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCellsExceptHeaders;
@@ -1367,7 +1367,7 @@ namespace App.Exam
             this.practiceGrid.RowHeadersDefaultCellStyle = dataGridViewCellStyle9;
             this.practiceGrid.RowHeadersVisible = false;
             this.practiceGrid.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
-            dataGridViewCellStyle10.Padding = new System.Windows.Forms.Padding(3);
+            dataGridViewCellStyle10.Padding = new System.Windows.Forms.Padding(3, 0, 3, 0);
             this.practiceGrid.RowsDefaultCellStyle = dataGridViewCellStyle10;
             this.practiceGrid.RowTemplate.Height = 23;
             this.practiceGrid.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
@@ -1510,7 +1510,7 @@ namespace App.Exam
             // 
             this.reportGrid.AllowUserToAddRows = false;
             this.reportGrid.AllowUserToDeleteRows = false;
-            dataGridViewCellStyle11.Padding = new System.Windows.Forms.Padding(3);
+            dataGridViewCellStyle11.Padding = new System.Windows.Forms.Padding(3, 0, 3, 0);
             this.reportGrid.AlternatingRowsDefaultCellStyle = dataGridViewCellStyle11;
             this.reportGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.reportGrid.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCellsExceptHeaders;
@@ -1550,7 +1550,7 @@ namespace App.Exam
             this.reportGrid.RowHeadersDefaultCellStyle = dataGridViewCellStyle14;
             this.reportGrid.RowHeadersVisible = false;
             this.reportGrid.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
-            dataGridViewCellStyle15.Padding = new System.Windows.Forms.Padding(3);
+            dataGridViewCellStyle15.Padding = new System.Windows.Forms.Padding(3, 0, 3, 0);
             this.reportGrid.RowsDefaultCellStyle = dataGridViewCellStyle15;
             this.reportGrid.RowTemplate.Height = 23;
             this.reportGrid.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
@@ -1743,7 +1743,7 @@ namespace App.Exam
             // 
             this.bankGrid.AllowUserToAddRows = false;
             this.bankGrid.AllowUserToDeleteRows = false;
-            dataGridViewCellStyle16.Padding = new System.Windows.Forms.Padding(3);
+            dataGridViewCellStyle16.Padding = new System.Windows.Forms.Padding(3, 0, 3, 0);
             this.bankGrid.AlternatingRowsDefaultCellStyle = dataGridViewCellStyle16;
             this.bankGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.bankGrid.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCellsExceptHeaders;
@@ -1760,7 +1760,7 @@ namespace App.Exam
             this.bankGrid.RowHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.None;
             this.bankGrid.RowHeadersVisible = false;
             this.bankGrid.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
-            dataGridViewCellStyle17.Padding = new System.Windows.Forms.Padding(3);
+            dataGridViewCellStyle17.Padding = new System.Windows.Forms.Padding(3, 0, 3, 0);
             this.bankGrid.RowsDefaultCellStyle = dataGridViewCellStyle17;
             this.bankGrid.RowTemplate.Height = 23;
             this.bankGrid.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
@@ -1840,7 +1840,7 @@ namespace App.Exam
             // 
             this.examGrid2.AllowUserToAddRows = false;
             this.examGrid2.AllowUserToDeleteRows = false;
-            dataGridViewCellStyle18.Padding = new System.Windows.Forms.Padding(3);
+            dataGridViewCellStyle18.Padding = new System.Windows.Forms.Padding(3, 0, 3, 0);
             this.examGrid2.AlternatingRowsDefaultCellStyle = dataGridViewCellStyle18;
             this.examGrid2.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.examGrid2.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCellsExceptHeaders;
@@ -1857,7 +1857,7 @@ namespace App.Exam
             this.examGrid2.RowHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.None;
             this.examGrid2.RowHeadersVisible = false;
             this.examGrid2.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
-            dataGridViewCellStyle19.Padding = new System.Windows.Forms.Padding(3);
+            dataGridViewCellStyle19.Padding = new System.Windows.Forms.Padding(3, 0, 3, 0);
             this.examGrid2.RowsDefaultCellStyle = dataGridViewCellStyle19;
             this.examGrid2.RowTemplate.Height = 23;
             this.examGrid2.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
@@ -2164,7 +2164,7 @@ namespace App.Exam
             // 
             this.currentPaperGrid.AllowUserToAddRows = false;
             this.currentPaperGrid.AllowUserToDeleteRows = false;
-            dataGridViewCellStyle20.Padding = new System.Windows.Forms.Padding(3);
+            dataGridViewCellStyle20.Padding = new System.Windows.Forms.Padding(3, 0, 3, 0);
             this.currentPaperGrid.AlternatingRowsDefaultCellStyle = dataGridViewCellStyle20;
             this.currentPaperGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.currentPaperGrid.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCellsExceptHeaders;
@@ -2181,7 +2181,7 @@ namespace App.Exam
             this.currentPaperGrid.RowHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.None;
             this.currentPaperGrid.RowHeadersVisible = false;
             this.currentPaperGrid.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
-            dataGridViewCellStyle21.Padding = new System.Windows.Forms.Padding(3);
+            dataGridViewCellStyle21.Padding = new System.Windows.Forms.Padding(3, 0, 3, 0);
             this.currentPaperGrid.RowsDefaultCellStyle = dataGridViewCellStyle21;
             this.currentPaperGrid.RowTemplate.Height = 23;
             this.currentPaperGrid.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
@@ -2205,7 +2205,7 @@ namespace App.Exam
             // 
             this.payListGrid.AllowUserToAddRows = false;
             this.payListGrid.AllowUserToDeleteRows = false;
-            dataGridViewCellStyle22.Padding = new System.Windows.Forms.Padding(3);
+            dataGridViewCellStyle22.Padding = new System.Windows.Forms.Padding(3, 0, 3, 0);
             this.payListGrid.AlternatingRowsDefaultCellStyle = dataGridViewCellStyle22;
             this.payListGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.payListGrid.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCellsExceptHeaders;
@@ -2222,7 +2222,7 @@ namespace App.Exam
             this.payListGrid.RowHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.None;
             this.payListGrid.RowHeadersVisible = false;
             this.payListGrid.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
-            dataGridViewCellStyle23.Padding = new System.Windows.Forms.Padding(3);
+            dataGridViewCellStyle23.Padding = new System.Windows.Forms.Padding(3, 0, 3, 0);
             this.payListGrid.RowsDefaultCellStyle = dataGridViewCellStyle23;
             this.payListGrid.RowTemplate.Height = 23;
             this.payListGrid.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;

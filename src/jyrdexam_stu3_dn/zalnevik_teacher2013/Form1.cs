@@ -516,6 +516,9 @@ namespace App.Exam
                 new App.Settings2.SettingsService().SaveSettingToAllStores("sver", examVersion);
                 
                 GetSetRegInfo();
+                //隐藏选项卡上的表格先建好句柄：Mono 在建句柄时会重新绑定，丢掉已设好的列标题和隐藏列
+                IntPtr gridHandle = practiceGrid.Handle;
+                gridHandle = payListGrid.Handle;
                 BindStudentGrid();
                 LoadClassList();
 

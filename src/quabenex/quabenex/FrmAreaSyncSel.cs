@@ -544,7 +544,7 @@ namespace AreaSelect
             // 
             this.dGridAreaSoft.AllowUserToAddRows = false;
             this.dGridAreaSoft.AllowUserToDeleteRows = false;
-            dataGridViewCellStyle1.Padding = new System.Windows.Forms.Padding(3);
+            dataGridViewCellStyle1.Padding = new System.Windows.Forms.Padding(3, 0, 3, 0);
             this.dGridAreaSoft.AlternatingRowsDefaultCellStyle = dataGridViewCellStyle1;
             this.dGridAreaSoft.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dGridAreaSoft.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCellsExceptHeaders;
@@ -561,7 +561,7 @@ namespace AreaSelect
             this.dGridAreaSoft.RowHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.None;
             this.dGridAreaSoft.RowHeadersVisible = false;
             this.dGridAreaSoft.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
-            dataGridViewCellStyle2.Padding = new System.Windows.Forms.Padding(3);
+            dataGridViewCellStyle2.Padding = new System.Windows.Forms.Padding(3, 0, 3, 0);
             this.dGridAreaSoft.RowsDefaultCellStyle = dataGridViewCellStyle2;
             this.dGridAreaSoft.RowTemplate.Height = 23;
             this.dGridAreaSoft.ScrollBars = ScrollBars.Vertical;

@@ -97,7 +97,7 @@ namespace App.Barcodes
             barcodeWriter.Options.Height = barcodeWriter.Options.Width = size;
             barcodeWriter.Options.Margin = 2;
             BitMatrix bitMatrix = barcodeWriter.Encode(str);
-            return barcodeWriter.Write(bitMatrix);
+            return new Bitmap(barcodeWriter.Write(bitMatrix));
         }
 
 

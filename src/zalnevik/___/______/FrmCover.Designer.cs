@@ -573,7 +573,7 @@ namespace ExamPractice
             // 
             this.practiceGrid.AllowUserToAddRows = false;
             this.practiceGrid.AllowUserToDeleteRows = false;
-            gridViewCellStyle3.Padding = new System.Windows.Forms.Padding(3);
+            gridViewCellStyle3.Padding = new System.Windows.Forms.Padding(3, 0, 3, 0);
             this.practiceGrid.AlternatingRowsDefaultCellStyle = gridViewCellStyle3;
             this.practiceGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.practiceGrid.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCellsExceptHeaders;
@@ -590,7 +590,7 @@ namespace ExamPractice
             this.practiceGrid.RowHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.None;
             this.practiceGrid.RowHeadersVisible = false;
             this.practiceGrid.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
-            gridViewCellStyle4.Padding = new System.Windows.Forms.Padding(3);
+            gridViewCellStyle4.Padding = new System.Windows.Forms.Padding(3, 0, 3, 0);
             this.practiceGrid.RowsDefaultCellStyle = gridViewCellStyle4;
             this.practiceGrid.RowTemplate.Height = 23;
             this.practiceGrid.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
@@ -713,7 +713,7 @@ namespace ExamPractice
             // 
             this.examGrid.AllowUserToAddRows = false;
             this.examGrid.AllowUserToDeleteRows = false;
-            gridViewCellStyle5.Padding = new System.Windows.Forms.Padding(3);
+            gridViewCellStyle5.Padding = new System.Windows.Forms.Padding(3, 0, 3, 0);
             this.examGrid.AlternatingRowsDefaultCellStyle = gridViewCellStyle5;
             this.examGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.examGrid.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCellsExceptHeaders;
@@ -730,7 +730,7 @@ namespace ExamPractice
             this.examGrid.RowHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.None;
             this.examGrid.RowHeadersVisible = false;
             this.examGrid.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
-            gridViewCellStyle6.Padding = new System.Windows.Forms.Padding(3);
+            gridViewCellStyle6.Padding = new System.Windows.Forms.Padding(3, 0, 3, 0);
             this.examGrid.RowsDefaultCellStyle = gridViewCellStyle6;
             this.examGrid.RowTemplate.Height = 23;
             this.examGrid.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
@@ -867,7 +867,7 @@ namespace ExamPractice
             // 
             this.favoritesGrid.AllowUserToAddRows = false;
             this.favoritesGrid.AllowUserToDeleteRows = false;
-            gridViewCellStyle7.Padding = new System.Windows.Forms.Padding(3);
+            gridViewCellStyle7.Padding = new System.Windows.Forms.Padding(3, 0, 3, 0);
             this.favoritesGrid.AlternatingRowsDefaultCellStyle = gridViewCellStyle7;
             this.favoritesGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.favoritesGrid.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCellsExceptHeaders;
@@ -884,7 +884,7 @@ namespace ExamPractice
             this.favoritesGrid.RowHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.None;
             this.favoritesGrid.RowHeadersVisible = false;
             this.favoritesGrid.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
-            gridViewCellStyle8.Padding = new System.Windows.Forms.Padding(3);
+            gridViewCellStyle8.Padding = new System.Windows.Forms.Padding(3, 0, 3, 0);
             this.favoritesGrid.RowsDefaultCellStyle = gridViewCellStyle8;
             this.favoritesGrid.RowTemplate.Height = 23;
             this.favoritesGrid.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;

@@ -256,9 +256,9 @@ namespace App.Exam
             checkTimer.Interval = seconds * 1000;
         }
 
-        private void BindExamGrid(int mode = 0)
+        private void BindExamGrid(int mode = 0, bool history = false)
         {
-            List<App.Exam.Sessions.ExamSession> records = ExamData.ExamRecordExporter.GetAllRecords();
+            List<App.Exam.Sessions.ExamSession> records = history ? new ExamData.ExamRecordExporter().GetPendingRecords() : ExamData.ExamRecordExporter.GetAllRecords();
 
             if (records == null)
             {
@@ -521,7 +521,7 @@ namespace App.Exam
         private void OnExamGridRefreshTick(object sender, EventArgs e)
         {
 
-            examGrid.DataSource = ExamData.ExamRecordExporter.GetAllRecords();
+            BindExamGrid();
         }
 
         //删除已选择信息
@@ -671,7 +671,7 @@ namespace App.Exam
 
                 //ks 考试数据保存为历史数据
                 int count = new ExamData.ExamRecordExporter().CountRecords();
-                examGrid.DataSource = ExamData.ExamRecordExporter.GetAllRecords();
+                BindExamGrid();
 
                 string result = "已转移" + count + "条考试信息！";
                 caption = "保存到历史记录";
@@ -686,7 +686,7 @@ namespace App.Exam
             bool enabled = false;
             if (importButton.Text == "查看历史记录")
             {
-                examGrid.DataSource = new ExamData.ExamRecordExporter().GetPendingRecords();
+                BindExamGrid(0, true);
                 enabled = false;
                 importButton.Text = "查看当前信息";
                 pendingCount = 1;
@@ -694,7 +694,7 @@ namespace App.Exam
             else
             {
                 //ks 考试数据
-                examGrid.DataSource = ExamData.ExamRecordExporter.GetAllRecords();
+                BindExamGrid();
                 enabled = true;
                 importButton.Text = "查看历史记录";
                 pendingCount = 0;
@@ -843,7 +843,7 @@ namespace App.Exam
             }
 
             //显示更新后的名单数量
-            practiceGrid.DataSource = new App.Users.UserService().GetAllUsers();
+            BindStudentGrid();
             LoadClassList();
             string result = "已导入" + count + "条学生信息！";
             caption = "导入学生信息";
@@ -870,7 +870,7 @@ namespace App.Exam
 
                 int count = new App.Users.UserService().CountUsersByClass(dn.StringHelper.fbu(selected.ToString()));
 
-                practiceGrid.DataSource = new App.Users.UserService().GetAllUsers();
+                BindStudentGrid();
                 LoadClassList();
 
                 string result = "已删除" + count + "条学生信息！";
@@ -889,7 +889,7 @@ namespace App.Exam
                 new App.Users.UserService().BackupUsers();
 
                 int count = new App.Users.UserService().CountUsers();
-                practiceGrid.DataSource = new App.Users.UserService().GetAllUsers();
+                BindStudentGrid();
                 LoadClassList();
 
                 string result = "已删除" + count + "条学生信息！";
