@@ -272,6 +272,19 @@ namespace ZalneVik.Tests
             Assert.EndsWith(",0,0,1", File.ReadAllText(data + "/sydalin/uksdata/demo_0.rar"));
         }
 
+        // with the module settings applied to the mock exams (uSelf), the free first one is drawn from them as an "R" paper
+        // (as the teacher's and the random papers are): the sample face's big-question list groups it by class
+        [Fact]
+        public void AnRPaperOpensWithItsQuestionsGroupedByClass()
+        {
+            File.WriteAllText(App + "zxrddata/zxrditdata/areadata/demo/289024.rar", "uSelf:1\r\n");
+            var exam = MockExam(Student());
+            Assert.Equal("A01 1,A01 2,W01 1", string.Join(",", AppConfig.GetQuestions().Select(q => q.qClass + " " + q.Number)));
+            Assert.Equal(new[] { "单项选择题", "Word操作题" }, Get<Button[]>(exam, "partButtons").Select(b => b.Text));
+            Assert.Equal("当前：1[A01,1]", Get<Label>(exam, "lblTmCurNo").Text);
+            Assert.Contains(All(exam).OfType<Label>(), l => l.Visible && l.Text == "[1] 下列设备中属于输入设备的是（  ）");
+        }
+
         [Fact]
         public void NcreSubjectOpensTheTopBarTheOperationWindowAndTheChoiceWindow()
         {
