@@ -159,8 +159,8 @@ namespace App.Exam.Layout
         private string thirdLabel = "";
         private int topMargin;
         private int leftMargin;
-        private int rowSpan = 1;
-        private int columnSpan = 1;
+        private int rowSpan;
+        private int columnSpan;
         private int spacing = 10;
         private Color borderColor;
         private Color gridColor;
