@@ -18,10 +18,8 @@ namespace ZalneVik.Tests
     public class DialogsAndSyncTests : ProgramFolderTest
     {
         const string Km = "hjkm";
-        readonly List<string> boxes = new List<string>();
         readonly int accessState = FileHelper.GetAccessState();
         readonly string oldKm;
-        Timer timer;
         Form aborted;
         Func<string, DialogResult> answer = c => DialogResult.Cancel;
         Action<Form> drive = f => f.Close();
@@ -44,7 +42,6 @@ namespace ZalneVik.Tests
 
         public override void Dispose()
         {
-            timer?.Dispose();
             if (aborted != null) { aborted.Close(); Application.DoEvents(); }
             foreach (string d in new[] { "hjdata", "zxrddata\\zxrditdata\\areadata\\" + Km, "zxrddata\\zxrditdata\\W77" })
                 if (Directory.Exists(App + d)) Directory.Delete(App + d, true);

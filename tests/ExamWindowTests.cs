@@ -15,28 +15,9 @@ namespace ZalneVik.Tests
     // "demo" (unregistered: the free first items); the student's data folder is chosen through ksappdatapath.ini
     public class ExamWindowTests : ProgramFolderTest
     {
-        readonly List<string> boxes = new List<string>();
-        Timer timer;
-
         public ExamWindowTests()
         {
             Directory.CreateDirectory(data + "/sydalin/uksdata/");
-        }
-
-        public override void Dispose()
-        {
-            timer?.Dispose();
-            base.Dispose();
-        }
-
-        // the student window once its start-up has loaded the subject; the vendor's hosts refuse at once
-        ExamPractice.MainForm Student()
-        {
-            FreshStart();
-            var f = new ExamPractice.MainForm();
-            f.Show();
-            Pump(() => Get<int>(f, "timerTicks") > 2, 30000);
-            return f;
         }
 
         static void Click(DataGridView g, int row, string col = null)
@@ -69,14 +50,6 @@ namespace ZalneVik.Tests
                 }
             };
             timer.Start();
-        }
-
-        static TabControl Tab(Form f, string page)
-        {
-            var tabs = Get<TabControl>(f, "mainTabs");
-            tabs.SelectedTab = Get<TabPage>(f, page);
-            Application.DoEvents();
-            return tabs;
         }
 
         static T Open<T>() where T : Form { return Application.OpenForms.OfType<T>().Single(x => x.Visible); }

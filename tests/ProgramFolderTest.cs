@@ -15,6 +15,8 @@ namespace ZalneVik.Tests
     {
         protected static readonly string App = Application.StartupPath + "\\";
         protected readonly List<Form> forms = new List<Form>();
+        protected readonly List<string> boxes = new List<string>();
+        protected System.Windows.Forms.Timer timer;
         protected readonly string data = Path.Combine(Path.GetTempPath(), "zv" + Guid.NewGuid().ToString("N").Substring(0, 8));
         readonly Dictionary<string, byte[]> kept;
 
@@ -28,6 +30,7 @@ namespace ZalneVik.Tests
 
         public virtual void Dispose()
         {
+            if (timer != null) timer.Dispose();
             foreach (Form f in Application.OpenForms.Cast<Form>().Concat(forms).ToArray()) f.Dispose();
             Application.DoEvents();
             foreach (string p in Directory.GetFiles(App, "*", SearchOption.AllDirectories))
@@ -51,6 +54,26 @@ namespace ZalneVik.Tests
             AppConfig.SetAltResourceUrl("http://127.0.0.1:9/");
             AppConfig.SetRegistrationUrl("http://127.0.0.1:9/");
             AppConfig.SetAltRegistrationUrl("http://127.0.0.1:9/");
+        }
+
+        // the student window as Program.Main opens it on a fresh start, once checkTimer has run CheckDataFiles
+        // (readKmdm, StartLoadData, LoadHomeData)
+        protected ExamPractice.MainForm Student()
+        {
+            FreshStart();
+            var f = new ExamPractice.MainForm();
+            forms.Add(f);
+            f.Show();
+            Pump(() => Get<int>(f, "timerTicks") > 2, 30000);
+            return f;
+        }
+
+        protected static TabControl Tab(Form f, string page)
+        {
+            var tabs = Get<TabControl>(f, "mainTabs");
+            tabs.SelectedTab = Get<TabPage>(f, page);
+            Application.DoEvents();
+            return tabs;
         }
 
         protected static T Get<T>(object o, string field) { return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o); }

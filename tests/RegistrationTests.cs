@@ -55,7 +55,7 @@ namespace ZalneVik.Tests
         }
 
         // the student client as Program.Main opens it on the sample subject of data/, once its start-up has run
-        ExamPractice.MainForm Student()
+        new ExamPractice.MainForm Student()
         {
             var f = new ExamPractice.MainForm();
             forms.Add(f);
@@ -64,19 +64,11 @@ namespace ZalneVik.Tests
             return f;
         }
 
-        static TabControl Tab(Form f, string page)
-        {
-            var tabs = Find<TabControl>(f, "tabControl1");
-            tabs.SelectedTab = Find<TabPage>(f, page);
-            Application.DoEvents();
-            return tabs;
-        }
-
         [Fact]
         public void RegistrationTabShowsUnregisteredForThisMachine()
         {
             var f = Student();
-            Assert.Equal("激活注册", Tab(f, "tabPageReg").SelectedTab.Text);
+            Assert.Equal("激活注册", Tab(f, "aboutTab").SelectedTab.Text);
             Assert.Equal("未注册", Find<Label>(f, "lblIsReg").Text);
             // WMI is not there: the machine code is made from the code's fallback "NONE"
             Assert.Equal("NONE", new App.Network.NetworkInfo().GetHardwareId());
@@ -88,7 +80,7 @@ namespace ZalneVik.Tests
         public void EmptyOrMalformedCodeIsRefusedAndNothingStored()
         {
             var f = Student();
-            Tab(f, "tabPageReg");
+            Tab(f, "aboutTab");
             string before = Stored();
             foreach (string code in new[] { "", "11111111111111111111111" })
             {
@@ -140,7 +132,7 @@ namespace ZalneVik.Tests
             new App.Settings2.SettingsService().SaveSetting("user80", (new dn.StringHelper().longGetTimeNow() + 2 * 86400).ToString());
             try
             {
-                Tab(f, "tabPageReg");
+                Tab(f, "aboutTab");
                 Assert.Equal("TIMEH-ASBEE-NMORE-THANA-YEARATIMEH-ASBEE-NMORE-THANA-YEARA", c.ReadPrimaryTime() + c.ReadSecondaryTime());
                 Assert.Equal(0, AppConfig.GetOrders().pcIsReg);
             }

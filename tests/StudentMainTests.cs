@@ -16,33 +16,12 @@ namespace ZalneVik.Tests
     public class StudentMainTests : ProgramFolderTest
     {
         const string Set = "zxrddata\\zxrditdata\\areadata\\demo\\289024.rar";
-        readonly List<string> boxes = new List<string>();
         readonly string uks;
-        Timer timer;
 
         public StudentMainTests()
         {
             uks = data + "/sydalin/uksdata/";
             Directory.CreateDirectory(uks);
-        }
-
-        public override void Dispose()
-        {
-            timer?.Dispose();
-            base.Dispose();
-        }
-
-        // the student window as Program.Main opens it on a fresh start, once checkTimer has run CheckDataFiles
-        // (readKmdm, StartLoadData, LoadHomeData); the vendor's hosts can't be had: a closed local port refuses at once
-        ExamPractice.MainForm Student()
-        {
-            FreshStart();
-            var f = new ExamPractice.MainForm();
-            forms.Add(f);
-            f.Show();
-            Pump(() => Get<int>(f, "timerTicks") > 2, 30000);
-            Assert.Equal("demo", AppConfig.GetOptOutFlag());
-            return f;
         }
 
         // the modal windows the code opens: a message box's text (else the form's type name) goes to boxes; a
@@ -61,14 +40,6 @@ namespace ZalneVik.Tests
                 }
             };
             timer.Start();
-        }
-
-        static TabControl Tab(Form f, string page)
-        {
-            var tabs = Get<TabControl>(f, "mainTabs");
-            tabs.SelectedTab = Get<TabPage>(f, page);
-            Application.DoEvents();
-            return tabs;
         }
 
         // a click on a grid cell, in the named column or else in the button column

@@ -17,7 +17,6 @@ namespace ZalneVik.Tests
     {
         static readonly Encoding Gb = Encoding.GetEncoding("GB2312");
         const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
-        readonly List<string> boxes = new List<string>();
         App.Exam.MainForm f;
 
         public TeacherConsoleTests()
