@@ -940,6 +940,7 @@ namespace App.Exam
 				this.payListGrid.Columns ["eName"].Visible = true;
 				this.payListGrid.Columns ["eName"].FillWeight = 50f;
 				this.payListGrid.Columns ["eName"].HeaderText = "历次试卷库";
+				this.payListGrid.PerformLayout ();//Mono 隐藏列后不重算填充列宽
 
 				this.payListGrid.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.None;
 				this.payListGrid.RowTemplate.Height = 25;

@@ -51,6 +51,7 @@ namespace App.Exam
                 this.currentPaperGrid.Columns["eName"].Visible = true;
                 this.currentPaperGrid.Columns["eName"].FillWeight = 50f;
                 this.currentPaperGrid.Columns["eName"].HeaderText = "当前考试试卷";
+                this.currentPaperGrid.PerformLayout(); //Mono 隐藏列后不重算填充列宽
             }
         }
 
