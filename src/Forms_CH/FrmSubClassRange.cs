@@ -43,6 +43,7 @@ namespace ExamPractice.ClassRange
             classSettings = QuestionCatalog.FindQuestionClass(className);
             lblClassTxt.Text = "试题类型：" + classSettings.qCName;
             lblClassName.Text = className;
+            IntPtr gridHandle = dGridQuesClassData.Handle; //先建好句柄：Mono 在建句柄时会重新绑定，丢掉已设好的列
             LoadQuestions(className);
             lblSelfTno.Text = selectedNumbers;
             txtHandTno.Text = lblSelfTno.Text;
@@ -88,6 +89,7 @@ namespace ExamPractice.ClassRange
 
             dGridQuesClassData.Columns[0].Visible = true;
             dGridQuesClassData.Columns[0].FillWeight = 4f;
+            dGridQuesClassData.PerformLayout(); //Mono 隐藏列后不重算填充列宽
         }
 
         private void DGridQuesClassData_CellClick(Object sender, DataGridViewCellEventArgs args)
