@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using App.Exam.Config;
 using AppCore;
 using dn;
+using RtfExport;
 using Study.Catalog;
 
 namespace PromptForms
@@ -32,7 +33,11 @@ namespace PromptForms
             box.Dock = DockStyle.Fill;
             box.ReadOnly = true;
             box.BackColor = Color.White;
-            box.Text = text.Replace("◎", "\r\n");
+            string rtf = RtfFormatter.ConvertToRtf(text);
+            if (rtf != "")
+            {
+                box.Rtf = rtf;
+            }
             Controls.Add(box);
             Name = "FrmPrompt";
             Text = (q.GetRetryCount() + 1) + "." + (kind == -1 ? "答案解析" : "文字解析");

@@ -10,6 +10,7 @@ using AppCore;
 using ExamPractice;
 using ExamSubmission;
 using Grading;
+using RtfExport;
 
 namespace ScoreReport
 {
@@ -38,13 +39,13 @@ namespace ScoreReport
                 AppConfig.GetQuestions()[i] = q;
                 total += q.GetOpacity();
                 full += q.GetScale();
-                report.Append("◎" + (q.GetOpacity() >= q.GetScale() ? "√" : "×") + (q.GetRetryCount() + 1) + "." + q.GetTitle() + "  得分：" + q.GetOpacity().ToString("0.##") + "/" + q.GetScale() + "◎" + q.GetHeader());
+                report.Append("◎" + (q.GetOpacity() >= q.GetScale() ? "√" : "×") + (q.GetRetryCount() + 1) + "." + q.GetTitle() + "  得分：" + q.GetOpacity().ToString("0.##") + "/" + q.GetScale() + "◎" + q.GetHeader() + "◎");
             }
             AppConfig.SetPageSize(0);
             AppConfig.GetExamInfo().eLastScore = total;
             AppConfig.SetScale(total);
             string summary = "本次成绩：" + total.ToString("0.##") + " 分（满分 " + full.ToString("0.##") + " 分）";
-            AppConfig.SetLogPath(summary + report);
+            AppConfig.SetLogPath(summary + "◎" + report);
             AppConfig.SetStatusText("");
             if (!regrade)
             {
@@ -65,7 +66,7 @@ namespace ScoreReport
             rtbReport.Dock = DockStyle.Fill;
             rtbReport.ReadOnly = true;
             rtbReport.BackColor = Color.White;
-            rtbReport.Text = AppConfig.GetLogPath().Replace("◎", "\r\n");
+            rtbReport.Rtf = RtfFormatter.ConvertToRtf(AppConfig.GetLogPath());
             Panel panButtons = new Panel();
             panButtons.Dock = DockStyle.Bottom;
             panButtons.Height = 44;
