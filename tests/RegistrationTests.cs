@@ -113,7 +113,7 @@ namespace ZalneVik.Tests
             var off = new Registration.OfflineRegisterForm();
             forms.Add(off);
             off.Show();
-            string url = new ZXing.BarcodeReader().Decode((Bitmap)Find<PictureBox>(off, "picWeiXin").Image).Text;
+            string url = new ZXing.BarcodeReader { Options = { PureBarcode = true } }.Decode((Bitmap)Find<PictureBox>(off, "picWeiXin").Image).Text;
             Assert.StartsWith("http://127.0.0.1:9/reg/meg?ms=" + AppConfig.GetOrders().pcJqm.Replace("-", ""), url);
             Find<TextBox>(off, "txtZmZcm").Text = "QWERTYUIOPASDFGHJKLZXCVBNMQWE";
             Assert.StartsWith("ERR13,", Answer(Find<Button>(off, "btnZmReg").PerformClick).Single());
