@@ -148,6 +148,8 @@ namespace App.Exam2
                 GridLayout fc=UnitCatalog2.FindUnit(e.Name);
                 if (fc != null)
                 {
+                    if (fc.GetFooterText() == null)
+                        fc.SetFooterText("nono");
                     e.Tag = fc.GetFooterText();
                     if (e.Tag == null)
                         e.Tag = "nono";
@@ -893,7 +895,7 @@ namespace App.Exam2
                         {
                             if (System.IO.File.Exists(netMode))
                             {
-                                System.Diagnostics.Process.Start("\"" + netMode + "\"", mp4File);
+                                System.Diagnostics.Process.Start("\"" + netMode + "\"", "\"" + mp4File + "\"");
                                 FileHelper.WriteTextFile(vidFile, "\"" + netMode + "\"" + mp4File, "GB2312");
                                 return 1;
                             }
@@ -922,7 +924,7 @@ namespace App.Exam2
                         }
                         try
                         {
-                            System.Diagnostics.Process.Start(swfPlayer, swfFile);
+                            System.Diagnostics.Process.Start(swfPlayer, "\"" + swfFile + "\"");
                             return 1;
                         }
                         catch (Exception e)
@@ -948,7 +950,7 @@ namespace App.Exam2
                         }
                         try
                         {
-                            System.Diagnostics.Process.Start(playExe, lxefile);
+                            System.Diagnostics.Process.Start(playExe, "\"" + lxefile + "\"");
                             return 1;
                         }
                         catch (Exception e)
