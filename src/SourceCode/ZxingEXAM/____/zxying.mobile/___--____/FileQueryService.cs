@@ -390,7 +390,7 @@ namespace App.Files
                 FileHelper.WriteTextFile(bat, sb.ToString(), "GB2312");
                 if (File.Exists(bat))
                 {
-                    new Process
+                    var proc = new Process
                     {
                         StartInfo =
                         {
@@ -402,7 +402,12 @@ namespace App.Files
                             FileName = bat,
                             Arguments = ""
                         }
-                    }.Start();
+                    };
+                    proc.Start();
+                    proc.BeginOutputReadLine();
+                    proc.BeginErrorReadLine();
+                    proc.WaitForExit();
+                    proc.Dispose();
                 }
                 Thread.Sleep(500);
                 tempo = new FileHelper().ListFolderTree(tmpdir);
