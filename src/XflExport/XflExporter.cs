@@ -235,7 +235,7 @@ namespace XflExport
             if (target.IndexOf("|") > 0) { selector = StringHelper.fau(target.Trim().ToUpper(), "|"); }
             string category = code.Length >= 4 ? code.Substring(0, 4) : "";
             string prop = property.Trim().ToUpper();
-            if (prop.Length < 4) { return result; }
+            if (prop.Length < 4 && category != "SYMB") { return result; }
             if (layers == null) { return "NoLayers"; }
             if (code.Length < 4) { return result; }
             int layerIndex = 0;
@@ -530,7 +530,7 @@ namespace XflExport
                     { xpath = "f:elements/f:DOMSymbolInstance|f:elements/f:DOMBitmapInstance"; }
                     else if (selector.Substring(0, 1) == "A")
                     {
-                        xpath = "f:elements/f:DOMSymbolInstance[@libraryItemName='" + selector.Substring(1) + "']|f:elements/f:DOMBitmapInstance[@libraryItemName='" + selector.Substring(1) + "']";
+                        xpath = "f:elements/f:DOMSymbolInstance[@libraryItemName='" + StringHelper.fau(target.Trim(), "|").Substring(1) + "']|f:elements/f:DOMBitmapInstance[@libraryItemName='" + StringHelper.fau(target.Trim(), "|").Substring(1) + "']";
                     }
                     else
                     { xpath = "f:elements/f:DOMSymbolInstance[" + selector + "]|f:elements/f:DOMBitmapInstance[" + selector + "]"; }
