@@ -179,6 +179,8 @@ namespace ExamCatalog
                 if (rty == 0)
                 {
                     rty = 1;
+                    cjj = cjj - tty;
+                    tty = 0;
                 }
                 for (int j = 0; j < tty; j++)
                 {
