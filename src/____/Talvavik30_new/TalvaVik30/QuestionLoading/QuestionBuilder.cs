@@ -77,7 +77,7 @@ namespace QuestionLoading
 
                 ClassSettings Ayy = ez.QuestionLoader.FindQuestionClass(om.qClass);
 
-                if (om.Number > Ayy.GetMaxAttempts())
+                if (Ayy != null && om.Number > Ayy.GetMaxAttempts())
                 {
                     //按道理说不会没有，要更正题号
                     om.Number = (om.Number % (Ayy.GetMaxAttempts() + 1)) + 1;
@@ -86,7 +86,7 @@ namespace QuestionLoading
                         om.Number = 1;
                     }
                 }
-                if ((!Ayy.GetIndexes().Contains(om.Number)) && AppCore.AppConfig.GetDisplayMode() != bd.ExamMode.Normal && AppCore.AppConfig.GetDisplayMode() != bd.ExamMode.Review)
+                if (Ayy != null && (!Ayy.GetIndexes().Contains(om.Number)) && AppCore.AppConfig.GetDisplayMode() != bd.ExamMode.Normal && AppCore.AppConfig.GetDisplayMode() != bd.ExamMode.Review)
                 {
                     om.Number = Ayy.GetIndexes()[om.Number % Ayy.GetIndexes().Count];
                 }
@@ -231,7 +231,7 @@ namespace QuestionLoading
                     //将外部文件导入文件夹本体名字为“exam.exe”不参与文件的改名：从本地谔谔制作一个文件{1.2.3.4.exam.exe.dll}
                     //比如导入一个qq的文件，然后里面写qq.exe则运行QQ的文件
                     //这是外部文件，不能替换，需要的时候在导入zxrdapp.zip文件
-                    qk.SetTooltip(tpath.Substring(3, 6) + zipexe);
+                    qk.SetTooltip(tpath.Substring(3, Math.Min(6, tpath.Length - 3)) + zipexe);
                     //并设置此字符串为0
                     qk.oMainFileName = "0";
                 }
