@@ -457,15 +457,17 @@ namespace App.LineEditor
 					int num2 = lg.fcl(lg.fau(text, "-"));
 					if (num < this.regionCount && num2 < this.regionCount)
 					{
-						this.ShowHighlight(num, 0);
-						this.ShowHighlight(num2, 0);
+						if (this.selectedIndex < 0)
+						{
+							this.ShowHighlight(num, 0);
+							this.ShowHighlight(num2, 0);
+						}
 						int num3 = this.GetLinkColor(text);
 						if (num3 >= 0 && num3 < this.colorButtons.Length)
 						{
 							pen.Color = this.colorButtons[num3].ForeColor;
 						}
 						e.Graphics.DrawLine(pen, this.GetAnchorPoint(num), this.GetAnchorPoint(num2));
-						this.selectedIndex = -1;
 					}
 				}
 			}
