@@ -102,27 +102,36 @@ namespace QuestionBankUpdater
 				int zipAge = new FileIO.FileHelper().GetFileAge(zipPath, 0);
 				if (settings2.qClass.Length == 3 && !System.IO.File.Exists(archivePath) && zipAge > 259200 && settings2.qClass.Substring(0, 1) != "B" && settings2.qClass.Substring(0, 1) != "C" && settings2.GetMaxAttempts() > 1)
 				{
-					statusLabel.Text = string.Concat(new object[]
+					UpdateUi(delegate
 					{
-						"正在下载",
-						settings2.qCName,
-						"试题。共",
-						classCount + 1,
-						"个，这是第",
-						Math.Min(downloadedCount + 1, classCount + 1),
-						"个，请稍安勿躁..."
+						statusLabel.Text = string.Concat(new object[]
+						{
+							"正在下载",
+							settings2.qCName,
+							"试题。共",
+							classCount + 1,
+							"个，这是第",
+							Math.Min(downloadedCount + 1, classCount + 1),
+							"个，请稍安勿躁..."
+						});
+						progressBar.Visible = true;
 					});
-					progressBar.Visible = true;
 					FileIO.FileHelper.WriteLog(logPath, settings2.qClass, zipUrl, "", "");
 					FileIO.FileHelper.WriteLog(logPath, settings2.qClass, zipPath, "", "");
 					downloadedCount += new FileIO.FileHelper().DownloadFile(zipUrl, zipPath, progressBar);
-					progressBar.Visible = false;
+					UpdateUi(delegate
+					{
+						progressBar.Visible = false;
+					});
 					downloadedCount++;
 				}
 				zipAge = new FileIO.FileHelper().GetFileAge(zipPath, 0);
 				if (zipAge < 108000)
 				{
-					statusLabel.Text = "正在解压" + settings2.qCName + "试题，请稍安勿躁...";
+					UpdateUi(delegate
+					{
+						statusLabel.Text = "正在解压" + settings2.qCName + "试题，请稍安勿躁...";
+					});
 					string extractDir = tempDir + settings2.qClass;
 					new FileIO.FileHelper().ExtractZip(zipPath, extractDir);
 					string dataFolder = ExamFiles.ExamFilePaths.GetDataFolder(settings2.qClass);
@@ -146,6 +155,17 @@ namespace QuestionBankUpdater
 			startTimer.Enabled = false;
 			okButton.Enabled = true;
 			Close();
+		}
+		// 在界面线程上更新窗口；下载中窗口已关闭时不再更新
+		private void UpdateUi(MethodInvoker update)
+		{
+			try
+			{
+				Invoke(update);
+			}
+			catch (InvalidOperationException)
+			{
+			}
 		}
 		private void UpdateSystemFiles()
 		{
