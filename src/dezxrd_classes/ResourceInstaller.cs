@@ -31,7 +31,7 @@ namespace Study.Downloads
             {
                 return 1;
             }
-            if (!Directory.Exists(caption))
+            if (((str2 ?? "").Trim() != "") && !Directory.Exists(caption))
             {
                 Directory.CreateDirectory(caption);
             }
