@@ -127,6 +127,11 @@ namespace TypingPractice
             CompareText(rtbUser.Text);
         }
 
+        private static string EscapeRtf(string s)
+        {
+            return s.Replace(@"\", @"\\").Replace("{", @"\{").Replace("}", @"\}");
+        }
+
         //   比较文本并着色显示
 
         private void CompareText(string typedText)
@@ -160,13 +165,13 @@ namespace TypingPractice
                         wrongCount++;
                         rtf.Append(@"\cf1 ");
                     }
-                    rtf.Append(sourceChar);
+                    rtf.Append(EscapeRtf(sourceChar));
                 }
                 rtf.Append(@"\cf0 ");
                 for (int j = typedCount; j < totalChars; j++) // 剩下的原文本。没打字！
                 {
                     string restChar = sourceText.Substring(j, 1);
-                    rtf.Append(restChar);
+                    rtf.Append(EscapeRtf(restChar));
                 }
                 //生成最后标志
                 rtf.Append(@"}");
