@@ -394,7 +394,9 @@ namespace XlsxReader {
                     if (valueType == "FUNC") { return glCellValueOfCellFunc(cell, sheet, cellPos); }
                     if (valueType == "COMM")
                     {
-                        string commentPath = unzipPath + "xl/comments" + sheetIndex + ".xml";
+                        string commentRels = FileIO.FileHelper.GetRelsPath(sheetPath);
+                        string commentTarget = dp.XmlQuery2.fef(commentRels, "r:Relationships/r:Relationship[contains(@Target,'comments')]/@Target", "r", RelNs, "0", "0", "0", "0", "0", "0");
+                        string commentPath = FileIO.FileHelper.ResolveRelativePath(commentRels, commentTarget);
                         string xpath = "c:comments/c:commentList/c:comment[@ref='" + cellPos + "']";
                         cell = dp.XmlQuery2.fee(commentPath, xpath, "c", SheetNs, "0", "0", "0", "0", "0", "0");
                         retString = dp.XmlQuery2.feq(cell, "");
@@ -1109,9 +1111,12 @@ namespace XlsxReader {
                         if (index == 1) { xpath = "e:worksheet/e:sortState/e:sortCondition"; }
                         nd = faSheetNode(sheetPath, xpath);
                         retString = dp.XmlQuery2.feo(nd, "ref");
-                        retString = retString.Substring(0, 1);
-                        if (dp.XmlQuery2.feo(nd, "descending") == "1") { retString = retString + "-1"; }
-                        if (!dp.XmlQuery2.ffa(retString)) { break; }
+                        if (!dp.XmlQuery2.ffa(retString))
+                        {
+                            retString = retString.Substring(0, 1);
+                            if (dp.XmlQuery2.feo(nd, "descending") == "1") { retString = retString + "-1"; }
+                            break;
+                        }
 
                         index = 1;
                         if (referHead.Length >= 6)
