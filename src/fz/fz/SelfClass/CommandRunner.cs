@@ -20,6 +20,12 @@ namespace App.Processes
             p.Start();         
             p.StandardInput.WriteLine(str);
             p.StandardInput.WriteLine("exit");
+            p.StandardInput.Close();
+            var errorTask = p.StandardError.ReadToEndAsync();
+            p.StandardOutput.ReadToEnd();
+            errorTask.Wait();
+            p.WaitForExit();
+            p.Dispose();
         }
     }
 }
