@@ -3,9 +3,13 @@ namespace NetDiagnostics  {
   public class PingDiagnostic {
     public string PingHost ( string ip ) {
       System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping();
-      System.Net.NetworkInformation.PingReply reply = ping.Send(ip);
+      System.Net.NetworkInformation.PingReply reply = null;
+      try {
+        reply = ping.Send(ip);
+      } catch ( System.Exception ) {
+      }
       System.Text.StringBuilder result = new System.Text.StringBuilder();
-      if ( reply.Status == System.Net.NetworkInformation.IPStatus.Success ) {
+      if ( reply != null && reply.Status == System.Net.NetworkInformation.IPStatus.Success ) {
         result.AppendLine("本机IP:"+new App.Network.NetworkInfo().GetLocalIp());
         result.AppendLine("ping "+ip);
         result.AppendLine(string.Format("Address: {0} ",reply.Address.ToString()));
@@ -18,7 +22,7 @@ namespace NetDiagnostics  {
 
         result.AppendLine("若不能连接到教师机，请检查教师机防火墙是否关闭。");
       } else {
-        if ( reply.Status == System.Net.NetworkInformation.IPStatus.TimedOut ) {
+        if ( reply != null && reply.Status == System.Net.NetworkInformation.IPStatus.TimedOut ) {
           result.AppendLine("本机IP:"+new App.Network.NetworkInfo().GetLocalIp());
           result.AppendLine("ping "+ip);
           result.AppendLine("请求超时，请仔细检查局域网、教师机IP、网线、水晶头等是否正常。");
