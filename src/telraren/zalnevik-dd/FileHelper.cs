@@ -883,7 +883,7 @@ namespace FileIO
             }
             try
             {
-                FileStream fs1 = new FileStream(asfile, FileMode.OpenOrCreate, FileAccess.Write);
+                FileStream fs1 = new FileStream(asfile, FileMode.Create, FileAccess.Write);
                 fs1.Write(byF, 0, byF.Length);
                 fs1.Close();
             }
@@ -1179,6 +1179,10 @@ namespace FileIO
                 {
                     CopyFileToFolder(NextFile.FullName, saveDir);
                 }
+                foreach (DirectoryInfo NextDir in TheFolder.GetDirectories())
+                {
+                    CopyDirectoryTree(NextDir.FullName, saveDir + "\\" + NextDir.Name);
+                }
 
             }
             catch
@@ -1186,6 +1190,7 @@ namespace FileIO
 
 
             }
+            DeletePath(tmptoDir);
 
         }
 
@@ -1287,7 +1292,7 @@ namespace FileIO
                 long contentLength = httpResp.ContentLength;
 
 
-                if (progressBar1 != null)
+                if (progressBar1 != null && contentLength > 0)
                 {
                     progressBar1.Maximum = (int)contentLength;
                 }
@@ -1302,7 +1307,7 @@ namespace FileIO
                     totalDownloadedByte = osize + totalDownloadedByte;
                     Application.DoEvents();
                     fileStream.Write(by1, 0, osize);
-                    if (progressBar1 != null)
+                    if (progressBar1 != null && contentLength > 0)
                     {
                         progressBar1.Value = (int)totalDownloadedByte;
                     }
