@@ -149,7 +149,7 @@ namespace FileSync
             }
             try
             {
-                string zpath = "Files/File/fCode/text()[contains(translate(.,'ABCDEFGHIJKLMNOPQRSTUVWXYZ','abcdefghijklmnopqrstuvwxyz'),'" + fname0 + "')]";
+                string zpath = "Files/File/fCode/text()[translate(.,'ABCDEFGHIJKLMNOPQRSTUVWXYZ','abcdefghijklmnopqrstuvwxyz')='" + fname0 + "']";
                 XmlNode oNode = dp.XmlQuery2.fee(XmlFile, zpath);
                 if (oNode == null) return "NoThisFile";
                 oNode = oNode.ParentNode;
