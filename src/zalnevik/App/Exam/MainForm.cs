@@ -171,7 +171,7 @@ namespace App.Exam
         private void OnExamGridCellClick(object sender, DataGridViewCellEventArgs e)
         {
             DataGridView grid = (DataGridView)sender;
-            if (e.RowIndex >= 0)
+            if (e.RowIndex >= 0 && e.ColumnIndex != -1)
             {
                 DataGridViewColumn column = grid.Columns[e.ColumnIndex];
                 this.payBalanceLabel.Text = StringHelper.fcn(grid.Rows[e.RowIndex].Cells["QuestionNo"].Value);
