@@ -23,7 +23,7 @@ namespace Spreadsheets
             DataRow row = null;
             string nameSpace = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
             System.Xml.XmlNodeList xnRows = dp.XmlQuery2.fed(path_outDir + "xl/worksheets/sheet"+ sheetNo + ".xml", "e:worksheet/e:sheetData/e:row", "e", nameSpace,"0","0","0","0","0","0");
-            if (xnRows.Count <= 0)
+            if (xnRows == null || xnRows.Count <= 0)
             {
                 return null;
             }
@@ -40,7 +40,7 @@ namespace Spreadsheets
                 row = returnTable.NewRow();
                 for (int i = 0; i < xn.Count; i++)
                 {
-                    string cellAddress = column_name(i) + (j+1).ToString();
+                    string cellAddress = column_name(i) + (xnRows[j].Attributes["r"] != null ? xnRows[j].Attributes["r"].Value : (j+1).ToString());
                     string xp = "e:c[@r='" + cellAddress + "']";
                     System.Xml.XmlNode xnR = dp.XmlQuery2.feh(xnRows[j], xp, "e", nameSpace, "0", "0", "0", "0", "0", "0");
                     row[i] = xlsx_xml_val(xnR);
@@ -76,7 +76,7 @@ namespace Spreadsheets
             
                 for (int i = 0; i < xnRows.Count; i++)
                 {
-                    string cellAddress = column_name(i) + xp_row_num;
+                    string cellAddress = column_name(i) + (xn_row.Attributes["r"] != null ? xn_row.Attributes["r"].Value : xp_row_num);
                     string xp = "e:c[@r='" + cellAddress + "']";
                     System.Xml.XmlNode xnR = dp.XmlQuery2.feh(xn_row, xp, "e", nameSpace, "0", "0", "0", "0", "0", "0");
                 returnlist.Add(xlsx_xml_val(xnR));
