@@ -356,7 +356,7 @@ namespace ExamModuleSettings
                     settings.SaveSetting("uTypeNum", sArray);
                     settings.SaveSetting("uValueList", boolScore);//试题分值
                     settings.SaveSetting("uTime", this.txtSelfTime.Text);
-                    settings.SaveSetting("uSelf", showTea);
+                    settings.SaveSetting("uSelf", this.checkSelfKaoChang.Checked ? "1" : "0");
                 }
 
                 MessageBox.Show("已保存!", "自定义设置");
