@@ -11,6 +11,7 @@ namespace Gallaro.Access
     public class AccessMetadataReader
     {
         string db_xml = "";
+        bool b_exported;
 
         bool ExportToXml(string a_dbfile)
         {
@@ -28,7 +29,7 @@ namespace Gallaro.Access
                 Process process1 = new Process();
                 process1.StartInfo.CreateNoWindow = true;
                 process1.StartInfo.UseShellExecute = false;
-                process1.StartInfo.FileName = System.Environment.CurrentDirectory + "\\GallaroCtrlAcc.exe";
+                process1.StartInfo.FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GallaroCtrlAcc.exe");
                 process1.StartInfo.Arguments = "\"" + a_dbfile + "\" \"" + db_xml + "\"";
                 process1.Start();
             }
@@ -63,6 +64,7 @@ namespace Gallaro.Access
             string s_param2 = dn.lg.fau(a_item.Trim(), "|");   // 文件名2   （数据库字段名)
 
             string s_key = s_paraAll.Substring(0, 4);  // BASE TABL VIEW FILE PATH
+            if (!b_exported && s_key != "FILE" && s_key != "PATH") { return s_mode; }
 
             string s_para = s_key == "FILE" || s_key == "PATH" ? a_path.Trim().ToUpper() : a_path.Trim().Substring(0, 4).ToUpper();
 
@@ -371,7 +373,7 @@ namespace Gallaro.Access
 
         public string GetMetadataFromFile(string a_dbfile, string s_paraAll, string a_path)
         {
-            ExportToXml(a_dbfile);
+            b_exported = ExportToXml(a_dbfile);
 
             string str_ret = QueryValue(s_paraAll, a_path);
 
@@ -382,7 +384,7 @@ namespace Gallaro.Access
 
         private List<string> QueryList(List<App.Records.RecordItem> a_items, string a_dbfile)
         {
-            ExportToXml(a_dbfile);
+            b_exported = ExportToXml(a_dbfile);
 
             List<string> a_sqllist = new List<string>();
 
