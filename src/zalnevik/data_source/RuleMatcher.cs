@@ -239,7 +239,7 @@ namespace Rules
                     {
                         return false;
                     }
-                    double baseValue = lowerNumber;
+                    double baseValue = Math.Abs(lowerNumber);
                     if (baseValue == 0)
                     {
                         baseValue = 100;
