@@ -307,7 +307,7 @@ namespace dn
         }
         public static List<string> RepeatList(int n, string s) { return fbl(n, s); }
 
-        static string Quote(string v) { return "'" + (v ?? "").Replace("'", "''") + "'"; }
+        static string Quote(string v) { return "'" + (v ?? "").Replace("\\", "\\\\").Replace("'", "''") + "'"; }
         public static string fbu(string commaList)
         {
             List<string> r = new List<string>();
