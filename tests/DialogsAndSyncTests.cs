@@ -236,6 +236,13 @@ namespace ZalneVik.Tests
             Assert.Equal("90", Get<TextBox>(back, "txtSelfTime").Text);
             Assert.Equal(3, Get<NumericUpDown[]>(back, "numQuestionCounts")[0].Value);
             Assert.True(Get<CheckBox>(back, "checkSelfKaoChang").Checked);
+            // at home the PC's own choice to apply them to the mock exams is kept
+            AppConfig.SetRetryCount(0);
+            var home = Show(new ExamModuleSettings.ModuleSettingsForm(0));
+            Get<Button>(home, "btnSelfSet").PerformClick();
+            Get<CheckBox>(home, "checkSelfKaoChang").Checked = true;
+            Get<Button>(home, "btnSetfSave").PerformClick();
+            Assert.Equal("1", Config.ConfigReader.GetConfigValue("uSelf"));
         }
 
         [Fact]

@@ -113,7 +113,7 @@ namespace ZalneVik.Tests
             Assert.Contains("×第3小题 加粗-操作错误。", q.GetHeader());
         }
 
-        // issue 4: a paragraph's "//w:sectPr" lookup must stay inside that paragraph, or every paragraph
+        // a paragraph's "//w:sectPr" lookup must stay inside that paragraph, or every paragraph
         // ends a section and the second section starts at the wrong paragraph
         [Fact]
         public void SecondSectionOfNestedSectionsReadsItsOwnPageSettings()
@@ -167,9 +167,9 @@ namespace ZalneVik.Tests
             string layer = "<DOMLayer name=\"{0}\"><frames><DOMFrame index=\"0\" duration=\"{1}\"/></frames></DOMLayer>";
             Zip("a.fla", "DOMDocument.xml", "<DOMDocument xmlns=\"http://ns.adobe.com/xfl/2008/\" width=\"800\" height=\"600\"><timelines><DOMTimeline name=\"场景 1\"><layers>"
                 + string.Format(layer, "背景", 1) + string.Format(layer, "动画", 20) + "</layers></DOMTimeline></timelines></DOMDocument>");
-            string key = "1,1,==,HEAD,WITH,舞台宽度,800◎2,1,==,LAYR01,NAME,图层名称,动画◎2,1,==,LAYR01,FRCT,动画帧数,20";
-            ExamSettings q = Grade("L5", "a.fla", key, 3);
-            Assert.True(q.GetOpacity() == 3f, q.GetHeader());
+            string key = "1,1,==,HEAD,WITH,舞台宽度,800◎2,1,==,LAYR01,NAME,图层名称,动画◎2,1,==,LAYR01,FRCT,动画帧数,20◎3,1,==,SYMB,01,舞台高度,600";
+            ExamSettings q = Grade("L5", "a.fla", key, 4);
+            Assert.True(q.GetOpacity() == 4f, q.GetHeader());
         }
 
         [Fact]
@@ -255,7 +255,7 @@ namespace ZalneVik.Tests
         [InlineData("!=", "a", "b", true), InlineData("!=", "A", "a", false)]
         [InlineData("#=", "¥ 12", "￥12", true), InlineData("~=", "ABC", "abc", true), InlineData("#=", "ab", "abc", false)]
         [InlineData("=2", "B", "a::b", true), InlineData("=2", "c", "a::b", false)]
-        [InlineData("N=", "100.5", "100", true), InlineData("N=", "102", "100", false), InlineData("D=", "abc", "abc", false), InlineData("M=", "104", "100", true)]
+        [InlineData("N=", "100.5", "100", true), InlineData("N=", "102", "100", false), InlineData("D=", "abc", "abc", false), InlineData("M=", "104", "100", true), InlineData("N=", "-5", "-10", false)]
         [InlineData("N1", "20", "10~20", true), InlineData("D1", "30", "10~20", false), InlineData("M1", "10.3", "5~10", true), InlineData("T=", "1", "1", false)]
         [InlineData("<>", "5", "1::9", true), InlineData("<>", "10", "1::9", false), InlineData("<>", "11", "10##2", true)]
         [InlineData(">=", "5", "5", true), InlineData(">>", "5", "5", false), InlineData("<=", "5", "5", true), InlineData("<<", "4", "5", true), InlineData("<<", "x", "5", false)]
