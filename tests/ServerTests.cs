@@ -7,7 +7,7 @@ using Xunit;
 
 namespace ZalneVik.Tests
 {
-    // the classroom server database (issue 6): the repositories against the private MariaDB of .ci/mariadb.sh
+    // the classroom server database: the repositories against the private MariaDB of .ci/mariadb.sh
     public class ServerTests : IDisposable
     {
         static readonly string Dir = Application.StartupPath + "\\";
@@ -104,7 +104,7 @@ namespace ZalneVik.Tests
         {
             var us = new App.Users.UserService();
             AppConfig.SetRetryCount(2);
-            Assert.Equal(1, us.DeleteUser(dn.StringHelper.fbv(dn.StringHelper.fbg(key + ",李四,1班,男\r\n"), 5, "-")));
+            Assert.Equal(1, us.AddUser(dn.StringHelper.fbv(dn.StringHelper.fbg(key + ",李四,1班,男\r\n"), 5, "-")));
             try
             {
                 AppConfig.SetRetryCount(1);
@@ -113,7 +113,7 @@ namespace ZalneVik.Tests
                 Assert.Equal("863951666", us.FindUser(key + "x").userNo);
                 Assert.Contains("1班,", us.GetUserStoreLabel());
             }
-            finally { Assert.Equal(1, us.CountUsersByClass(dn.StringHelper.fbu(key + ","))); }
+            finally { Assert.Equal(1, us.DeleteUsers(dn.StringHelper.fbu(key + ","))); }
         }
 
         // a student's exam: a row at start, the same row at submit; the teacher archives it to historykaoshi

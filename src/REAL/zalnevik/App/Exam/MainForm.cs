@@ -813,7 +813,7 @@ namespace App.Exam
                 MessageBoxIcon.Question);
             if (answer == DialogResult.No)
             {
-                new App.Users.UserService().CountUsers();
+                new App.Users.UserService().DeleteAllUsers();
             }
             else if (answer == DialogResult.Cancel)
             {
@@ -838,7 +838,7 @@ namespace App.Exam
                 string line = dn.StringHelper.fbg(lines[i]);
                 if (line.Length > 7)
                 {
-                    count += new App.Users.UserService().DeleteUser(dn.StringHelper.fbv(line, 5, "-"));
+                    count += new App.Users.UserService().AddUser(dn.StringHelper.fbv(line, 5, "-"));
                 }
             }
 
@@ -868,7 +868,7 @@ namespace App.Exam
                     }
                 }
 
-                int count = new App.Users.UserService().CountUsersByClass(dn.StringHelper.fbu(selected.ToString()));
+                int count = new App.Users.UserService().DeleteUsers(dn.StringHelper.fbu(selected.ToString()));
 
                 BindStudentGrid();
                 LoadClassList();
@@ -888,7 +888,7 @@ namespace App.Exam
             {
                 new App.Users.UserService().BackupUsers();
 
-                int count = new App.Users.UserService().CountUsers();
+                int count = new App.Users.UserService().DeleteAllUsers();
                 BindStudentGrid();
                 LoadClassList();
 

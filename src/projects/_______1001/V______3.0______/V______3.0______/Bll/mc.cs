@@ -24,17 +24,17 @@ namespace App.Users
         {
             return new UserRepository().GetUserClasses();
         }
-        public int DeleteUser(string outCommand)
-        {//删除用户
-            return new UserRepository().AddUser(outCommand);
+        public int AddUser(string values)
+        {//添加用户
+            return new UserRepository().AddUser(values);
         }
-        public int CountUsers()
-        {//查询号数量
+        public int DeleteAllUsers()
+        {//删除全部用户
             return new UserRepository().DeleteAllUsers();
         }
-        public int CountUsersByClass(string inNewCommand)
+        public int DeleteUsers(string nos)
         {
-            return new UserRepository().DeleteUsers(inNewCommand);
+            return new UserRepository().DeleteUsers(nos);
         }
        
         
