@@ -11,7 +11,7 @@ using Timer = System.Windows.Forms.Timer;
 
 namespace ZalneVik.Tests
 {
-    // the exam and practice windows (issue 9), each started from the student's main window on the sample subject
+    // the exam and practice windows, each started from the student's main window on the sample subject
     // "demo" (unregistered: the free first items); the student's data folder is chosen through ksappdatapath.ini
     public class ExamWindowTests : ProgramFolderTest
     {

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace ZalneVik.Tests
 {
-    // registration (issue 12): an unregistered copy stays unregistered, and the vendor's licence server is never reached
+    // registration: an unregistered copy stays unregistered, and the vendor's licence server is never reached
     public class RegistrationTests : ProgramFolderTest
     {
         const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;

@@ -11,8 +11,8 @@ using Timer = System.Windows.Forms.Timer;
 
 namespace ZalneVik.Tests
 {
-    // the student client's main window (issue 8) on the sample subject "demo" shipped under data/, home mode,
-    // unregistered; and the unit/exam lists of its workbook with the grid clicks on them (issue 5)
+    // the student client's main window on the sample subject "demo" shipped under data/, home mode,
+    // unregistered; and the unit/exam lists of its workbook with the grid clicks on them
     public class StudentMainTests : ProgramFolderTest
     {
         const string Set = "zxrddata\\zxrditdata\\areadata\\demo\\289024.rar";
@@ -226,7 +226,7 @@ namespace ZalneVik.Tests
             Assert.False(File.Exists(App + "sertimestamp.txt"));
         }
 
-        // issue 5: the lists as BindUnitList/LoadPracticeList/PrepareExamList load them, and the grid clicks that
+        // the lists as BindUnitList/LoadPracticeList/PrepareExamList load them, and the grid clicks that
         // find a unit by its "Number" cell and an item by its "AttemptNumber" cell
         [Fact]
         public void UnitAndExamListsLoadFromTheWorkbookAndGridClicksFindTheirRecordByColumn()

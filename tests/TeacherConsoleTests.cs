@@ -10,7 +10,7 @@ using Xunit;
 
 namespace ZalneVik.Tests
 {
-    // the teacher console (issue 11) as Program.Main starts it from a "_teacher" folder, against the MariaDB;
+    // the teacher console as Program.Main starts it from a "_teacher" folder, against the MariaDB;
     // this copy is unregistered
     [Trait("side", "teacher")]
     public class TeacherConsoleTests : ProgramFolderTest
