@@ -219,7 +219,7 @@ namespace ExamPractice
             x61.Append("1.选中“全真考场模式”时，考生答题过程中，不准看答案，交卷后不能重做。"); x61.Append("\r\n");
             x61.Append("2.不选“全真考场模式”时，答题过程中可以看答案。"); x61.Append("\r\n");
             x61.Append("3.“随机考试”指的是系统随机抽取题目。"); x61.Append("\r\n");
-            if(AppConfig.GetRetryCount() == 1)
+            if(AppConfig.GetAppClass() == 1)
             {
                 x61.Append("4.“组卷考试”,学校机房版是作答教师抽取的题目。");
             }

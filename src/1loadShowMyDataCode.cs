@@ -25,7 +25,7 @@ namespace ExamPractice
             try
             {
 
-                AppConfig.SetFooterText(Application.ProductVersion);
+                AppConfig.SetProductVersion(Application.ProductVersion);
                 new AppInitializer().InitializeApp();
                 FileHelper.WriteLog(logPath, "StartLoadData", "0", "", "");
 
@@ -33,7 +33,7 @@ namespace ExamPractice
 
 
                 AppConfig.SetHelpText(FileHelper.ComputeFileMd5(Process.GetCurrentProcess().MainModule.FileName));
-                int num12 = StringHelper.ToInt(StringHelper.Left(AppConfig.GetFooterText(), 1));
+                int num12 = StringHelper.ToInt(StringHelper.Left(AppConfig.GetProductVersion(), 1));
                 AppConfig.SetRemarkText(new ExamFilePaths().GetVersionInfo("exe" + 
                    StringHelper.ToText(num12 % 2)));
 
@@ -45,7 +45,7 @@ namespace ExamPractice
                 {
                     Thread t0 = new Thread(SyncUserInfo); t0.IsBackground = true; t0.Start();
                 }
-                else if (AppConfig.GetRetryCount() == 0)
+                else if (AppConfig.GetAppClass() == 0)
                 {
                     new AppInitializer().EnsureBackgroundDownload();
                 }
@@ -88,7 +88,7 @@ namespace ExamPractice
         {
             if (jiaoKmLoadCount > 4) { return; }
             jiaoKmLoadCount = jiaoKmLoadCount + 1;
-            if (AppConfig.GetRetryCount() == 0 || AppConfig.GetRetryCount() == 3)
+            if (AppConfig.GetAppClass() == 0 || AppConfig.GetAppClass() == 3)
             {
 
                 new AppInitializer().copySpecialFileList();
@@ -102,12 +102,12 @@ namespace ExamPractice
                 FileHelper.WriteLog(logPath, "loadJiaoKmData", f0, "", "");
 
                  
-                    if (f0.IndexOf("success") < 0) { f0 = ClientBootstrap.GetConSuccess(AppConfig.GetNoticeFooter(), 0); }
+                    if (f0.IndexOf("success") < 0) { f0 = ClientBootstrap.GetConSuccess(AppConfig.GetConnectionString(), 0); }
                     string f1 = String.Empty;
                     if (f0.IndexOf("success") < 0) 
                     {
                         f1 = AppConfig.GetNoticeTitle();
-                        if (f1.IndexOf("success") < 0) { f1 = ClientBootstrap.GetWebStatus(AppConfig.GetNoticeFooter(), 0); }
+                        if (f1.IndexOf("success") < 0) { f1 = ClientBootstrap.GetWebStatus(AppConfig.GetConnectionString(), 0); }
                         f0 = f1;
                     }
                 

@@ -55,7 +55,7 @@ namespace ExamPractice
             {
                 homeLoadAttempts = homeLoadAttempts + 1;
                 if (homeLoadAttempts > 3) { return; }
-                if (AppConfig.GetRetryCount() == 1 || AppConfig.GetRetryCount() == 3)
+                if (AppConfig.GetAppClass() == 1 || AppConfig.GetAppClass() == 3)
                 {
 
                     string x1 = AppConfig.GetNoticeText() + AppConfig.GetNoticeTitle();
@@ -63,8 +63,8 @@ namespace ExamPractice
 
                     if (x1.IndexOf("success") < 0)
                     {
-                        x1 = ClientBootstrap.GetConSuccess(AppConfig.GetNoticeFooter(), 0);
-                        if (x1.IndexOf("success") < 0) { x1 = ClientBootstrap.GetWebStatus(AppConfig.GetNoticeFooter(), 0); }
+                        x1 = ClientBootstrap.GetConSuccess(AppConfig.GetConnectionString(), 0);
+                        if (x1.IndexOf("success") < 0) { x1 = ClientBootstrap.GetWebStatus(AppConfig.GetConnectionString(), 0); }
                        
                     }
                     stepNum = 2;
@@ -83,7 +83,7 @@ namespace ExamPractice
                 stepNum = 5;
                 SetHomeDataInfo();
                 stepNum = 6;
-                if (AppConfig.GetRetryCount() == 1 || AppConfig.GetRetryCount() == 3)
+                if (AppConfig.GetAppClass() == 1 || AppConfig.GetAppClass() == 3)
                 {
                     if (AppConfig.GetOrders() != null)
                     {

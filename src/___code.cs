@@ -325,7 +325,7 @@ namespace ExamPractice
                 {
                     ApplyShowParameters();
                      
-                     if(AppConfig.GetRetryCount() == 0 || AppConfig.GetRetryCount() == 3)
+                     if(AppConfig.GetAppClass() == 0 || AppConfig.GetAppClass() == 3)
                      {
                         FileHelper.WriteLog(logPath, "timer1", "_falseclass", "", "");
 
@@ -434,7 +434,7 @@ namespace ExamPractice
             FileHelper.WriteLog(logPath, "readKmdm", "00", "", "");
             string kmdm = new AppInitializer().getKmdmInfo();
             FileHelper.WriteLog(logPath, "readKmdm", "01" + kmdm, "", "");
-            if (AppConfig.GetRetryCount() == 1)
+            if (AppConfig.GetAppClass() == 1)
             {
                 if (kmdm.IndexOf("success") < 0)
                 {
@@ -463,7 +463,7 @@ namespace ExamPractice
                 areaLabel.Text = StringHelper.GetBetween(kmdm, "<", ">");
             }
 
-            if (AppConfig.GetRetryCount() == 1)
+            if (AppConfig.GetAppClass() == 1)
             {
                 statusLabel.Text = "机房局域网";
                 schoolNameLabel.Text = "School Name";

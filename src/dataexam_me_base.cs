@@ -17,7 +17,7 @@ namespace er
             {
                 return null;
             }
-            if (conStr.IndexOf("127.0.0.1") < 0 && FileHelper.GetAccessState() == 0 && AppConfig.GetRetryCount() == 0)
+            if (conStr.IndexOf("127.0.0.1") < 0 && FileHelper.GetAccessState() == 0 && AppConfig.GetAppClass() == 0)
             {
                 return null;
             }

@@ -673,7 +673,7 @@ namespace App.Exam
 					}
 				}
 			} catch (Exception ex) {
-				FileHelper.WriteLog (ExamFilePaths.GetErrorLogPath (), "teaclose", ex.Message, AppConfig.GetFooterText (), AppConfig.GetOptOutFlag ());
+				FileHelper.WriteLog (ExamFilePaths.GetErrorLogPath (), "teaclose", ex.Message, AppConfig.GetProductVersion (), AppConfig.GetOptOutFlag ());
 			}
 		}
 
@@ -693,8 +693,8 @@ namespace App.Exam
 			if (AppConfig.GetOrders ().pcIsReg > 1) {
 				new UpdateChecker().RunUpdate();
 				
-				AppConfig.SetNoticeFooter (new ClientBootstrap ().GetConnStr ("127.0.0.1"));
-				AppConfig.SetNoticeText (ClientBootstrap.GetConSuccess (AppConfig.GetNoticeFooter (), 0));
+				AppConfig.SetConnectionString (new ClientBootstrap ().GetConnStr ("127.0.0.1"));
+				AppConfig.SetNoticeText (ClientBootstrap.GetConSuccess (AppConfig.GetConnectionString (), 0));
 		
 				new Thread (new ThreadStart (this.CheckUpdateLogFile)) {
 					IsBackground = true

@@ -32,7 +32,7 @@ namespace ZalneVik.Tests
             AppConfig.SetTempPath(App + "zxrddata\\");
             AppConfig.SetDataDirectory(App + "hjdata\\");
             AppConfig.SetOptOutFlag(Km);
-            AppConfig.SetRetryCount(0);
+            AppConfig.SetAppClass(0);
             AppConfig.SetPageCount(0);
             AppConfig.SetTags(null);
             Reset();
@@ -60,7 +60,7 @@ namespace ZalneVik.Tests
             AppConfig.SetLicenseKeyBackup(0);
             AppConfig.SetNoticeText("");
             AppConfig.SetNoticeTitle("");
-            AppConfig.SetNoticeFooter(new en.ClientBootstrap().GetConnStr("127.0.0.1"));
+            AppConfig.SetConnectionString(new en.ClientBootstrap().GetConnStr("127.0.0.1"));
         }
 
         static void Sql(string q)
@@ -218,7 +218,7 @@ namespace ZalneVik.Tests
         public void ModuleSettingSavedByTheTeacherIsReadBackOnTheStudentPc()
         {
             Bank();
-            AppConfig.SetRetryCount(2);
+            AppConfig.SetAppClass(2);
             var form = Show(new ExamModuleSettings.ModuleSettingsForm(1));
             Assert.Equal("60", Get<TextBox>(form, "txtSelfTime").Text);
             Get<Button>(form, "btnSelfSet").PerformClick();
@@ -231,13 +231,13 @@ namespace ZalneVik.Tests
 
             // a student PC of the classroom, without a local copy, gets them from the teacher's server
             File.Delete(ExamFiles.ExamFilePaths.GetSysArchivePath());
-            AppConfig.SetRetryCount(1);
+            AppConfig.SetAppClass(1);
             var back = Show(new ExamModuleSettings.ModuleSettingsForm(0));
             Assert.Equal("90", Get<TextBox>(back, "txtSelfTime").Text);
             Assert.Equal(3, Get<NumericUpDown[]>(back, "numQuestionCounts")[0].Value);
             Assert.True(Get<CheckBox>(back, "checkSelfKaoChang").Checked);
             // at home the PC's own choice to apply them to the mock exams is kept
-            AppConfig.SetRetryCount(0);
+            AppConfig.SetAppClass(0);
             var home = Show(new ExamModuleSettings.ModuleSettingsForm(0));
             Get<Button>(home, "btnSelfSet").PerformClick();
             Get<CheckBox>(home, "checkSelfKaoChang").Checked = true;

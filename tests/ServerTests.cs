@@ -12,8 +12,8 @@ namespace ZalneVik.Tests
     {
         static readonly string Dir = Application.StartupPath + "\\";
         readonly string key = "hM" + DateTime.Now.ToString("HHmmssfff");
-        readonly string footer0 = AppConfig.GetNoticeFooter(), flag0 = AppConfig.GetOptOutFlag(), temp0 = AppConfig.GetTempPath();
-        readonly int retry0 = AppConfig.GetRetryCount();
+        readonly string connection0 = AppConfig.GetConnectionString(), flag0 = AppConfig.GetOptOutFlag(), temp0 = AppConfig.GetTempPath();
+        readonly int appClass0 = AppConfig.GetAppClass();
 
         public ServerTests()
         {
@@ -23,7 +23,7 @@ namespace ZalneVik.Tests
             AppConfig.SetTempPath(Dir + "zxrddata\\");
             AppConfig.SetOptOutFlag("");
             AppConfig.SetNoticeText("");
-            AppConfig.SetNoticeFooter(new en.ClientBootstrap().GetConnStr("127.0.0.1"));
+            AppConfig.SetConnectionString(new en.ClientBootstrap().GetConnStr("127.0.0.1"));
         }
 
         public void Dispose()
@@ -32,15 +32,15 @@ namespace ZalneVik.Tests
             File.Delete(Dir + "port.ini");
             AppConfig.SetLicenseKey(0);
             AppConfig.SetNoticeText("");
-            AppConfig.SetNoticeFooter(footer0);
+            AppConfig.SetConnectionString(connection0);
             AppConfig.SetOptOutFlag(flag0);
             AppConfig.SetTempPath(temp0);
-            AppConfig.SetRetryCount(retry0);
+            AppConfig.SetAppClass(appClass0);
         }
 
         static void Sql(string sql)
         {
-            using (var c = new MySql.Data.MySqlClient.MySqlConnection(AppConfig.GetNoticeFooter()))
+            using (var c = new MySql.Data.MySqlClient.MySqlConnection(AppConfig.GetConnectionString()))
             {
                 c.Open();
                 new MySql.Data.MySqlClient.MySqlCommand(sql, c).ExecuteNonQuery();
@@ -52,7 +52,7 @@ namespace ZalneVik.Tests
         public void ClassroomStartGetsSubjectFromServer()
         {
             string before = et.ParaRepository.GetParaValue("km");
-            AppConfig.SetRetryCount(2);
+            AppConfig.SetAppClass(2);
             AppConfig.SetOptOutFlag("hmkm");
             Assert.Equal(2, new App.Settings2.SettingsService().SaveSettingToAllStores("km", "hmkm"));
             try
@@ -60,7 +60,7 @@ namespace ZalneVik.Tests
                 File.WriteAllText(Dir + "connect.ini", "127.0.0.1");
                 AppConfig.SetOptOutFlag("");
                 Assert.Equal("success[hmkm]", new AppBootstrap.AppInitializer().getKmdmInfo());
-                Assert.Equal(1, AppConfig.GetRetryCount());
+                Assert.Equal(1, AppConfig.GetAppClass());
                 Assert.Equal("hmkm", AppConfig.GetOptOutFlag());
             }
             finally
@@ -76,16 +76,16 @@ namespace ZalneVik.Tests
         public void TeacherSettingIsReadFromServer()
         {
             var ss = new App.Settings2.SettingsService();
-            AppConfig.SetRetryCount(2);
+            AppConfig.SetAppClass(2);
             Assert.Equal(2, ss.SaveSettingToAllStores("school", "明远中学" + key));
             Assert.Equal(2, ss.SaveSettingToAllStores("unitlog", "1"));
             ss.SaveSetting("unitlog", "0");
             try
             {
-                AppConfig.SetRetryCount(1);
+                AppConfig.SetAppClass(1);
                 Assert.Equal("明远中学" + key, App.Settings2.SettingsService.ReadLegacySetting("school"));
                 Assert.Equal("1", App.Settings2.SettingsService.ReadSetting("unitlog"));
-                AppConfig.SetRetryCount(0);
+                AppConfig.SetAppClass(0);
                 Assert.Equal("0", App.Settings2.SettingsService.ReadSetting("unitlog"));
             }
             finally
@@ -103,11 +103,11 @@ namespace ZalneVik.Tests
         public void ImportedStudentIsFoundAtLogin()
         {
             var us = new App.Users.UserService();
-            AppConfig.SetRetryCount(2);
+            AppConfig.SetAppClass(2);
             Assert.Equal(1, us.AddUser(dn.StringHelper.fbv(dn.StringHelper.fbg(key + ",李四,1班,男\r\n"), 5, "-")));
             try
             {
-                AppConfig.SetRetryCount(1);
+                AppConfig.SetAppClass(1);
                 var u = us.FindUser(key);
                 Assert.Equal(new[] { key, "李四", "1班", "123456" }, new[] { u.userNo, u.userName, u.userClass, u.userPwd });
                 Assert.Equal("863951666", us.FindUser(key + "x").userNo);
@@ -120,7 +120,7 @@ namespace ZalneVik.Tests
         [Fact]
         public void ExamSessionIsSavedThenArchived()
         {
-            AppConfig.SetRetryCount(1);
+            AppConfig.SetAppClass(1);
             var profile0 = AppConfig.GetProfile(); var orders0 = AppConfig.GetOrders(); var exam0 = AppConfig.GetExamInfo();
             AppConfig.SetProfile(new bz.StudentRecord { userNo = key, userName = "张三", userClass = "1班" });
             AppConfig.SetOrders(new bw.PcRecord { pcName = "pc-" + key, pcIP = "127.0.0.1" });
@@ -139,7 +139,7 @@ namespace ZalneVik.Tests
                 Assert.Single(mine);
                 Assert.Equal(new[] { "已交卷", "088.5", "090", "模拟一" }, new[] { mine[0].state, mine[0].score, mine[0].userMemo, mine[0].ques });
 
-                AppConfig.SetRetryCount(2);
+                AppConfig.SetAppClass(2);
                 Assert.True(new ExamData.ExamRecordExporter().CountRecords() >= 1);
                 var now = ExamData.ExamRecordExporter.GetAllRecords();
                 Assert.True(now == null || !now.Exists(k => k.userNo == key));
@@ -157,7 +157,7 @@ namespace ZalneVik.Tests
         [Fact]
         public void StudentPcIsSavedAndListed()
         {
-            AppConfig.SetRetryCount(1);
+            AppConfig.SetAppClass(1);
             var pc = new bw.PcRecord { pcId = "temp", pcName = "pc-" + key, pcNo = key, pcIP = "10.0.0.5" };
             Assert.Null(App.Pc.PcRegistration.FindPcRecord(key));
             App.Pc.PcRegistration.SavePcRecord(pc);
@@ -169,7 +169,7 @@ namespace ZalneVik.Tests
                 Assert.Equal("10.0.0.6", found.pcIP);
                 Assert.Equal(0, dn.StringHelper.fdv(found.pcNo, found.pcCode, 0));
 
-                AppConfig.SetRetryCount(2);
+                AppConfig.SetAppClass(2);
                 Assert.Single(App.Pc.PcRegistration.LoadAllPcRecords(), p => p.pcNo == key);
                 Assert.Contains(App.Pc.PcRegistration.ListPcRecords(), p => p.pcNo == key);
             }
@@ -180,7 +180,7 @@ namespace ZalneVik.Tests
         [Fact]
         public void TeacherExamReachesStudent()
         {
-            AppConfig.SetRetryCount(2);
+            AppConfig.SetAppClass(2);
             var rs = new Study.Records.RecordStore();
             var ex = new Exercises.ExerciseRecord { eName = key, eQNoList = "1，2,3", eClassList = "A01,A01", eValueList = "50,50", eTime = 90, eTypeList = "", eTypeNum = "" };
             Assert.Equal(1, rs.GetAttemptCount(ex, 0));
@@ -188,7 +188,7 @@ namespace ZalneVik.Tests
             try
             {
                 Assert.Equal(1, rs.GetSolvedCount(no, 0));
-                AppConfig.SetRetryCount(1);
+                AppConfig.SetAppClass(1);
                 var got = new ExamCatalog.ExamProvider().GetExam(300);
                 Assert.Equal(key, got.eName);
                 Assert.Equal(300, got.Number);
@@ -201,7 +201,7 @@ namespace ZalneVik.Tests
         [Fact]
         public void AreaFilesAreDownloadedFromServer()
         {
-            AppConfig.SetRetryCount(1);
+            AppConfig.SetAppClass(1);
             byte[] bin = System.Text.Encoding.UTF8.GetBytes("content " + key);
             string md5 = BitConverter.ToString(System.Security.Cryptography.MD5.Create().ComputeHash(bin)).Replace("-", "");
             Sql("INSERT INTO datafile_zx VALUES('" + key + "',X'" + BitConverter.ToString(bin).Replace("-", "") + "','" + md5 + "','',NOW())");
@@ -228,9 +228,9 @@ namespace ZalneVik.Tests
             File.WriteAllText(Dir + "port.ini", "5199");
             var sw = Stopwatch.StartNew();
             Assert.Equal(1, new en.ClientBootstrap().getAppClass());
-            Assert.Contains("port=5199", AppConfig.GetNoticeFooter());
-            Assert.Equal("nocon", en.ClientBootstrap.GetConSuccess(AppConfig.GetNoticeFooter(), 1));
-            Assert.Equal("nocon", en.ClientBootstrap.GetConSuccess(AppConfig.GetNoticeFooter(), 0));
+            Assert.Contains("port=5199", AppConfig.GetConnectionString());
+            Assert.Equal("nocon", en.ClientBootstrap.GetConSuccess(AppConfig.GetConnectionString(), 1));
+            Assert.Equal("nocon", en.ClientBootstrap.GetConSuccess(AppConfig.GetConnectionString(), 0));
             Assert.True(sw.Elapsed.TotalSeconds < 5, sw.Elapsed.ToString());
         }
     }

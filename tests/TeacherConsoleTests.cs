@@ -23,7 +23,7 @@ namespace ZalneVik.Tests
         {
             Directory.CreateDirectory(data);
             FileIO.FileHelper.SetAccessState(0);   // offline: no web calls at exit
-            AppConfig.SetNoticeFooter(new en.ClientBootstrap().GetConnStr("127.0.0.1"));
+            AppConfig.SetConnectionString(new en.ClientBootstrap().GetConnStr("127.0.0.1"));
             Sql("DELETE FROM kaoshi; DELETE FROM historykaoshi; DELETE FROM sysuser; DELETE FROM examination; DELETE FROM syspc");
             AppConfig.SetNoticeText("");           // as a fresh program: not yet connected
             f = new App.Exam.MainForm();
@@ -33,7 +33,7 @@ namespace ZalneVik.Tests
 
         static object Sql(string sql)
         {
-            using (var c = new MySql.Data.MySqlClient.MySqlConnection(AppConfig.GetNoticeFooter()))
+            using (var c = new MySql.Data.MySqlClient.MySqlConnection(AppConfig.GetConnectionString()))
             {
                 c.Open();
                 return new MySql.Data.MySqlClient.MySqlCommand(sql, c).ExecuteScalar();
@@ -388,7 +388,7 @@ namespace ZalneVik.Tests
             Assert.False(FileIO.FileHelper.IsProcessRunning("zxsqld"));
 
             new AppFiles.AppFilePaths().StartSqlServiceIfNeeded();
-            Pump(() => en.ClientBootstrap.GetConSuccess(AppConfig.GetNoticeFooter(), 1).StartsWith("success"), 30000);
+            Pump(() => en.ClientBootstrap.GetConSuccess(AppConfig.GetConnectionString(), 1).StartsWith("success"), 30000);
             Assert.Equal(0, Count("kaoshi"));
             Assert.Equal(1, Count("historykaoshi"));
         }

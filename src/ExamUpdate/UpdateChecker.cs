@@ -27,10 +27,10 @@ namespace ExamUpdate
         {
             try
             {
-                string con = ClientBootstrap.GetConSuccess(AppConfig.GetNoticeFooter(), 0);
+                string con = ClientBootstrap.GetConSuccess(AppConfig.GetConnectionString(), 0);
                 if (con.IndexOf("success") < 0)
                 {
-                    con = ClientBootstrap.GetWebStatus(AppConfig.GetNoticeFooter(), 0);
+                    con = ClientBootstrap.GetWebStatus(AppConfig.GetConnectionString(), 0);
                 }
                 if (con.IndexOf("success") < 0)
                 {

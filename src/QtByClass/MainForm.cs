@@ -78,7 +78,7 @@ namespace ExamPractice
             {
                 editButton.Text = lines[1];
             }
-            playerDownloadButton.Visible = AppCore.AppConfig.GetRetryCount() != 1;
+            playerDownloadButton.Visible = AppCore.AppConfig.GetAppClass() != 1;
             if (!File.Exists(Application.StartupPath + "\\videos\\playsetup.exe"))
             {
                 playerDownloadButton.Text = "视频播放器下载";
@@ -130,7 +130,7 @@ namespace ExamPractice
                 downloadButton.UseVisualStyleBackColor = saveButton.UseVisualStyleBackColor;
                 downloadButton.Text = "自动下载并安装";
                 downloadButton.Tag = "down[" + km.qClass + "]" + exeName;
-                downloadButton.Visible = AppCore.AppConfig.GetRetryCount() != 1;
+                downloadButton.Visible = AppCore.AppConfig.GetAppClass() != 1;
                 if (km.GetSourceDir().IndexOf("9") >= 0)
                 {
                     downloadButton.Visible = false;
@@ -145,7 +145,7 @@ namespace ExamPractice
                 helpButton.UseVisualStyleBackColor = saveButton.UseVisualStyleBackColor;
                 helpButton.Text = "安装方法演示";
                 helpButton.Tag = "help[" + km.qClass + "]";
-                helpButton.Visible = AppCore.AppConfig.GetRetryCount() != 1;
+                helpButton.Visible = AppCore.AppConfig.GetAppClass() != 1;
                 helpButton.MouseDown += new MouseEventHandler(OpenInstallDemo);
                 aboutSplit.Panel2.Controls.Add(helpButton);
                 var openButton = new Button();
@@ -155,7 +155,7 @@ namespace ExamPractice
                 openButton.UseVisualStyleBackColor = saveButton.UseVisualStyleBackColor;
                 openButton.Text = "打开文件方法";
                 openButton.Tag = "useopen[" + km.qClass + "]";
-                openButton.Visible = AppCore.AppConfig.GetRetryCount() != 1;
+                openButton.Visible = AppCore.AppConfig.GetAppClass() != 1;
                 openButton.MouseDown += new MouseEventHandler(ShowOpenFileGuide);
                 aboutSplit.Panel2.Controls.Add(openButton);
                 var manualButton = new Button();
@@ -238,7 +238,7 @@ namespace ExamPractice
             string urlCachePath = Application.StartupPath + "\\tmp\\" + appId + ".txt";
             string downloadUrl = FileIO.FileHelper.ReadFirstLine(urlCachePath, "GB2312");
             string directUrl = AppCore.AppConfig.GetHomeUrl() + "Itexam/DirectAPP/" + appId;
-            if (AppCore.AppConfig.GetRetryCount() == 0 || AppCore.AppConfig.GetRetryCount() == 3)
+            if (AppCore.AppConfig.GetAppClass() == 0 || AppCore.AppConfig.GetAppClass() == 3)
             {
                 if (FileIO.FileHelper.GetAccessState() != 0)
                 {
@@ -294,9 +294,9 @@ namespace ExamPractice
 
                 if (downloadUrl.Length < 8)
                 {
-                    if (AppCore.AppConfig.GetRetryCount() == 0 || AppCore.AppConfig.GetRetryCount() == 3)
+                    if (AppCore.AppConfig.GetAppClass() == 0 || AppCore.AppConfig.GetAppClass() == 3)
                     {
-                        if (AppCore.AppConfig.GetRetryCount() == 0 || AppCore.AppConfig.GetRetryCount() == 3)
+                        if (AppCore.AppConfig.GetAppClass() == 0 || AppCore.AppConfig.GetAppClass() == 3)
                         {
                             downloadUrl = FileIO.FileHelper.DownloadText(directUrl, "GB2312");
                         }
@@ -445,7 +445,7 @@ namespace ExamPractice
         }
         private void ToggleTeacherServer(object sender, EventArgs e)
         {
-            if (examModeCheck.Checked && AppCore.AppConfig.GetRetryCount() == 0)
+            if (examModeCheck.Checked && AppCore.AppConfig.GetAppClass() == 0)
             {
                 if (MessageBox.Show("您的" + AppCore.AppConfig.GetBrandText() + "软件是家庭版吗？\r\n\r\n" +
                                     "在家里练习不要选择使用教师机服务器，\r\n" +
@@ -535,11 +535,11 @@ namespace ExamPractice
                 //成功才保存及连接
                 MessageBox.Show("连接成功！\r\n" + result + "\r\n\r\n可以使用这个教师机服务器！", title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 FileIO.FileHelper.WriteTextFile(new AppFiles.AppFilePaths().GetConnectIniPath(), ip, "GB2312");
-                AppCore.AppConfig.SetNoticeFooter(connStr);
+                AppCore.AppConfig.SetConnectionString(connStr);
                 SaveServerSettings(sender, e);
                 StartConnectionThread();
                 statusLabel.Text = "已连接" + mode;
-                AppCore.AppConfig.SetRetryCount(1); //当前软件要连接服务器
+                AppCore.AppConfig.SetAppClass(1); //当前软件要连接服务器
             }
             else
             {
@@ -559,9 +559,9 @@ namespace ExamPractice
             {
                 string empty = "";
                 FileIO.FileHelper.WriteTextFile(iniPath, empty, "GB2312");
-                AppCore.AppConfig.SetRetryCount(0);
+                AppCore.AppConfig.SetAppClass(0);
             }
-            AppCore.AppConfig.SetRetryCount(new en.ClientBootstrap().getAppClass());
+            AppCore.AppConfig.SetAppClass(new en.ClientBootstrap().getAppClass());
             preLoad(); //加载xml中的配置
             MessageBox.Show("已成功保存。", "保存服务器设置", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }

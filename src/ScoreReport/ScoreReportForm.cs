@@ -54,7 +54,7 @@ namespace ScoreReport
                 helper.SubmitExam();
                 mainForm.UpdateRowStats(AppConfig.GetCategories());
             }
-            noReport = AppConfig.GetRetryCount() > 0 && SettingsService.ReadLegacySetting("examreport") == "NOREPORT";
+            noReport = AppConfig.GetAppClass() > 0 && SettingsService.ReadLegacySetting("examreport") == "NOREPORT";
 
             Label lblScore = new Label();
             lblScore.Dock = DockStyle.Top;

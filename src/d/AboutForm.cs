@@ -22,7 +22,7 @@ namespace d
                 AddLine(sb, "", papers.subject);
                 AddLine(sb, "题库版本：", papers.verQues + "(" + AppConfig.GetOptOutFlag().ToUpper() + ")");
             }
-            AddLine(sb, "软件版本：", AppConfig.GetFooterText());
+            AddLine(sb, "软件版本：", AppConfig.GetProductVersion());
             AddLine(sb, "官方网站：", SettingsService.ReadSetting("sURL1T"));
             AddLine(sb, "客服电话：", SettingsService.ReadSetting("Phone1"));
             AddLine(sb, "电话：", SettingsService.ReadSetting("Phone2"));

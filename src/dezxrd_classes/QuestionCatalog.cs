@@ -300,7 +300,7 @@ namespace Study.Catalog
         public string GetTeaNumber(ClassSettings qClass)
         {
             string str = FileHelper.ReadFirstLine(new ExamFilePaths().GetRangeFilePath(qClass.qClass), "GB2312");
-            if ((AppConfig.GetRetryCount() == 1) && (SettingsService.ReadLegacySetting("uSelf") == "1"))
+            if ((AppConfig.GetAppClass() == 1) && (SettingsService.ReadLegacySetting("uSelf") == "1"))
             {
                 str = SettingsService.ReadLegacySetting(qClass.qClass.Trim().ToUpper() + "-teaNo");
             }

@@ -85,7 +85,7 @@ namespace Study.Downloads
                 {
                     string serverFileString = str.Trim();
                     string v = StringHelper.fbh(serverFileString);
-                    if (!File.Exists(ExamFilePaths.BuildArchivePath(serverFileString, qcString)) || (AppConfig.GetRetryCount() == 1))
+                    if (!File.Exists(ExamFilePaths.BuildArchivePath(serverFileString, qcString)) || (AppConfig.GetAppClass() == 1))
                     {
                         if ((serverFileString == v) && (qcString.IndexOf("NULL") < 0))
                         {

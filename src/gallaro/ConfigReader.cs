@@ -21,7 +21,7 @@ namespace Config
             }
 
             string sotherRef = "-uClassList-uTypeNum-uValueList-uTime-userSetPath-uSelf-qnopath-rndpath-exammaxfrm-operbigfrm-bakans-unitlog-quescopy-";
-            if (AppCore.AppConfig.GetRetryCount() > 0 && AppCore.AppConfig.GetRetryCount() < 3 && sotherRef.IndexOf(key) > 0)
+            if (AppCore.AppConfig.GetAppClass() > 0 && AppCore.AppConfig.GetAppClass() < 3 && sotherRef.IndexOf(key) > 0)
             {
                 s = et.ParaRepository.GetParaValue(key);
                 if (s.Trim() != "")

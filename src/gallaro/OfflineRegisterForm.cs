@@ -22,7 +22,7 @@ namespace Registration
             label5.Text = "扫上面的二维码获取字母码。\r\n\r\n抖音、浏览器、爱奇艺、微信、QQ等，大部分APP\r\n都有扫码功能，扫码并不是付款。";
             label3.Text = "← 扫一扫\r\n\r\n（不是付款）";
             Icon = AppConfig.GetIcon();
-            this.Text = AppConfig.GetPapers().verQues + "(" + AppConfig.GetOptOutFlag().ToUpper() + StringHelper.SafeSubstring(AppConfig.GetFooterText(), 4, 2) + StringHelper.SafeSubstring(AppConfig.GetFooterText(), 8, 1) + ")_" + new StringHelper().GetBuildTag();
+            this.Text = AppConfig.GetPapers().verQues + "(" + AppConfig.GetOptOutFlag().ToUpper() + StringHelper.SafeSubstring(AppConfig.GetProductVersion(), 4, 2) + StringHelper.SafeSubstring(AppConfig.GetProductVersion(), 8, 1) + ")_" + new StringHelper().GetBuildTag();
             ShowQrCode();
         }
 
@@ -35,7 +35,7 @@ namespace Registration
                 regUrl = AppConfig.GetAltRegistrationUrl();
             }
 
-            string verPart = "&dver=" + StringHelper.SafeSubstring(AppConfig.GetFooterText(), 4, 2) + StringHelper.SafeSubstring(AppConfig.GetFooterText(), 8, 1) + StringHelper.LimitLength(AppConfig.GetOrders().pcMac, 12);
+            string verPart = "&dver=" + StringHelper.SafeSubstring(AppConfig.GetProductVersion(), 4, 2) + StringHelper.SafeSubstring(AppConfig.GetProductVersion(), 8, 1) + StringHelper.LimitLength(AppConfig.GetOrders().pcMac, 12);
             if (AppConfig.GetOrders().pcIsReg <= 0)
             {
                 url = regUrl + "reg/meg?ms=" + AppConfig.GetOrders().pcJqm.Replace("-", "") + AppConfig.GetOrders().pcNumZcm + AppConfig.GetOrders().pcMemo + AppConfig.GetPapers().km;

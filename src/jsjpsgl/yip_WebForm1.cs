@@ -568,7 +568,7 @@ namespace Domain
         /// </summary>	
         public bool AreTimeStampsValid()
         {
-            if (AppConfig.GetRetryCount() == 1)
+            if (AppConfig.GetAppClass() == 1)
             {
                 return true;
             }

@@ -50,7 +50,7 @@ namespace Registration2
         private void UpdateTitle()
         {
             string bp = "-" + Domain.ActivationChecker.ComputeKmidCode(AppCore.AppConfig.GetOrders().pcJqm);
-            this.Text = "在线注册_" + AppCore.AppConfig.GetPapers().jbdn + bp + AppCore.AppConfig.GetOptOutFlag().ToUpper() + dn.StringHelper.Mid(AppCore.AppConfig.GetFooterText(), 4, 2) + dn.StringHelper.Mid(AppCore.AppConfig.GetFooterText(), 8, 1) + "_" + new dn.StringHelper().GetStamp();
+            this.Text = "在线注册_" + AppCore.AppConfig.GetPapers().jbdn + bp + AppCore.AppConfig.GetOptOutFlag().ToUpper() + dn.StringHelper.Mid(AppCore.AppConfig.GetProductVersion(), 4, 2) + dn.StringHelper.Mid(AppCore.AppConfig.GetProductVersion(), 8, 1) + "_" + new dn.StringHelper().GetStamp();
         }
 
         private void RequestRegistration()
@@ -61,7 +61,7 @@ namespace Registration2
             if (x % 2 == 1) { baseURL = AppCore.AppConfig.GetAltRegistrationUrl(); }
 
             string strr = new dn.StringHelper().GetRandomString();
-            String moreInfo = "&dver=" + dn.StringHelper.Mid(AppCore.AppConfig.GetFooterText(), 4, 2) + dn.StringHelper.Mid(AppCore.AppConfig.GetFooterText(), 8, 1) + dn.StringHelper.Truncate(AppCore.AppConfig.GetOrders().pcMac, 48);
+            String moreInfo = "&dver=" + dn.StringHelper.Mid(AppCore.AppConfig.GetProductVersion(), 4, 2) + dn.StringHelper.Mid(AppCore.AppConfig.GetProductVersion(), 8, 1) + dn.StringHelper.Truncate(AppCore.AppConfig.GetOrders().pcMac, 48);
 
 
             string myURL = "";

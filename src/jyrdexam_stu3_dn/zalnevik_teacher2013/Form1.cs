@@ -261,7 +261,7 @@ namespace App.Exam
             InitializeComponent();
 
             //软件图标
-            AppCore.AppConfig.SetFooterText(Application.ProductVersion);
+            AppCore.AppConfig.SetProductVersion(Application.ProductVersion);
             if (AppCore.AppConfig.GetIcon() == null)
             {
                 if (File.Exists(Application.StartupPath + @"\teacher.ico"))
@@ -297,7 +297,7 @@ namespace App.Exam
             }
 
 
-            examVersion = Common.StringHelper.TrimToLength(AppCore.AppConfig.GetFooterText().Replace(".",""),6);
+            examVersion = Common.StringHelper.TrimToLength(AppCore.AppConfig.GetProductVersion().Replace(".",""),6);
             timerTicks = 0;
             closeCode = 0;
             FileIO.FileHelper.DeletePath(logFilePath);
@@ -338,7 +338,7 @@ namespace App.Exam
             else
             {
                 StartLocalServer();
-                AppCore.AppConfig.SetNoticeText(ClientCore.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetNoticeFooter(),1));
+                AppCore.AppConfig.SetNoticeText(ClientCore.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetConnectionString(),1));
                 FileIO.FileHelper.WriteLog(logFilePath, "timerStart", "resql_" + timerTicks+"_"+AppCore.AppConfig.GetNoticeText(), "", "");
 
             }
@@ -477,7 +477,7 @@ namespace App.Exam
                 }
                 FileIO.FileHelper.WriteTextFile(Application.StartupPath + @"\html\systm.txt", regNum, "GB2312");
                 FileIO.FileHelper.WriteTextFile(Application.StartupPath + @"\html\urltest.txt", "success_web[" + AppCore.AppConfig.GetOptOutFlag() + "]", "GB2312");
-                string s = ClientCore.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetNoticeFooter(),1);
+                string s = ClientCore.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetConnectionString(),1);
                 FileIO.FileHelper.WriteLog(logFilePath, "FirstLoadData", s, "", "");
 
                 if (s.IndexOf("success") < 0)
@@ -491,7 +491,7 @@ namespace App.Exam
 
                     String title = "打开服务器";
                     String content = "没找到题库，请重新设置一下或手动打开服务器！\r\n现在尝试自动打开服务器？\r\n\r\n不要害怕，随便点哪一个按钮都可以。";
-                    s = ClientCore.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetNoticeFooter(),1);
+                    s = ClientCore.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetConnectionString(),1);
                     if (s.IndexOf("success") < 0 )
                     {
 
@@ -910,7 +910,7 @@ namespace App.Exam
             catch (Exception e)
             {
                 result = 0;
-                FileIO.FileHelper.WriteLog(ExamFiles.ExamFilePaths.GetErrorLogPath(), "webser", e.Message, AppCore.AppConfig.GetFooterText(), AppCore.AppConfig.GetOptOutFlag());
+                FileIO.FileHelper.WriteLog(ExamFiles.ExamFilePaths.GetErrorLogPath(), "webser", e.Message, AppCore.AppConfig.GetProductVersion(), AppCore.AppConfig.GetOptOutFlag());
             }
             return result;
         }

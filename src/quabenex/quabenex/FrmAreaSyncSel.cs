@@ -79,7 +79,7 @@ namespace AreaSelect
             InitializeComponent();
             initAreaPro();
             AppConfig.SetTempPath(Application.StartupPath + "\\zxrddata\\");
-            AppConfig.SetNoticeFooter(new ClientBootstrap().GetConnStr("STUDENT"));
+            AppConfig.SetConnectionString(new ClientBootstrap().GetConnStr("STUDENT"));
             AppConfig.SetBrandText(new ExamFilePaths().GetBrandName());
         }
         private void FrmAreaSoftSel_Load(object sender, EventArgs e)
@@ -288,11 +288,11 @@ namespace AreaSelect
             }
             splitArea.Enabled = false;
             FileHelper.KillProcessByName("");
-            AppConfig.SetNoticeFooter(new ClientBootstrap().GetConnStr("STUDENT"));
-            AppConfig.SetNoticeText(ClientBootstrap.GetConSuccess(AppConfig.GetNoticeFooter(), 0));
+            AppConfig.SetConnectionString(new ClientBootstrap().GetConnStr("STUDENT"));
+            AppConfig.SetNoticeText(ClientBootstrap.GetConSuccess(AppConfig.GetConnectionString(), 0));
             if (AppConfig.GetNoticeText().IndexOf("success") < 0)
             {
-                AppConfig.SetNoticeTitle(ClientBootstrap.GetWebStatus(AppConfig.GetNoticeFooter(), 0));
+                AppConfig.SetNoticeTitle(ClientBootstrap.GetWebStatus(AppConfig.GetConnectionString(), 0));
                 if (AppConfig.GetNoticeTitle().IndexOf("success") < 0)
                 {
                     MessageBox.Show("考试科目已更改，请手动重启" + AppConfig.GetBrandText() + "考试系统。请点“确定”。");

@@ -15,7 +15,7 @@ namespace FileSync
     public class FileDownloader
     {
         static string tmpLogFile = Application.StartupPath + "\\tmpdata\\fdata.txt";
-        static string serverip = dn.StringHelper.faz(AppCore.AppConfig.GetNoticeFooter(), "server=", "port=");
+        static string serverip = dn.StringHelper.faz(AppCore.AppConfig.GetConnectionString(), "server=", "port=");
         /// <summary>
         /// 下载文件，返回0，1
         /// </summary>
@@ -31,7 +31,7 @@ namespace FileSync
                 {
                     rtn = 2;
                 }
-                else if(isForceFile==0 && new FileIO.FileHelper().GetFileSize(localname)>400000 && new FileIO.FileHelper().GetFileAge(localname, 0)<600 && AppCore.AppConfig.GetRetryCount() % 2 == 0)   //400K以上且近期更新的文件不再比对MD5
+                else if(isForceFile==0 && new FileIO.FileHelper().GetFileSize(localname)>400000 && new FileIO.FileHelper().GetFileAge(localname, 0)<600 && AppCore.AppConfig.GetAppClass() % 2 == 0)   //400K以上且近期更新的文件不再比对MD5
                 {
                     rtn = 3;
                 }
@@ -48,9 +48,9 @@ namespace FileSync
             string downCmd = "";
             if (rtn <= 0) //centerdown优先
             {
-                if (AppCore.AppConfig.GetNoticeText().IndexOf("success") < 0 && en.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetNoticeFooter(),1).IndexOf("success")<0)
+                if (AppCore.AppConfig.GetNoticeText().IndexOf("success") < 0 && en.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetConnectionString(),1).IndexOf("success")<0)
                 {
-                    en.ClientBootstrap.GetWebStatus(AppCore.AppConfig.GetNoticeFooter(),1);
+                    en.ClientBootstrap.GetWebStatus(AppCore.AppConfig.GetConnectionString(),1);
                 }
                 if (AppCore.AppConfig.GetNoticeText().IndexOf("success") >= 0)
                 {
@@ -66,9 +66,9 @@ namespace FileSync
                 }
                 else
                 {
-                    if (AppCore.AppConfig.GetNoticeFooter() == "") AppCore.AppConfig.SetRetryCount((new en.ClientBootstrap()).getAppClass());
-                    AppCore.AppConfig.SetNoticeText(en.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetNoticeFooter())); //初次启动，此处联网
-                    AppCore.AppConfig.SetNoticeTitle(en.ClientBootstrap.GetWebStatus(AppCore.AppConfig.GetNoticeFooter()));
+                    if (AppCore.AppConfig.GetConnectionString() == "") AppCore.AppConfig.SetAppClass((new en.ClientBootstrap()).getAppClass());
+                    AppCore.AppConfig.SetNoticeText(en.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetConnectionString())); //初次启动，此处联网
+                    AppCore.AppConfig.SetNoticeTitle(en.ClientBootstrap.GetWebStatus(AppCore.AppConfig.GetConnectionString()));
                 }
                 FileIO.FileHelper.WriteLog(Application.StartupPath + "\\tmpdata\\downfile.txt", "initFile", AppCore.AppConfig.GetOptOutFlag() + areaclass + fname + ":" + rtn+":"+downCmd);
             }
@@ -88,12 +88,12 @@ namespace FileSync
             int dlnum = 0;
             if (areaclass == "") return dlnum;
             string XmlFile = ExamFiles.ExamFilePaths.GetExamArchivePath(areaclass);
-            if (new FileIO.FileHelper().GetFileAge(XmlFile, 0) > 120 || AppCore.AppConfig.GetRetryCount() == 1) initMd5FileXml(areaclass);
+            if (new FileIO.FileHelper().GetFileAge(XmlFile, 0) > 120 || AppCore.AppConfig.GetAppClass() == 1) initMd5FileXml(areaclass);
             string xmlPath = "Files/File";
             string fname = "";
             string bk = "";
             int lve = video;
-            if (AppCore.AppConfig.GetNoticeFooter().IndexOf("127.0.0.1") >= 0) lve = 1;
+            if (AppCore.AppConfig.GetConnectionString().IndexOf("127.0.0.1") >= 0) lve = 1;
             try
             {
                 if (FileValidation.FileChecker.IsValidDataFile(XmlFile) <= 0)
@@ -111,9 +111,9 @@ namespace FileSync
                     bk = dp.XmlQuery2.fep(oNode,"fBk").ToUpper();
                     if ((bk != "V" && bk !="S") || lve == 1)
                     {
-                        if ((AppCore.AppConfig.GetRetryCount() == 0 || AppCore.AppConfig.GetRetryCount() == 3) && (fname == "GallaroBroad.exe" || fname == "GallaroReceive.exe" || fname == "GallaroUDP.dll" || fname == "GallaroTeacher.exe" || fname == "GallaroStart.exe")) continue;
-                        if (AppCore.AppConfig.GetRetryCount() == 1 && (fname == "aboutus.ini" || fname == "GallaroBroad.exe" || fname == "GallaroTeacher.exe" || fname == "GallaroCtrlAcc.exe")) continue;
-                        if (AppCore.AppConfig.GetRetryCount() == 2 && bk == "U") continue; //学员端不自动下载考试文件
+                        if ((AppCore.AppConfig.GetAppClass() == 0 || AppCore.AppConfig.GetAppClass() == 3) && (fname == "GallaroBroad.exe" || fname == "GallaroReceive.exe" || fname == "GallaroUDP.dll" || fname == "GallaroTeacher.exe" || fname == "GallaroStart.exe")) continue;
+                        if (AppCore.AppConfig.GetAppClass() == 1 && (fname == "aboutus.ini" || fname == "GallaroBroad.exe" || fname == "GallaroTeacher.exe" || fname == "GallaroCtrlAcc.exe")) continue;
+                        if (AppCore.AppConfig.GetAppClass() == 2 && bk == "U") continue; //学员端不自动下载考试文件
                         dlnum = dlnum + DownloadFile(fname, areaclass);
                         FileIO.FileHelper.WriteLog(tmpLogFile, "downFileList-el:", areaclass + fname + serverip + ":" + dlnum);
                     }
@@ -178,7 +178,7 @@ namespace FileSync
         public int initMd5FileXml(string areaclass)
         {
             string XmlFile = ExamFiles.ExamFilePaths.GetExamArchivePath(areaclass);
-            if (File.Exists(XmlFile) && new FileIO.FileHelper().GetFileAge(XmlFile, 0) < 100 && AppCore.AppConfig.GetRetryCount() % 2 == 0)
+            if (File.Exists(XmlFile) && new FileIO.FileHelper().GetFileAge(XmlFile, 0) < 100 && AppCore.AppConfig.GetAppClass() % 2 == 0)
             {
                 if (FileValidation.FileChecker.IsValidDataFile(XmlFile) > 0)
                 {
@@ -207,7 +207,7 @@ namespace FileSync
             }
             else
             {
-                AppCore.AppConfig.SetNoticeText(en.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetNoticeFooter())); //如果服务器连不上
+                AppCore.AppConfig.SetNoticeText(en.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetConnectionString())); //如果服务器连不上
                 if (AppCore.AppConfig.GetNoticeText().IndexOf("success") >= 0)
                 {
                     if (getConServerFilesMd5Info(areaclass) >= 0 && File.Exists(XmlFile)) //本地清单不比服务器旧时不再重建
@@ -239,7 +239,7 @@ namespace FileSync
             {
                 if (File.Exists(localname))
                 {
-                    if(fname0 == "101000" && new FileIO.FileHelper().GetFileAge(localname, 0) <600 && AppCore.AppConfig.GetRetryCount() % 2 == 0 && FileValidation.FileChecker.IsValidDataFile(localname) > 0)
+                    if(fname0 == "101000" && new FileIO.FileHelper().GetFileAge(localname, 0) <600 && AppCore.AppConfig.GetAppClass() % 2 == 0 && FileValidation.FileChecker.IsValidDataFile(localname) > 0)
                     {
                         return 1;
                     }
@@ -287,7 +287,7 @@ namespace FileSync
                    new MySqlParameter("@file_Name",fname0),
                    new MySqlParameter("@area_class",getDealAreaClass(areaclass))
                 };               
-                rtn = dn.StringHelper.fcn(er.DbAccess.ExecuteStoredScalar(AppCore.AppConfig.GetNoticeFooter(), qryMd5SQL, param));
+                rtn = dn.StringHelper.fcn(er.DbAccess.ExecuteStoredScalar(AppCore.AppConfig.GetConnectionString(), qryMd5SQL, param));
             }
             catch
             {
@@ -314,7 +314,7 @@ namespace FileSync
             MySqlParameter[] param = new MySqlParameter[] { 
                new MySqlParameter("@area_class",areaclass)
             };
-            string remoteDate = dn.StringHelper.fcn(er.DbAccess.ExecuteStoredScalar(AppCore.AppConfig.GetNoticeFooter(), sqlQry, param));
+            string remoteDate = dn.StringHelper.fcn(er.DbAccess.ExecuteStoredScalar(AppCore.AppConfig.GetConnectionString(), sqlQry, param));
             if (dp.XmlQuery2.ffa(remoteDate))
             {
                 remoteDate = "20200501123005";
@@ -396,7 +396,7 @@ namespace FileSync
             if (fname0 == null || fname0.Length < 3) return null;
             if (AppCore.AppConfig.GetNoticeText().IndexOf("success") < 0 && AppCore.AppConfig.GetNoticeText().IndexOf("nocon") < 0)
             {
-                AppCore.AppConfig.SetNoticeText(en.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetNoticeFooter()));
+                AppCore.AppConfig.SetNoticeText(en.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetConnectionString()));
                 FileIO.FileHelper.WriteLog(tmpLogFile, "get_datafile", fname0 + "_ recon" + serverip);
             }
             if (AppCore.AppConfig.GetNoticeText().IndexOf("success") < 0)
@@ -412,7 +412,7 @@ namespace FileSync
                    new MySqlParameter("@file_Name",fname0),
                    new MySqlParameter("@area_class",getDealAreaClass(areaclass))
                    };               
-                MySqlDataReader dataReader = er.DbAccess.ExecuteStoredReader(AppCore.AppConfig.GetNoticeFooter(), sqlQry, param);
+                MySqlDataReader dataReader = er.DbAccess.ExecuteStoredReader(AppCore.AppConfig.GetConnectionString(), sqlQry, param);
                 if (dataReader == null)
                 {
                     FileIO.FileHelper.WriteLog(tmpLogFile, "get_datafile", fname0 + "_down nul" + serverip);
@@ -444,7 +444,7 @@ namespace FileSync
         int do_initMd5FileXml(string areaclass)
         {
             string XmlFile = ExamFiles.ExamFilePaths.GetExamArchivePath(areaclass);
-            if(AppCore.AppConfig.GetNoticeText().IndexOf("success")< 0) AppCore.AppConfig.SetNoticeText(en.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetNoticeFooter()));
+            if(AppCore.AppConfig.GetNoticeText().IndexOf("success")< 0) AppCore.AppConfig.SetNoticeText(en.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetConnectionString()));
             
             if (AppCore.AppConfig.GetNoticeText().IndexOf("success") < 0) return 0;
             int rtn = 0;
@@ -455,11 +455,11 @@ namespace FileSync
             try
             {
                 FileIO.FileHelper.WriteLog(Application.StartupPath + "\\tmpdata\\initMdXml.txt", areaclass, "start");
-                FileIO.FileHelper.WriteLog(Application.StartupPath + "\\tmpdata\\initMdXml.txt", areaclass, dn.StringHelper.fax(AppCore.AppConfig.GetNoticeFooter(),7,10));
+                FileIO.FileHelper.WriteLog(Application.StartupPath + "\\tmpdata\\initMdXml.txt", areaclass, dn.StringHelper.fax(AppCore.AppConfig.GetConnectionString(),7,10));
                 MySqlParameter[] param = new MySqlParameter[] { 
                    new MySqlParameter("@area_class",getDealAreaClass(areaclass))
                 };
-                MySqlDataReader dataReader = er.DbAccess.ExecuteStoredReader(AppCore.AppConfig.GetNoticeFooter(), sqlQry, param);
+                MySqlDataReader dataReader = er.DbAccess.ExecuteStoredReader(AppCore.AppConfig.GetConnectionString(), sqlQry, param);
                 FileIO.FileHelper.WriteLog(Application.StartupPath + "\\tmpdata\\initMdXml.txt", areaclass, dn.StringHelper.far(dataReader.ToString(), 5));
                 
                 md5FileStrBuilder.Append("<?xml version='1.0' encoding='gb2312'?>");
@@ -565,7 +565,7 @@ namespace FileSync
         {
             if (AppCore.AppConfig.GetNoticeTitle().IndexOf("success") < 0 && AppCore.AppConfig.GetNoticeTitle().IndexOf("NoData") < 0)
             {
-                AppCore.AppConfig.SetNoticeTitle(en.ClientBootstrap.GetWebStatus(AppCore.AppConfig.GetNoticeFooter()));
+                AppCore.AppConfig.SetNoticeTitle(en.ClientBootstrap.GetWebStatus(AppCore.AppConfig.GetConnectionString()));
             }
             if (AppCore.AppConfig.GetNoticeTitle().IndexOf("success") < 0) return 0;
             try
@@ -724,7 +724,7 @@ namespace FileSync
             MySqlParameter[] qryParam = new MySqlParameter[] { 
                    new MySqlParameter("@fileName",fname0)
                    };
-            MySqlDataReader dataReader = er.DbAccess.ExecuteReaderQuery(AppCore.AppConfig.GetNoticeFooter(), qrySQL, qryParam);
+            MySqlDataReader dataReader = er.DbAccess.ExecuteReaderQuery(AppCore.AppConfig.GetConnectionString(), qrySQL, qryParam);
             if (!dataReader.Read())
             {
                 qrySQL = "INSERT INTO " + tablename + "(fileName,fileBin,md5,lastdate) VALUES(@fileName,@fileBin,@md5,@lastdate)"; 
@@ -740,7 +740,7 @@ namespace FileSync
                    new MySqlParameter("@lastdate",time1)
                    };
             dataReader.Close();
-            rtn += er.DbAccess.ExecuteUpdate(AppCore.AppConfig.GetNoticeFooter(), qrySQL, param);
+            rtn += er.DbAccess.ExecuteUpdate(AppCore.AppConfig.GetConnectionString(), qrySQL, param);
             return rtn;
         }
         //数据表的连接根区域，自动，必须小写转大写一次
@@ -774,7 +774,7 @@ namespace FileSync
 
             if (AppCore.AppConfig.GetNoticeText().IndexOf("success") < 0 && AppCore.AppConfig.GetNoticeText().IndexOf("nocon") < 0)
             {
-                AppCore.AppConfig.SetNoticeText(en.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetNoticeFooter()));
+                AppCore.AppConfig.SetNoticeText(en.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetConnectionString()));
                 FileIO.FileHelper.WriteLog(tmpLogFile, "getFilesFromThisData", "_ recon" + serverip);
             }
             if (AppCore.AppConfig.GetNoticeText().IndexOf("success") < 0)
@@ -795,7 +795,7 @@ namespace FileSync
                 md5FileStrBuilder.Append("<Files>");
                 md5FileStrBuilder.Append(mdFileLine);
                 string getfilesSQL = "SELECT fileName,md5,fileBin,fileBk,lastdate FROM " + "datafile_" + areaclass;
-                MySqlDataReader returnReader = er.DbAccess.ExecuteReaderQuery(AppCore.AppConfig.GetNoticeFooter(), getfilesSQL, null);
+                MySqlDataReader returnReader = er.DbAccess.ExecuteReaderQuery(AppCore.AppConfig.GetConnectionString(), getfilesSQL, null);
                 if (returnReader == null)
                 {
                     FileIO.FileHelper.WriteLog(tmpLogFile, "getFilesFromThisData", "_nul" + serverip);

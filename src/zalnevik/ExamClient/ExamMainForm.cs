@@ -201,7 +201,7 @@ namespace ExamClient
                 this.lblSubject.Text = AppConfig.GetSelectedSubject();
             }
 
-            if (AppConfig.GetRetryCount() == 0)
+            if (AppConfig.GetAppClass() == 0)
             {
                 this.lblStuIP.Text = "Ver：" + Application.ProductVersion;
                 this.lblStuPCName.Text = "客服：" + SettingsService.ReadSetting("sWeiXin2T") + "（微信、QQ）";
@@ -2205,7 +2205,7 @@ namespace ExamClient
         /// <param name="e"></param>
         private void LblStuIP_Click(object sender, EventArgs e)
         {
-            string str = "软件版本：" + AppConfig.GetFooterText() + "\r\n\r\n题库版本：" + AppConfig.GetPapers().verQues + "(" + AppConfig.GetOptOutFlag().ToUpper() + ")\r\n\r\n本机IP：" + AppConfig.GetOrders().pcIP;
+            string str = "软件版本：" + AppConfig.GetProductVersion() + "\r\n\r\n题库版本：" + AppConfig.GetPapers().verQues + "(" + AppConfig.GetOptOutFlag().ToUpper() + ")\r\n\r\n本机IP：" + AppConfig.GetOrders().pcIP;
             string str2 = AppConfig.GetBrandText() + "考试软件-学生端";
             MessageBox.Show(str, str2);
         }

@@ -137,7 +137,7 @@ namespace OperationQuestionUi
             {
                 caption = this.question.GetTitle();
             }
-            this.Text = (this.question.GetRetryCount() + 1).ToString() + "-" + caption + "[" + this.question.qClass + StringHelper.fcc(this.question.Number, 2) + this.question.GetDefaultName() + AppConfig.GetRetryCount() + "_" + StringHelper.fax(AppConfig.GetFooterText(), 4, 2) + StringHelper.fax(AppConfig.GetFooterText(), 8, 1) + "]";
+            this.Text = (this.question.GetRetryCount() + 1).ToString() + "-" + caption + "[" + this.question.qClass + StringHelper.fcc(this.question.Number, 2) + this.question.GetDefaultName() + AppConfig.GetAppClass() + "_" + StringHelper.fax(AppConfig.GetProductVersion(), 4, 2) + StringHelper.fax(AppConfig.GetProductVersion(), 8, 1) + "]";
             if (this.question.GetIsEnabled())
             {
                 this.helpMenuShouCang.Text = "取消收藏";
@@ -240,7 +240,7 @@ namespace OperationQuestionUi
                 this.helpMenuAppDown.Text = appName + "-下载地址";
                 this.helpMenuOpenExe.Text = "打开程序(文件)-" + appName;
             }
-            if ((((classSettings.GetTemplate().ToLower().IndexOf(".exe") > 0) || (classSettings.GetTemplate().ToLower().IndexOf(".bat") > 0)) || (classSettings.GetTemplate().ToLower().IndexOf(".com") > 0)) && (AppConfig.GetRetryCount() == 0))
+            if ((((classSettings.GetTemplate().ToLower().IndexOf(".exe") > 0) || (classSettings.GetTemplate().ToLower().IndexOf(".bat") > 0)) || (classSettings.GetTemplate().ToLower().IndexOf(".com") > 0)) && (AppConfig.GetAppClass() == 0))
             {
                 this.helpMenuOpenExe.Visible = true;
             }
@@ -466,7 +466,7 @@ namespace OperationQuestionUi
         private void btnOpen_Click(object sender, EventArgs e)
         {
             ClassSettings classSettings = QuestionCatalog.FindQuestionClass(this.question.qClass);
-            if (((FileHelper.ReadFirstLine(Application.StartupPath + "\\showinfo.txt", "GB2312") != "1") && (this.question.qClass.IndexOf("M") != 0)) && ((this.question.qClass.IndexOf("N") != 0) && (AppConfig.GetRetryCount() == 0)))
+            if (((FileHelper.ReadFirstLine(Application.StartupPath + "\\showinfo.txt", "GB2312") != "1") && (this.question.qClass.IndexOf("M") != 0)) && ((this.question.qClass.IndexOf("N") != 0) && (AppConfig.GetAppClass() == 0)))
             {
                 new TipForm().ShowDialog();
             }

@@ -194,7 +194,7 @@ namespace App.Exam {
 			string s = System.Windows.Forms.Application.StartupPath + "\\学生端安装包(机房版).exe";
 			string @as = System.Diagnostics.FileVersionInfo.GetVersionInfo(s).ProductVersion.Trim();
 			if (@as.Length < 3) {
-				@as = AppCore.AppConfig.GetFooterText();//后期安装包有变化，要用这个初始化变量
+				@as = AppCore.AppConfig.GetProductVersion();//后期安装包有变化，要用这个初始化变量
 			}
 
 			string by = dn.StringHelper.fat(@as.Replace(".", ""), 6);

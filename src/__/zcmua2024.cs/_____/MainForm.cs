@@ -58,7 +58,7 @@ namespace ExamPractice
                 RegisterOffline(e, o);
                 return;
             }
-            if (AppConfig.GetRetryCount() == 1)
+            if (AppConfig.GetAppClass() == 1)
             {
                 StartConnectionThread();
                 return;
@@ -356,7 +356,7 @@ namespace ExamPractice
             int nRegOk = AppConfig.GetOrders().pcIsReg;
             if (nRegOk < 2) //每次联网连接教师机验证以免没有及时更新
             {
-                if (AppConfig.GetRetryCount() == 1 || AppConfig.GetRetryCount() == 3)
+                if (AppConfig.GetAppClass() == 1 || AppConfig.GetAppClass() == 3)
                 {
                     nRegOk = ConnectToTeacher(nRegType, ussl);
                     return nRegOk;
@@ -415,7 +415,7 @@ namespace ExamPractice
             int ret = 0;
             if (AppConfig.GetNoticeText().IndexOf("success") < 0)
             {
-                AppConfig.SetNoticeText(ClientBootstrap.GetConSuccess(AppConfig.GetNoticeFooter(), 0));
+                AppConfig.SetNoticeText(ClientBootstrap.GetConSuccess(AppConfig.GetConnectionString(), 0));
             }
             if (AppConfig.GetNoticeText().IndexOf("success") >= 0)
             {
@@ -442,14 +442,14 @@ namespace ExamPractice
                 string sCode = AppConfig.GetOrders().pcNo;
                 ret = StringHelper.fdv(sCode, AppConfig.GetOrders().pcCode, 0);
                 tipContent = AppConfig.GetNoticeText() + "DC_" + ret;
-                if (ret <= 0 && AppConfig.GetRetryCount() == 1)// 学生已自己注册？
+                if (ret <= 0 && AppConfig.GetAppClass() == 1)// 学生已自己注册？
                 {
                     sCode = new StringHelper().fcx();
                     string sSerialCode = SettingsService.ReadLegacySetting("tertim");
                     ret = StringHelper.fdv(sCode, sSerialCode, 0);
                     tipContent = AppConfig.GetNoticeText() + "DS_" + StringHelper.far(sSerialCode, 4) + sCode + ret;
                 }
-                if (ret <= 0 && AppConfig.GetRetryCount() == 3)// 魔方机已自己注册？
+                if (ret <= 0 && AppConfig.GetAppClass() == 3)// 魔方机已自己注册？
                 {
                     sCode = new StringHelper().fcx();
                     string val = infoTextBox.Text.Trim();
@@ -515,7 +515,7 @@ namespace ExamPractice
         {
             try
             {
-                if (AppConfig.GetRetryCount() == 1)
+                if (AppConfig.GetAppClass() == 1)
                 {
                     if (statusLabel.Text.IndexOf("已连接") >= 0)
                     {
@@ -646,7 +646,7 @@ namespace ExamPractice
         }
         private void ReportUserRelation()
         {
-            if (AppConfig.GetRetryCount() == 1)
+            if (AppConfig.GetAppClass() == 1)
             {
                 return;
             }
@@ -692,7 +692,7 @@ namespace ExamPractice
             }
             this.Visible = false;
             this.Size = new Size(1, 1);
-            if (AppConfig.GetRetryCount() == 0 || AppConfig.GetRetryCount() == 3)
+            if (AppConfig.GetAppClass() == 0 || AppConfig.GetAppClass() == 3)
             {
                 Thread.Sleep(200);
                 new ScoreStore().SaveScore(AppConfig.GetCategories());
@@ -711,7 +711,7 @@ namespace ExamPractice
         }
         private void SyncUserInfo()
         {
-            if (AppConfig.GetRetryCount() == 1)
+            if (AppConfig.GetAppClass() == 1)
             {
                 return;
             }
@@ -739,7 +739,7 @@ namespace ExamPractice
             string sLastLocal = StringHelper.fay(FileHelper.ReadFirstLine(lastLocalFile, "GB2312"), 2).ToUpper();
             string sLastRemote = StringHelper.fay(FileHelper.ReadFirstLine(lastRemoteFile, "GB2312"), 2).ToUpper();
             string sMd5Verify = "L" + sLastLocal + "R" + sLastRemote;
-            string tipContent = "软件版本：" + AppConfig.GetFooterText() + "\r\n\r\n题库版本：" + AppConfig.GetPapers().verQues + "(" + AppConfig.GetOptOutFlag().ToUpper() + ")\r\n\r\n__________________________________________________________________\r\n" + sMd5Verify;
+            string tipContent = "软件版本：" + AppConfig.GetProductVersion() + "\r\n\r\n题库版本：" + AppConfig.GetPapers().verQues + "(" + AppConfig.GetOptOutFlag().ToUpper() + ")\r\n\r\n__________________________________________________________________\r\n" + sMd5Verify;
             string tipTitle = AppConfig.GetBrandText() + "考试软件-学生端";
             MessageBox.Show(tipContent, tipTitle);
         }
@@ -758,12 +758,12 @@ namespace ExamPractice
                     return;
                 }
             }
-            if (AppConfig.GetRetryCount() == 1 && AppConfig.GetNoticeText().IndexOf("success") >= 0)
+            if (AppConfig.GetAppClass() == 1 && AppConfig.GetNoticeText().IndexOf("success") >= 0)
             {
                 AppConfig.SetStatusText("");
                 new AppInitializer().downLoadKmFmInfo();
                 string sSVer = SettingsService.ReadLegacySetting("sver");
-                string lSVer = StringHelper.fat(AppConfig.GetFooterText().Replace(".", ""), 6);
+                string lSVer = StringHelper.fat(AppConfig.GetProductVersion().Replace(".", ""), 6);
                 if (lSVer != sSVer)
                 {
                     if (nDoType == 0)
@@ -988,7 +988,7 @@ namespace ExamPractice
 
         private void OpenMainWindow(object e, EventArgs o)
         {
-            if (AppConfig.GetRetryCount() == 0)
+            if (AppConfig.GetAppClass() == 0)
             {
                 if (FileHelper.ReadFirstLine(Application.StartupPath + "\\kmlist.ini", "GB2312").Length > 10)
                 {
@@ -1025,7 +1025,7 @@ namespace ExamPractice
 
         private void OnPracticeClick(object e, EventArgs o)
         {
-            if (AppConfig.GetRetryCount() == 1)
+            if (AppConfig.GetAppClass() == 1)
             {
                 CheckForUpdates(0);
             }

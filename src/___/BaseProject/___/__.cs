@@ -142,14 +142,14 @@ namespace AppCore
             set { AppConfig.faceName = value; }
         }
 
-        private static int retryCount = 0;
-        public static int GetRetryCount()
+        private static int appClass = 0;
+        public static int GetAppClass()
         {
-            return AppConfig.retryCount;
+            return AppConfig.appClass;
         }
-        public static void SetRetryCount(int value)
+        public static void SetAppClass(int value)
         {
-            AppConfig.retryCount = value;
+            AppConfig.appClass = value;
         }
 
         private static bd.ExamMode displayMode = bd.ExamMode.Default;
@@ -189,14 +189,14 @@ namespace AppCore
         {
             AppConfig.noticeBody = value;
         }
-        private static string noticeFooter = "";
-        public static string GetNoticeFooter()
+        private static string connectionString = "";
+        public static string GetConnectionString()
         {
-            return AppConfig.noticeFooter;
+            return AppConfig.connectionString;
         }
-        public static void SetNoticeFooter(string value)
+        public static void SetConnectionString(string value)
         {
-            AppConfig.noticeFooter = value;
+            AppConfig.connectionString = value;
         }
         private static long licenseKey = 863951666;
         public static long GetLicenseKey()
@@ -409,14 +409,14 @@ namespace AppCore
             AppConfig.headerText = value;
         }
 
-        private static string footerText = "";
-        public static string GetFooterText()
+        private static string productVersion = "";
+        public static string GetProductVersion()
         {
-            return AppConfig.footerText;
+            return AppConfig.productVersion;
         }
-        public static void SetFooterText(string value)
+        public static void SetProductVersion(string value)
         {
-            AppConfig.footerText = value;
+            AppConfig.productVersion = value;
         }
         private static string helpText = "";
         public static string GetHelpText()

@@ -16,7 +16,7 @@ namespace ExamPractice {
         //文件开始
 
         void JoinClassClick(object e, EventArgs o) {
-            if (AppCore.AppConfig.GetRetryCount() == 0 || AppCore.AppConfig.GetRetryCount() == 3) {
+            if (AppCore.AppConfig.GetAppClass() == 0 || AppCore.AppConfig.GetAppClass() == 3) {
                 if (AppCore.AppConfig.GetOrders().pcIsReg >= 1) {
                     PrepareExamList();
                     ExamScore.UserClassInfoForm frm = new ExamScore.UserClassInfoForm();
@@ -75,7 +75,7 @@ namespace ExamPractice {
     #region 微信 微信 微信
 
         void StartModeByType(object e, EventArgs o) {
-            if (AppCore.AppConfig.GetRetryCount() == 1) { LaunchPracticeWindow(300, bd.ExamMode.BackExam, -1); }
+            if (AppCore.AppConfig.GetAppClass() == 1) { LaunchPracticeWindow(300, bd.ExamMode.BackExam, -1); }
             else { LaunchPracticeWindow(400, bd.ExamMode.BackBZ, -1); }
         }
 
@@ -105,7 +105,7 @@ namespace ExamPractice {
         }
 
         void ShowWeChatTip() {
-            if (AppCore.AppConfig.GetRetryCount() == 1) return;
+            if (AppCore.AppConfig.GetAppClass() == 1) return;
             MessageBox.Show("请扫码关注，\r\n直接打字咨询，\r\n 8:00-22:00 真人回复", "欢迎微信咨询 gallaro66", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
         void OnWeChatTipClick(object e, EventArgs o)
@@ -131,7 +131,7 @@ namespace ExamPractice {
 
         void ShowPaymentInstructions()
         {
-            if (AppCore.AppConfig.GetRetryCount() == 1) return;
+            if (AppCore.AppConfig.GetAppClass() == 1) return;
             MessageBox.Show("扫码付款，完成后，\r\n\r\n支付宝付款的，授权码会自动显示在您的支付宝上；\r\n\r\n微信付款的，授权码会自动显示在您的微信上；\r\n\r\n不需要你您的个人信息。", "付款结果", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 

@@ -18,7 +18,7 @@ namespace eo
             {
                 sqlStr = "SELECT MAX(eId) FROM examination";
                 //获得最大数现有值,确保eNo是唯一的；本地考试的eId最小为10000;考试编号越小排在越后面
-                int newId = StringHelper.ToInt(er.DbAccess.ExecuteScalarQuery(AppConfig.GetNoticeFooter(), sqlStr, null)) + 10000;
+                int newId = StringHelper.ToInt(er.DbAccess.ExecuteScalarQuery(AppConfig.GetConnectionString(), sqlStr, null)) + 10000;
 
                 sqlStr = "INSERT INTO examination(eName,eNum,eQNoList,eClassList,eValueList,eTime,eTypeList,eTypeNum,eFixed,eNo) ";
                 sqlStr += "VALUES(@eName,@eNum,@eQNoList,@eClassList,@eValueList,@eTime,@eTypeList,@eTypeNum,0," + newId + ")";
@@ -40,7 +40,7 @@ namespace eo
                 new MySql.Data.MySqlClient.MySqlParameter("@eTypeList", info.eTypeList),                   
                 new MySql.Data.MySqlClient.MySqlParameter("@eTypeNum", info.eTypeNum)                    
             };
-            return er.DbAccess.ExecuteUpdate(AppConfig.GetNoticeFooter(), sqlStr, parameterValue);
+            return er.DbAccess.ExecuteUpdate(AppConfig.GetConnectionString(), sqlStr, parameterValue);
         }
 
         //删除考试信息
@@ -52,7 +52,7 @@ namespace eo
                 //类型为1的为固定考试不能删除
                 sqlStr = "DELETE FROM examination WHERE eFixed!=1";
             }
-            return er.DbAccess.ExecuteUpdate(AppConfig.GetNoticeFooter(), sqlStr, null);
+            return er.DbAccess.ExecuteUpdate(AppConfig.GetConnectionString(), sqlStr, null);
         }
 
         //eFixed=1  固定
@@ -68,13 +68,13 @@ namespace eo
             if (resetedOne == 0)
             {
                 sqlStr = "UPDATE examination SET eFixed=0 WHERE eFixed >1 ";
-                result = er.DbAccess.ExecuteUpdate(AppConfig.GetNoticeFooter(), sqlStr, null);
+                result = er.DbAccess.ExecuteUpdate(AppConfig.GetConnectionString(), sqlStr, null);
             }
 
             if (eNo > 0)
             {
                 sqlStr = "UPDATE examination SET eFixed=2 WHERE eFixed=0 AND eNo =" + eNo + "";
-                result = er.DbAccess.ExecuteUpdate(AppConfig.GetNoticeFooter(), sqlStr, null);
+                result = er.DbAccess.ExecuteUpdate(AppConfig.GetConnectionString(), sqlStr, null);
             }
             return result;
         }
@@ -83,7 +83,7 @@ namespace eo
         public List<ExerciseRecord> GetUnfixedExams()
         {
             string sqlStr = "SELECT * FROM examination WHERE eFixed!=1 ORDER BY eInitTime DESC";
-            MySql.Data.MySqlClient.MySqlDataReader dataReader = er.DbAccess.ExecuteReaderQuery(AppConfig.GetNoticeFooter(), sqlStr, null);
+            MySql.Data.MySqlClient.MySqlDataReader dataReader = er.DbAccess.ExecuteReaderQuery(AppConfig.GetConnectionString(), sqlStr, null);
 
             return ReadExams(dataReader);
         }
@@ -93,7 +93,7 @@ namespace eo
         {
 
             string sqlStr = "SELECT * FROM examination WHERE eFixed=2 ORDER BY eInitTime DESC";
-            MySql.Data.MySqlClient.MySqlDataReader dataReader = er.DbAccess.ExecuteReaderQuery(AppConfig.GetNoticeFooter(), sqlStr, null);
+            MySql.Data.MySqlClient.MySqlDataReader dataReader = er.DbAccess.ExecuteReaderQuery(AppConfig.GetConnectionString(), sqlStr, null);
             return ReadExams(dataReader);
 
         }
@@ -101,14 +101,14 @@ namespace eo
         public int ClearFixedExams()
         {
             string sqlStr = "UPDATE examination SET eFixed=0 WHERE eFixed=2";
-            return er.DbAccess.ExecuteUpdate(AppConfig.GetNoticeFooter(), sqlStr, null);
+            return er.DbAccess.ExecuteUpdate(AppConfig.GetConnectionString(), sqlStr, null);
         }
 
         //获得试题序列，并随机产生考试试题，返回的questionList中的题是顺序的
         public ExerciseRecord GetExamByNo(int eNo)
         {
             string sqlStr = "SELECT * FROM examination WHERE eNo=" + eNo + "";
-            MySql.Data.MySqlClient.MySqlDataReader dataReader = er.DbAccess.ExecuteReaderQuery(AppConfig.GetNoticeFooter(), sqlStr, null);
+            MySql.Data.MySqlClient.MySqlDataReader dataReader = er.DbAccess.ExecuteReaderQuery(AppConfig.GetConnectionString(), sqlStr, null);
             List<ExerciseRecord> list = ReadExams(dataReader);
             if (list == null)
             {
@@ -123,7 +123,7 @@ namespace eo
         //获得某一场考试的试题，其中候选题是用','分割，每个候选题通过|分成候选试题id和题型class
         public ExerciseRecord GetRandomExam()
         {
-            MySql.Data.MySqlClient.MySqlDataReader dataReader = er.DbAccess.ExecuteStoredReader(AppConfig.GetNoticeFooter(), "getLastExam", null);
+            MySql.Data.MySqlClient.MySqlDataReader dataReader = er.DbAccess.ExecuteStoredReader(AppConfig.GetConnectionString(), "getLastExam", null);
             List<ExerciseRecord> list = ReadExams(dataReader);
             if (list == null)
             {

@@ -12,7 +12,7 @@ namespace eq
         public int DeleteAllKaoshi()
         {
             string mySqlStr = "DELETE FROM kaoshi WHERE 1=1";
-            return er.DbAccess.ExecuteUpdate(AppConfig.GetNoticeFooter(), mySqlStr);
+            return er.DbAccess.ExecuteUpdate(AppConfig.GetConnectionString(), mySqlStr);
         }
 
         public int DeleteKaoshiByMemo(string pNos)
@@ -24,7 +24,7 @@ namespace eq
                 return 0;
             }
             string mySqlStr = "DELETE FROM kaoshi WHERE memo in(" + inList + ")";
-            return er.DbAccess.ExecuteUpdate(AppConfig.GetNoticeFooter(), mySqlStr, parameterList.ToArray());
+            return er.DbAccess.ExecuteUpdate(AppConfig.GetConnectionString(), mySqlStr, parameterList.ToArray());
         }
 
         private static string BuildInParameters(string valueList, string prefix, List<MySqlParameter> parameterList)
@@ -59,9 +59,9 @@ namespace eq
             }
 
             string mySqlStr = "INSERT INTO historykaoshi SELECT * FROM kaoshi";
-            int result = er.DbAccess.ExecuteUpdate(AppConfig.GetNoticeFooter(), mySqlStr);
+            int result = er.DbAccess.ExecuteUpdate(AppConfig.GetConnectionString(), mySqlStr);
             mySqlStr = "DELETE FROM kaoshi WHERE 1=1";
-            er.DbAccess.ExecuteUpdate(AppConfig.GetNoticeFooter(), mySqlStr);
+            er.DbAccess.ExecuteUpdate(AppConfig.GetConnectionString(), mySqlStr);
             return result;
         }
 
@@ -69,7 +69,7 @@ namespace eq
         public int MarkRepeatUser(string pNo)
         {
             string mySqlStr = "UPDATE kaoshi SET userMemo='repeat' WHERE userNo=@userNo";
-            return er.DbAccess.ExecuteUpdate(AppConfig.GetNoticeFooter(), mySqlStr, new MySqlParameter[] { new MySqlParameter("@userNo", pNo) });
+            return er.DbAccess.ExecuteUpdate(AppConfig.GetConnectionString(), mySqlStr, new MySqlParameter[] { new MySqlParameter("@userNo", pNo) });
         }
 
         //冲考人数
@@ -79,7 +79,7 @@ namespace eq
             try
             {
                 string mySqlStr = "SELECT count(userNo) FROM kaoshi  WHERE userMemo!='repeat' AND userNo=@userNo";
-                chongCount = StringHelper.ToInt(er.DbAccess.ExecuteScalarQuery(AppConfig.GetNoticeFooter(), mySqlStr, new MySqlParameter[] { new MySqlParameter("@userNo", pNo) }));
+                chongCount = StringHelper.ToInt(er.DbAccess.ExecuteScalarQuery(AppConfig.GetConnectionString(), mySqlStr, new MySqlParameter[] { new MySqlParameter("@userNo", pNo) }));
             }
             catch
             {
@@ -91,7 +91,7 @@ namespace eq
         {
             try
             {
-                return ReadKaoshi(er.DbAccess.ExecuteStoredReader(AppConfig.GetNoticeFooter(), "getKaoshiList", null));
+                return ReadKaoshi(er.DbAccess.ExecuteStoredReader(AppConfig.GetConnectionString(), "getKaoshiList", null));
             }
             catch { return null; }
         }
@@ -121,7 +121,7 @@ namespace eq
                 new MySqlParameter("@k_scorelist", StringHelper.Truncate(kaoInfo.scorelist, 500)),
                 new MySqlParameter("@k_userMemo", kaoInfo.userMemo)
                 };
-                er.DbAccess.ExecuteStoredUpdate(AppConfig.GetNoticeFooter(), "saveKaoshi", parameterValue);
+                er.DbAccess.ExecuteStoredUpdate(AppConfig.GetConnectionString(), "saveKaoshi", parameterValue);
                 return 1;
             }
             catch { return -1; }
@@ -131,7 +131,7 @@ namespace eq
             MySqlDataReader dataReader = null;
             try
             {
-                dataReader = er.DbAccess.ExecuteReaderQuery(AppConfig.GetNoticeFooter(), sqlStr, parameterValue);
+                dataReader = er.DbAccess.ExecuteReaderQuery(AppConfig.GetConnectionString(), sqlStr, parameterValue);
             }
             catch { }
             return ReadKaoshi(dataReader);

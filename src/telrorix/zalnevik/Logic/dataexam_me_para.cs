@@ -17,7 +17,7 @@ namespace et
             parameterValue[0].Direction = System.Data.ParameterDirection.Output;
 
 
-            MySqlDataReader dataReader = er.DbAccess.ExecuteStoredReader(AppConfig.GetNoticeFooter(), "getValueByPara", parameterValue);
+            MySqlDataReader dataReader = er.DbAccess.ExecuteStoredReader(AppConfig.GetConnectionString(), "getValueByPara", parameterValue);
             if (dataReader == null)
             {
                 return pValue;
@@ -49,7 +49,7 @@ namespace et
             int flag = 0;
             try
             {
-                string exconStr = AppConfig.GetNoticeFooter();
+                string exconStr = AppConfig.GetConnectionString();
                 string sqlStr = "SELECT * FROM parainfo WHERE paraName=@paraName";
 
                 if (pValue == "DELETE")

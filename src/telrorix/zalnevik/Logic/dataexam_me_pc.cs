@@ -25,7 +25,7 @@ namespace es
         }
         public static List<PcRecord> GetSysPcList()
         {
-            MySqlDataReader dataReader = er.DbAccess.ExecuteStoredReader(AppConfig.GetNoticeFooter(), "getSysPCList", null);
+            MySqlDataReader dataReader = er.DbAccess.ExecuteStoredReader(AppConfig.GetConnectionString(), "getSysPCList", null);
             return getUserInfoList(dataReader);
 
         }
@@ -46,20 +46,20 @@ namespace es
                 new MySqlParameter("@p_Memo", userInfo.pcMemo),   
                 new MySqlParameter("@p_Code", userInfo.pcCode)
             };
-            er.DbAccess.ExecuteStoredUpdate(AppConfig.GetNoticeFooter(), "saveSysPc", parameterValue);
+            er.DbAccess.ExecuteStoredUpdate(AppConfig.GetConnectionString(), "saveSysPc", parameterValue);
         }
         /// <summary>
         /// 获得交卷率最大的前五名pc
         /// </summary>
         public static List<PcRecord> GetTop5Pc()
         {
-            return getUserInfoList(er.DbAccess.ExecuteStoredReader(AppConfig.GetNoticeFooter(), "getTop5Pc", null));
+            return getUserInfoList(er.DbAccess.ExecuteStoredReader(AppConfig.GetConnectionString(), "getTop5Pc", null));
         }
         //清空pc
         public int DeleteAllPcs()
         {
             string mySqlStr = "DELETE FROM syspc WHERE 1=1";
-            return er.DbAccess.ExecuteUpdate(AppConfig.GetNoticeFooter(), mySqlStr, null);
+            return er.DbAccess.ExecuteUpdate(AppConfig.GetConnectionString(), mySqlStr, null);
         }
 
         //删除指定pc
@@ -72,7 +72,7 @@ namespace es
                 return 0;
             }
             string mySqlStr = "DELETE FROM syspc WHERE pcNo in(" + inList + ")";
-            return er.DbAccess.ExecuteUpdate(AppConfig.GetNoticeFooter(), mySqlStr, parameterList.ToArray());
+            return er.DbAccess.ExecuteUpdate(AppConfig.GetConnectionString(), mySqlStr, parameterList.ToArray());
         }
 
         private static string BuildInParameters(string valueList, string prefix, List<MySqlParameter> parameterList)
@@ -97,11 +97,11 @@ namespace es
         public static string CountDistinctPcIp()
         {
             string mySqlStr = "SELECT count(distinct pcIp) FROM syspc";
-            return StringHelper.ToText(er.DbAccess.ExecuteScalarQuery(AppConfig.GetNoticeFooter(), mySqlStr, null));
+            return StringHelper.ToText(er.DbAccess.ExecuteScalarQuery(AppConfig.GetConnectionString(), mySqlStr, null));
         }
         private static List<PcRecord> getUserInfoList(string sqlStr, MySqlParameter[] parameterValue)
         {
-            MySqlDataReader dataReader = er.DbAccess.ExecuteReaderQuery(AppConfig.GetNoticeFooter(), sqlStr, parameterValue);
+            MySqlDataReader dataReader = er.DbAccess.ExecuteReaderQuery(AppConfig.GetConnectionString(), sqlStr, parameterValue);
             return getUserInfoList(dataReader);
         }
         private static List<PcRecord> getUserInfoList(MySqlDataReader dataReader)

@@ -18,9 +18,9 @@ namespace en
             FileHelper.WriteLog(path, "getAppClass", "0-0", "", "");
             if (new ExamFilePaths().IsTeacherVersion())
             {
-                AppConfig.SetNoticeFooter(this.GetConnStr("127.0.0.1"));
-                AppConfig.SetNoticeBody(ClientBootstrap.GetServerUrl(AppConfig.GetNoticeFooter()));
-                FileHelper.WriteLog(path, "getAppClass", StringHelper.Truncate(AppConfig.GetNoticeFooter(), 30), "", "");
+                AppConfig.SetConnectionString(this.GetConnStr("127.0.0.1"));
+                AppConfig.SetNoticeBody(ClientBootstrap.GetServerUrl(AppConfig.GetConnectionString()));
+                FileHelper.WriteLog(path, "getAppClass", StringHelper.Truncate(AppConfig.GetConnectionString(), 30), "", "");
                 return 2;
             }
             string s = new AppFilePaths().SyncConnectConfig();
@@ -41,15 +41,15 @@ namespace en
             ///当ip能访问通时
             if (num == 1 || num == 3)
             {
-                AppConfig.SetNoticeFooter(this.GetConnStr(s));
+                AppConfig.SetConnectionString(this.GetConnStr(s));
                 FileHelper.WriteLog(path, "getAppClass", "0-3" + s, "", "");
                 AppConfig.SetNoticeBody("http://" + s + "/");
                 FileHelper.WriteLog(path, "getAppClass", "0-5" + AppConfig.GetNoticeBody(), "", "");
             }
             else
             {
-                AppConfig.SetNoticeFooter(this.GetConnStr("STUDENT"));
-                AppConfig.SetNoticeBody(ClientBootstrap.GetServerUrl(AppConfig.GetNoticeFooter()));
+                AppConfig.SetConnectionString(this.GetConnStr("STUDENT"));
+                AppConfig.SetNoticeBody(ClientBootstrap.GetServerUrl(AppConfig.GetConnectionString()));
                 FileHelper.WriteLog(path, "getAppClass", "0-5" + AppConfig.GetNoticeBody(), "", "");
             }
             return num;
@@ -125,10 +125,10 @@ namespace en
             string s = "nocon";
             string path = Application.StartupPath + "\\loadlog.txt";
             FileHelper.WriteLog(path, "GetConSuccess", "3-0" + StringHelper.Truncate(connTmpStr, 30), "", "");
-            AppConfig.SetNoticeFooter(connTmpStr);
+            AppConfig.SetConnectionString(connTmpStr);
             MySql.Data.MySqlClient.MySqlParameter[] parameterValue = new MySql.Data.MySqlClient.MySqlParameter[] { new MySql.Data.MySqlClient.MySqlParameter("@my_con", s) };
             parameterValue[0].Direction = System.Data.ParameterDirection.Output;
-            MySql.Data.MySqlClient.MySqlDataReader dataReader = DbAccess.ExecuteStoredReader(AppConfig.GetNoticeFooter(), "getConStat", parameterValue);
+            MySql.Data.MySqlClient.MySqlDataReader dataReader = DbAccess.ExecuteStoredReader(AppConfig.GetConnectionString(), "getConStat", parameterValue);
             if (dataReader == null)
             {
                 FileHelper.WriteLog(path, "GetConSuccess", "3-1" + s, "", "");

@@ -690,7 +690,7 @@ namespace App.Exam
                 }
                 catch (Exception ex)
                 {
-                    FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "teaselfgj", ex.Message, AppConfig.GetFooterText(), AppConfig.GetOptOutFlag());
+                    FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "teaselfgj", ex.Message, AppConfig.GetProductVersion(), AppConfig.GetOptOutFlag());
                 }
                 this.broadcastStarted = true;
             }

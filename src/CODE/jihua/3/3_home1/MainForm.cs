@@ -58,7 +58,7 @@ namespace ExamPractice
                 return;
             }
 
-            dateLabel.Text = "题库版本：" + AppConfig.GetPapers().verQues + "(" + AppConfig.GetOptOutFlag().ToUpper() + StringHelper.Substring(AppConfig.GetFooterText(), 4, 2) + StringHelper.Substring(AppConfig.GetFooterText(), 8, 1) + ")";
+            dateLabel.Text = "题库版本：" + AppConfig.GetPapers().verQues + "(" + AppConfig.GetOptOutFlag().ToUpper() + StringHelper.Substring(AppConfig.GetProductVersion(), 4, 2) + StringHelper.Substring(AppConfig.GetProductVersion(), 8, 1) + ")";
 
             if (AppConfig.GetPapers().subject.Length > 0)
             {
@@ -79,7 +79,7 @@ namespace ExamPractice
                 {
                     areaLabel.Text = sDemoValue;
                 }
-                if (AppConfig.GetRetryCount() == 1)
+                if (AppConfig.GetAppClass() == 1)
                 {
                     string sArea = SettingsService.ReadLegacySetting("area");
                     if (sArea != "")
@@ -233,7 +233,7 @@ namespace ExamPractice
         /// </summary>
         private void RefreshRegistrationStatus()
         {
-            if (AppConfig.GetRetryCount() == 1 || AppConfig.GetRetryCount() == 3)
+            if (AppConfig.GetAppClass() == 1 || AppConfig.GetAppClass() == 3)
             {
                 if (AppConfig.GetOrders().pcIsReg < 2)
                 {
@@ -331,9 +331,9 @@ namespace ExamPractice
 
             else if (mainTabs.SelectedTab.Name == noteTab.Name)//使用说明
             {
-                if (AppConfig.GetNoticeText().IndexOf("success") < 0 && ClientBootstrap.GetConSuccess(AppConfig.GetNoticeFooter(), 1).IndexOf("success") < 0)
+                if (AppConfig.GetNoticeText().IndexOf("success") < 0 && ClientBootstrap.GetConSuccess(AppConfig.GetConnectionString(), 1).IndexOf("success") < 0)
                 {
-                    ClientBootstrap.GetWebStatus(AppConfig.GetNoticeFooter(), 1);
+                    ClientBootstrap.GetWebStatus(AppConfig.GetConnectionString(), 1);
                 }
                 this.LoadRegistrationSettings();
                 FileHelper.WriteLog(logPath, "tabPageHelp", "select1", "", "");
@@ -345,9 +345,9 @@ namespace ExamPractice
             }
             else if (mainTabs.SelectedTab.Name == aboutTab.Name)
             {
-                if (AppConfig.GetNoticeText().IndexOf("success") < 0 && ClientBootstrap.GetConSuccess(AppConfig.GetNoticeFooter(), 1).IndexOf("success") < 0)
+                if (AppConfig.GetNoticeText().IndexOf("success") < 0 && ClientBootstrap.GetConSuccess(AppConfig.GetConnectionString(), 1).IndexOf("success") < 0)
                 {
-                    ClientBootstrap.GetWebStatus(AppConfig.GetNoticeFooter(), 1);
+                    ClientBootstrap.GetWebStatus(AppConfig.GetConnectionString(), 1);
                 }
                 if (AppConfig.GetOrders().pcIsReg <= 0)
                 {
@@ -399,7 +399,7 @@ namespace ExamPractice
 
                 iDemoNumber = 3;
 
-                if (AppConfig.GetRetryCount() == 1)
+                if (AppConfig.GetAppClass() == 1)
                 {
                     examModeCheck.Checked = true;
                     searchBox.Text = (new AppFilePaths()).SyncConnectConfig();
@@ -606,7 +606,7 @@ namespace ExamPractice
             {
                 refreshButton.Visible = false;
             }
-            if (AppConfig.GetCustomUrl().IndexOf("nojiao") >= 0 || AppConfig.GetRetryCount() == 0 || AppConfig.GetRetryCount() == 3)
+            if (AppConfig.GetCustomUrl().IndexOf("nojiao") >= 0 || AppConfig.GetAppClass() == 0 || AppConfig.GetAppClass() == 3)
             {
                 applyButton.Visible = false;
             }
@@ -653,7 +653,7 @@ namespace ExamPractice
         private void ApplyRealExamStyle()
         {
             forceExamModeCheckBox.ForeColor = Color.DarkBlue;
-            if (AppConfig.GetRetryCount() == 1 && SettingsService.ReadLegacySetting("examstyle") == "YESREAL")
+            if (AppConfig.GetAppClass() == 1 && SettingsService.ReadLegacySetting("examstyle") == "YESREAL")
             {
                 forceExamModeCheckBox.Checked = true;
                 forceExamModeCheckBox.ForeColor = Color.Red;
@@ -668,7 +668,7 @@ namespace ExamPractice
         private bool IsJiaoAnswerMode()
         {
             bool bReturn = false;
-            if (AppConfig.GetRetryCount() == 1 && SettingsService.ReadLegacySetting("examansjiao") == "YESREAL")
+            if (AppConfig.GetAppClass() == 1 && SettingsService.ReadLegacySetting("examansjiao") == "YESREAL")
             {
                 bReturn = true;
             }

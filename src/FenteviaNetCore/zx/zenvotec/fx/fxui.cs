@@ -669,7 +669,7 @@ namespace App.Exam2
         /// </summary>
         public void BeginExamRecord(string qMemo)
         {
-            if (AppConfig.GetRetryCount() == 1 || (AppConfig.GetRetryCount() == 3))
+            if (AppConfig.GetAppClass() == 1 || (AppConfig.GetAppClass() == 3))
             {
                 AppConfig.SetSessions(new ExamSession()
                 {
@@ -698,7 +698,7 @@ namespace App.Exam2
         public int SubmitExam()
         {
             int r1 = 1;
-            if (AppConfig.GetRetryCount() == 1 || AppConfig.GetRetryCount() == 3)//单考试模式    
+            if (AppConfig.GetAppClass() == 1 || AppConfig.GetAppClass() == 3)//单考试模式    
             {
                 AppConfig.GetSessions().overtime = new StringHelper().fcz();
                 AppConfig.GetSessions().state = "已交卷";
@@ -716,7 +716,7 @@ namespace App.Exam2
                 AppConfig.GetSessions().userMemo = AppConfig.GetExamInfo().eLastScore.ToString("0.##");
                 r1 = ExamRecordExporter.GetRecordPosition(AppConfig.GetSessions());
             }
-            if (AppConfig.GetRetryCount() == 0 || AppConfig.GetRetryCount() == 3)
+            if (AppConfig.GetAppClass() == 0 || AppConfig.GetAppClass() == 3)
             {
                 if (AppConfig.GetOrders().pcIsReg >= 1 && AppConfig.GetColumnCount() == 0 && (FileHelper.ReadFirstLine(new AppFilePaths().GetSubmitPath(), "GB2312").IndexOf("auto") >= 0))
                 {

@@ -150,7 +150,7 @@ namespace ExamCatalog
             List<string> vssk = dn.StringHelper.fbm(Config.ConfigReader.GetConfigValue("uTypeNum"), 0, ',');
             List<string> sdda = dn.StringHelper.fbm(Config.ConfigReader.GetConfigValue("uValueList"), 0, ',');
             int awzz = dn.StringHelper.fcl(Config.ConfigReader.GetConfigValue("uTime"));//考试时间
-            if (AppCore.AppConfig.GetRetryCount() == 1)
+            if (AppCore.AppConfig.GetAppClass() == 1)
             {
                 klis = dn.StringHelper.fbm(et.ParaRepository.GetParaOrDefault("uClassList"), 0, ',');
                 vssk = dn.StringHelper.fbm(et.ParaRepository.GetParaOrDefault("uTypeNum"), 0, ',');

@@ -177,7 +177,7 @@ namespace ExamFiles
             //判断是否是增量更新
             string vn = "mianjian";
             string vn2 = "mianjian";
-            if (AppCore.AppConfig.GetRetryCount() == 1)
+            if (AppCore.AppConfig.GetAppClass() == 1)
             {
                 vn = FileIO.FileHelper.ComputeFileMd5(stu);
                 vn2 = FileSync.FileDownloader.GetXmlFieldValue("2891" + qt.GetEncodingName(), bg, 0);
@@ -196,7 +196,7 @@ namespace ExamFiles
             //判断是否是增量更新
             string vn = "mianjian";
             string vn2 = "mianjian";
-            if (AppCore.AppConfig.GetRetryCount() == 1)
+            if (AppCore.AppConfig.GetAppClass() == 1)
             {
                 vn = FileIO.FileHelper.ComputeFileMd5(stu);
                 vn2 = FileSync.FileDownloader.GetXmlFieldValue(ser + "01", BigType, 0);
@@ -247,7 +247,7 @@ namespace ExamFiles
             if (vtype == "exe" || vtype=="exe1" || vtype == "tea" || vtype == "exe0")
             {
                 string exestr = FileIO.FileHelper.ReadFirstLine(System.Windows.Forms.Application.StartupPath + @"\vestr.ini", "GB2312");
-                if (exestr.IndexOf(AppCore.AppConfig.GetFooterText()) >= 0 && exestr.IndexOf("zxrdver[") >= 0)
+                if (exestr.IndexOf(AppCore.AppConfig.GetProductVersion()) >= 0 && exestr.IndexOf("zxrdver[") >= 0)
                 {
                     exestr = dn.StringHelper.faz(exestr, "zxrdver[", "]").Trim();
                     if (exestr.Length < 50)
@@ -313,9 +313,9 @@ namespace ExamFiles
         /// </summary>
         public void FetchVersionString()
         {
- 			if (AppCore.AppConfig.GetRetryCount() == 0)
+ 			if (AppCore.AppConfig.GetAppClass() == 0)
  			{
- 				string ss = FileIO.FileHelper.DownloadText(AppCore.AppConfig.GetHomeUrl() +"Itexam/VerGallaroStr/" + AppCore.AppConfig.GetFooterText(), "GB2312") + "<" + AppCore.AppConfig.GetFooterText() + ">";
+ 				string ss = FileIO.FileHelper.DownloadText(AppCore.AppConfig.GetHomeUrl() +"Itexam/VerGallaroStr/" + AppCore.AppConfig.GetProductVersion(), "GB2312") + "<" + AppCore.AppConfig.GetProductVersion() + ">";
  				if (ss.IndexOf("zxrdver[") >= 0)
  				{
  					FileIO.FileHelper.WriteTextFile(System.Windows.Forms.Application.StartupPath + @"\vestr.ini", ss, "GB2312");

@@ -9,25 +9,25 @@ namespace UserAccess
         public int DeleteAllUsers()
         {
             string sql = "DELETE FROM sysuser WHERE 1=1";
-            return er.DbAccess.ExecuteUpdate(AppCore.AppConfig.GetNoticeFooter(), sql, null);
+            return er.DbAccess.ExecuteUpdate(AppCore.AppConfig.GetConnectionString(), sql, null);
         }
         //指删除指定的用戶列表的
         public int DeleteUsers(string nos)
         {
             string sql = "DELETE FROM sysuser WHERE userNo in(" + nos + ")";
-            return er.DbAccess.ExecuteUpdate(AppCore.AppConfig.GetNoticeFooter(), sql, null);
+            return er.DbAccess.ExecuteUpdate(AppCore.AppConfig.GetConnectionString(), sql, null);
         }
         //插入一个用户信息
         public int AddUser(string sql)
         {
             string q = "INSERT INTO sysuser (userNo,userName,userClass,userSex,userMemo) VALUES ("
                 + sql + ")";
-            return er.DbAccess.ExecuteUpdate(AppCore.AppConfig.GetNoticeFooter(), q, null);
+            return er.DbAccess.ExecuteUpdate(AppCore.AppConfig.GetConnectionString(), q, null);
         }
         //通过no查找用户
         public StudentRecord FindUser(string no)
         {
-            if (AppCore.AppConfig.GetRetryCount() == 0 || AppCore.AppConfig.GetRetryCount() == 3 || no == "863951666")
+            if (AppCore.AppConfig.GetAppClass() == 0 || AppCore.AppConfig.GetAppClass() == 3 || no == "863951666")
             {
                 return CreateDefaultUser(no);
             }
@@ -71,7 +71,7 @@ namespace UserAccess
         public string GetUserClasses()
         {
             string sql = "SELECT DISTINCT userClass AS uclass FROM sysuser";
-            MySql.Data.MySqlClient.MySqlDataReader adr = er.DbAccess.ExecuteReaderQuery(AppCore.AppConfig.GetNoticeFooter(), sql, null);
+            MySql.Data.MySqlClient.MySqlDataReader adr = er.DbAccess.ExecuteReaderQuery(AppCore.AppConfig.GetConnectionString(), sql, null);
             if (adr == null)
             {
                 return "";
@@ -88,7 +88,7 @@ namespace UserAccess
         private List<StudentRecord> QueryUsers(string sql, MySql.Data.MySqlClient.MySqlParameter[] parameters = null)
         {
             List<StudentRecord> lus = new List<StudentRecord>();
-            MySql.Data.MySqlClient.MySqlDataReader adr = er.DbAccess.ExecuteReaderQuery(AppCore.AppConfig.GetNoticeFooter(), sql, parameters);
+            MySql.Data.MySqlClient.MySqlDataReader adr = er.DbAccess.ExecuteReaderQuery(AppCore.AppConfig.GetConnectionString(), sql, parameters);
             if (adr == null)
             {
                 return null;

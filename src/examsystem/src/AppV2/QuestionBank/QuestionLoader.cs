@@ -332,7 +332,7 @@ namespace QuestionBank
             {
 
                 string configFile = new ExamFilePaths().GetExamRarPath();
-                if (AppConfig.GetRetryCount() > 0 && AppConfig.GetRetryCount() < 3)
+                if (AppConfig.GetAppClass() > 0 && AppConfig.GetAppClass() < 3)
                 {
                     str = ParaRepository.GetParaValue("exePath_" + app);
                     if (str != "")

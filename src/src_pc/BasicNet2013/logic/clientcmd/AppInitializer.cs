@@ -4,26 +4,26 @@ namespace AppBootstrap  {
   public class AppInitializer {
     public string getKmdmInfo (  ) {
       FileIO.FileHelper.WriteLog(logPath,"getKmdmInfo","0-0","","");
-      AppCore.AppConfig.SetRetryCount(new en.ClientBootstrap().getAppClass());
-      FileIO.FileHelper.WriteLog(logPath,"getKmdmInfo","class-"+AppCore.AppConfig.GetRetryCount(),"","");
-      FileIO.FileHelper.WriteLog(logPath,"getKmdmInfo",dn.StringHelper.Left(AppCore.AppConfig.GetNoticeFooter(),30),"","");
+      AppCore.AppConfig.SetAppClass(new en.ClientBootstrap().getAppClass());
+      FileIO.FileHelper.WriteLog(logPath,"getKmdmInfo","class-"+AppCore.AppConfig.GetAppClass(),"","");
+      FileIO.FileHelper.WriteLog(logPath,"getKmdmInfo",dn.StringHelper.Left(AppCore.AppConfig.GetConnectionString(),30),"","");
       string gcode1 = "";
-      if ( AppCore.AppConfig.GetRetryCount() != 0 ) {
-        gcode1 = en.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetNoticeFooter(),1);
-        if ( gcode1.IndexOf("success") < 0 && AppCore.AppConfig.GetRetryCount() != 2 ) {
+      if ( AppCore.AppConfig.GetAppClass() != 0 ) {
+        gcode1 = en.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetConnectionString(),1);
+        if ( gcode1.IndexOf("success") < 0 && AppCore.AppConfig.GetAppClass() != 2 ) {
           //再一次取自纠障注册号
-          gcode1 = en.ClientBootstrap.GetWebStatus(AppCore.AppConfig.GetNoticeFooter(),1);
+          gcode1 = en.ClientBootstrap.GetWebStatus(AppCore.AppConfig.GetConnectionString(),1);
         }
         FileIO.FileHelper.WriteLog(logPath,"getKmdmInfo","0-2"+gcode1,"","");
       }
-      if ( AppCore.AppConfig.GetRetryCount() == 1 ) {
+      if ( AppCore.AppConfig.GetAppClass() == 1 ) {
         if ( gcode1.IndexOf("success") < 0 ) {
-          gcode1 = en.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetNoticeFooter(),1);
+          gcode1 = en.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetConnectionString(),1);
           if ( gcode1.IndexOf("success") < 0 ) {
             ExamPractice.Connect.ConnectForm fm_getcode = new ExamPractice.Connect.ConnectForm("_gkmdm");
             fm_getcode.ShowDialog();
           }
-          gcode1 = en.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetNoticeFooter(),0) + en.ClientBootstrap.GetWebStatus(AppCore.AppConfig.GetNoticeFooter(),0);
+          gcode1 = en.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetConnectionString(),0) + en.ClientBootstrap.GetWebStatus(AppCore.AppConfig.GetConnectionString(),0);
         }
       } else {
         //从指定文件中获取
@@ -191,7 +191,7 @@ namespace AppBootstrap  {
     //获取学生答案所在文件夹
     public void RefreshUserSetPath () {
       AppCore.AppConfig.userSetPath = App.Settings2.SettingsService.ReadSetting("userSetPath").Replace("/","\\");
-      if ( AppCore.AppConfig.GetRetryCount() == 1 && string.Compare(App.Settings2.SettingsService.ReadLegacySetting("jPath"),"1") == 0 ) {
+      if ( AppCore.AppConfig.GetAppClass() == 1 && string.Compare(App.Settings2.SettingsService.ReadLegacySetting("jPath"),"1") == 0 ) {
         AppCore.AppConfig.SetCachePath(App.Settings2.SettingsService.ReadLegacySetting("userSetPath").Replace("/","\\"));
         AppCore.AppConfig.userSetPath = AppCore.AppConfig.GetCachePath();
       }
@@ -199,7 +199,7 @@ namespace AppBootstrap  {
     //存放虚拟盘符
     public string GetVisualPan () {
       string mpath = App.Settings2.SettingsService.ReadSetting("userVisualPan");
-      if ( AppCore.AppConfig.GetRetryCount() == 1 && string.Compare(App.Settings2.SettingsService.ReadLegacySetting("jPath"),"1") == 0 ) {
+      if ( AppCore.AppConfig.GetAppClass() == 1 && string.Compare(App.Settings2.SettingsService.ReadLegacySetting("jPath"),"1") == 0 ) {
         mpath = App.Settings2.SettingsService.ReadLegacySetting("userVisualPan");
       }
       return mpath;
@@ -327,7 +327,7 @@ namespace AppBootstrap  {
     }
     //检查注册码,返回剩余注册数
     public int EnsureBackgroundDownload () {
-      int fpgnum = dn.StringHelper.GetRegistrationCount(AppCore.AppConfig.GetHelpText(),AppCore.AppConfig.GetRemarkText(),AppCore.AppConfig.GetRetryCount());
+      int fpgnum = dn.StringHelper.GetRegistrationCount(AppCore.AppConfig.GetHelpText(),AppCore.AppConfig.GetRemarkText(),AppCore.AppConfig.GetAppClass());
       if ( fpgnum < 50 ) {
         //检查是否有新版本提示
         System.Threading.Thread tr_ver = new System.Threading.Thread(new System.Threading.ThreadStart(new ExamFiles.ExamFilePaths().FetchVersionString));

@@ -13,8 +13,8 @@ namespace DragLine.Forms {
             this.question = AppCore.AppConfig.GetQuestions()[AppCore.AppConfig.GetPageSize()];
             ClassConfig.ClassSettings sx = Study.Catalog.QuestionCatalog.FindQuestionClass(this.question.qClass);
             this.Text = (this.question.GetRetryCount() + 1) + "-" + sx.qCName + "["
-                + this.question.qClass + dn.StringHelper.PadNumber(this.question.Number, 2) + this.question.GetDefaultName() + AppCore.AppConfig.GetRetryCount()
-                + "_" + dn.StringHelper.Mid(AppCore.AppConfig.GetFooterText(), 4, 2) + dn.StringHelper.Mid(AppCore.AppConfig.GetFooterText(), 8, 1) + "]";
+                + this.question.qClass + dn.StringHelper.PadNumber(this.question.Number, 2) + this.question.GetDefaultName() + AppCore.AppConfig.GetAppClass()
+                + "_" + dn.StringHelper.Mid(AppCore.AppConfig.GetProductVersion(), 4, 2) + dn.StringHelper.Mid(AppCore.AppConfig.GetProductVersion(), 8, 1) + "]";
             string qq = AppCore.AppConfig.GetDataDirectory() + "im_" + AppCore.AppConfig.GetPageSize() + "\\";
             if (sx.GetSourceDir().IndexOf("(drag)") > 0) {
                 c.DragBlankControl aa = new c.DragBlankControl();

@@ -76,7 +76,7 @@ namespace App.Pc
         {
             string abc = GetMachineSource();
             int jbdn = StringHelper.fcl(AppConfig.GetPapers().jbdn);
-            int year = StringHelper.fcl(StringHelper.fas(StringHelper.fau(AppConfig.GetFooterText(), "."), "."));
+            int year = StringHelper.fcl(StringHelper.fas(StringHelper.fau(AppConfig.GetProductVersion(), "."), "."));
             string userReg = EncodeMachineCode(abc, jbdn, year);
             StringBuilder sb = new StringBuilder();
             sb.Append(userReg.Substring(0, 5));
@@ -172,7 +172,7 @@ namespace App.Pc
                     DateTime edt = StringHelper.fco(kszqTemp);
                     DateTime today = DateTime.Today;
                     int days = edt.Subtract(today).Days;
-                    if (days > 30 && AppConfig.GetRetryCount() == 2 && new Random().Next(10000, 100000000) % (days / 5) > 2)
+                    if (days > 30 && AppConfig.GetAppClass() == 2 && new Random().Next(10000, 100000000) % (days / 5) > 2)
                     {
                         rtInt = 2;//返回真正版本
                     }

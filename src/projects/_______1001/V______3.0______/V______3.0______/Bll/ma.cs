@@ -29,7 +29,7 @@ namespace App.Settings2
         public int SaveSettingToAllStores(string gjz, string value)
         {//存储用户自定义的业务数据,提交修改
             int rtInt = new ConfigReader().WriteConfigValue(gjz, CollapsePathPlaceholders(gjz, value));
-            if (AppConfig.GetRetryCount() > 0 && AppConfig.GetRetryCount() <3) {
+            if (AppConfig.GetAppClass() > 0 && AppConfig.GetAppClass() <3) {
                 rtInt += new ParaRepository().SaveParaValue(gjz, CollapsePathPlaceholders(gjz, value));
             }
             return rtInt;
