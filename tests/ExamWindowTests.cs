@@ -83,7 +83,7 @@ namespace ZalneVik.Tests
             // the student picks B for the first question
             var choice = All(exam).OfType<al.ChoiceButton>().Single(c => c.Visible);
             Find(choice, "B").PerformClick();
-            Assert.Equal("B", AppConfig.GetQuestions()[0].GetFooter());
+            Assert.Equal("B", AppConfig.GetQuestions()[0].GetUserAnswer());
             Assert.Equal(1, AppConfig.GetQuestions()[0].GetPageSize());
             Assert.Equal(0, AppConfig.GetQuestions()[1].GetPageSize());
             Assert.Equal("已答：1", Get<Label>(exam, "lblTmAlready").Text);
@@ -98,7 +98,7 @@ namespace ZalneVik.Tests
 
             // which he marks as a favourite: the favourites store of class A01 now holds question 2
             Press(exam, "btnCtrlSign");
-            Assert.True(AppConfig.GetQuestions()[1].GetIsEnabled());
+            Assert.True(AppConfig.GetQuestions()[1].GetIsMarked());
             Assert.Equal("取消收藏", Get<Button>(exam, "btnCtrlSign").Text);
             Assert.True(ProgressRecords.ProgressRecord.HasRecord("A01", "2"));
             Assert.False(ProgressRecords.ProgressRecord.HasRecord("A01", "1"));
@@ -117,7 +117,7 @@ namespace ZalneVik.Tests
             Assert.False(exam.Visible);
             Assert.Contains("打开考生文件夹中的exam1.docx，把第一段的字体设为黑体，保存并关闭。", Get<RichTextBox>(op, "rOperTextQuestion").Text);
             // the answer folder lies under the program's folder and holds the question's material
-            string file = Path.GetFullPath(q.GetCaption().Replace('\\', '/') + q.oMainFileName);
+            string file = Path.GetFullPath(q.GetDirectory().Replace('\\', '/') + q.oMainFileName);
             Assert.StartsWith(Application.StartupPath + "/obreto/", file);
             Assert.Equal(File.ReadAllBytes(App + "zxrddata/zxrditdata/W01/123456.rar"), File.ReadAllBytes(file));
 
@@ -142,7 +142,7 @@ namespace ZalneVik.Tests
             using (var zip = new Ionic.Zip.ZipFile())
             {
                 zip.AddEntry("word/document.xml", "<w:document xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\"><w:body><w:p><w:r><w:rPr><w:rFonts w:eastAsia=\"黑体\"/></w:rPr><w:t>演示文档</w:t></w:r></w:p></w:body></w:document>", System.Text.Encoding.UTF8);
-                zip.Save(q.GetCaption().Replace('\\', '/') + q.oMainFileName);
+                zip.Save(q.GetDirectory().Replace('\\', '/') + q.oMainFileName);
             }
             string report = null;
             Modal(m => { report = string.Join("|", All(m).Select(c => c.Text)); Find(m, "返回首页").PerformClick(); }, t => DialogResult.Yes);
@@ -181,9 +181,9 @@ namespace ZalneVik.Tests
             exam.GetType().GetMethod("OpenCurrentQuestion", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(exam, null);
             // 5 of 6 characters right, of 5 points
             Assert.Equal(new[] { "TypingForm", "您当前题的成绩是：4.17/5", "您要退出本次打字吗？" }, boxes);
-            Assert.Equal(4.17, q.GetOpacity(), 2);
-            Assert.Equal("共6字，正确5字", q.GetHeader());
-            Assert.Equal("今天天气不好", q.GetFooter());
+            Assert.Equal(4.17, q.GetScore(), 2);
+            Assert.Equal("共6字，正确5字", q.GetReport());
+            Assert.Equal("今天天气不好", q.GetUserAnswer());
             Assert.True(exam.Visible);
             // the score is kept for the unit item and shown in its row
             Assert.Equal(4.17, (double)Get<DataGridView>(f, "practiceGrid").Rows[0].Cells["eLastScore"].Value);
@@ -218,7 +218,7 @@ namespace ZalneVik.Tests
             Assert.Equal(new[] { "未答题目：\r\n\r\n【单项选择题】\r\n2.单项选择题,\r\n【判断题】\r\n3.判断题,\r\n【Word操作题】\r\n4.Word操作题,\r\n【Excel操作题】\r\n5.Excel操作题,\r\n\r\n以上4题未做答。", "SubmitConfirmForm" }, boxes);
             // a wrong code: the student goes on answering, nothing is graded
             Assert.True(exam.Visible);
-            Assert.All(AppConfig.GetQuestions(), q => Assert.Equal("", q.GetHeader()));
+            Assert.All(AppConfig.GetQuestions(), q => Assert.Equal("", q.GetReport()));
             Assert.False(File.Exists(data + "/sydalin/uksdata/demo_0.rar"));
 
             code = "Y";
@@ -289,7 +289,7 @@ namespace ZalneVik.Tests
             Press(oper, "btnStartChoice");
             // the choice window takes the answer; leaving it, its card counts the rest of the part's questions
             Assert.Equal(new[] { "ChoiceForm", "QuestionCardForm" }, boxes);
-            Assert.Equal("A", AppConfig.GetQuestions()[0].GetFooter());
+            Assert.Equal("A", AppConfig.GetQuestions()[0].GetUserAnswer());
             Assert.Contains("|1|2|3||当前部分还有2题未作答，退出后不能再次进行作答，确认结束该部分？|", card);
             Assert.False(choice.Visible);
             Assert.Equal(40, bar.Height);

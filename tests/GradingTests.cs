@@ -35,8 +35,8 @@ namespace ZalneVik.Tests
         static ExamSettings Grade(string cls, string file, string key, float scale)
         {
             ExamSettings q = new ExamSettings { qClass = cls, qStAnswer = key, oMainFileName = file };
-            q.SetScale(scale);
-            q.SetCaption(Dir + "\\");
+            q.SetFullScore(scale);
+            q.SetDirectory(Dir + "\\");
             AppConfig.SetPageSize(0);
             return new ScoreGrader().ScoreQuestion(q);
         }
@@ -76,12 +76,12 @@ namespace ZalneVik.Tests
         {
             WordFile("w.docx", "黑体", "center");
             ExamSettings q = Grade("W1", "w.docx", WordKey, 6);
-            Assert.Equal(6f, q.GetOpacity());
-            Assert.DoesNotContain("×", q.GetHeader());
-            Assert.Contains("√第3小题 表格行数-操作正确。", q.GetHeader());
+            Assert.Equal(6f, q.GetScore());
+            Assert.DoesNotContain("×", q.GetReport());
+            Assert.Contains("√第3小题 表格行数-操作正确。", q.GetReport());
             // an unregistered copy grades only the free papers (number a multiple of 100)
             AppConfig.SetPageIndex(7);
-            float unregistered = Grade("W1", "w.docx", WordKey, 6).GetOpacity();
+            float unregistered = Grade("W1", "w.docx", WordKey, 6).GetScore();
             AppConfig.SetPageIndex(0);
             Assert.Equal(0f, unregistered);
             Assert.False(Directory.GetDirectories(Dir, "DOCX*").Length > 0, "the reader's work folder is left behind");
@@ -92,9 +92,9 @@ namespace ZalneVik.Tests
         {
             WordFile("w2.docx", "黑体", "left");
             ExamSettings q = Grade("W1", "w2.docx", WordKey, 6);
-            Assert.Equal(4f, q.GetOpacity());
-            Assert.Contains("×第2小题 标题对齐-操作错误。", q.GetHeader());
-            Assert.Contains("√第1小题 标题字体-操作正确。", q.GetHeader());
+            Assert.Equal(4f, q.GetScore());
+            Assert.Contains("×第2小题 标题对齐-操作错误。", q.GetReport());
+            Assert.Contains("√第1小题 标题字体-操作正确。", q.GetReport());
         }
 
         // the same key line feeds RecordItem (the readers) and ScoreEntry (the scores): a blank line, an
@@ -107,10 +107,10 @@ namespace ZalneVik.Tests
             string key = "◎1,2,==,PATX001,TEXT,段落文字,Hello, world,,◎ ◎2,-1,==,PATX001,PFAL,对齐,right"
                 + "◎2,-1,==,PATX001,PFAL,对齐,center◎3,0,==,PATX001,FTFB,加粗,1";
             ExamSettings q = Grade("W1", "k.docx", key, 3);
-            Assert.Equal(2f, q.GetOpacity());
-            Assert.Contains("√第1小题 段落文字-操作正确。", q.GetHeader());
-            Assert.Contains("√第2小题 对齐-操作正确。", q.GetHeader());
-            Assert.Contains("×第3小题 加粗-操作错误。", q.GetHeader());
+            Assert.Equal(2f, q.GetScore());
+            Assert.Contains("√第1小题 段落文字-操作正确。", q.GetReport());
+            Assert.Contains("√第2小题 对齐-操作正确。", q.GetReport());
+            Assert.Contains("×第3小题 加粗-操作错误。", q.GetReport());
         }
 
         // a paragraph's "//w:sectPr" lookup must stay inside that paragraph, or every paragraph
@@ -124,7 +124,7 @@ namespace ZalneVik.Tests
             string key = "1,1,==,PAGE001,PSPW,第一节纸宽,11906◎2,1,==,PAGE002,PSPW,第二节纸宽,16838"
                 + "◎2,1,==,PAGE002,PSPO,第二节方向,landscape◎3,1,==,PAGE002,PSCF,第二节首段,3";
             ExamSettings q = Grade("W1", "s.docx", key, 4);
-            Assert.True(q.GetOpacity() == 4f, q.GetHeader());
+            Assert.True(q.GetScore() == 4f, q.GetReport());
         }
 
         [Fact]
@@ -140,7 +140,7 @@ namespace ZalneVik.Tests
             string key = "1,2,==,CELL1C1,FUNC,乘积公式,A1*B1◎1,1,N=,CELL1C1,CEDC,乘积,6"
                 + "◎2,1,==,CELL[成绩]C1,CEDT,数字格式,0.00◎2,1,==,CELL1C1,CEFB,加粗,1";
             ExamSettings q = Grade("E1", "e.xlsx", key, 5);
-            Assert.True(q.GetOpacity() == 5f, q.GetHeader());
+            Assert.True(q.GetScore() == 5f, q.GetReport());
         }
 
         [Fact]
@@ -158,7 +158,7 @@ namespace ZalneVik.Tests
             string key = "1,1,==,PPTX,SLCT,幻灯片数,1◎1,1,==,PPTX,THME,主题,Office 主题◎2,1,==,SHAP001|标题 1,TEXT,标题文字,欢迎"
                 + "◎2,1,==,SHAP001|标题 1,FTFN,标题字体,黑体◎2,1,==,SHAP001|标题 1,PFAL,标题对齐,ctr◎3,1,==,SLID001,TRAN,切换效果,fade";
             ExamSettings q = Grade("P1", "p.pptx", key, 6);
-            Assert.True(q.GetOpacity() == 6f, q.GetHeader());
+            Assert.True(q.GetScore() == 6f, q.GetReport());
         }
 
         [Fact]
@@ -169,7 +169,7 @@ namespace ZalneVik.Tests
                 + string.Format(layer, "背景", 1) + string.Format(layer, "动画", 20) + "</layers></DOMTimeline></timelines></DOMDocument>");
             string key = "1,1,==,HEAD,WITH,舞台宽度,800◎2,1,==,LAYR01,NAME,图层名称,动画◎2,1,==,LAYR01,FRCT,动画帧数,20◎3,1,==,SYMB,01,舞台高度,600";
             ExamSettings q = Grade("L5", "a.fla", key, 4);
-            Assert.True(q.GetOpacity() == 4f, q.GetHeader());
+            Assert.True(q.GetScore() == 4f, q.GetReport());
         }
 
         [Fact]
@@ -179,7 +179,7 @@ namespace ZalneVik.Tests
                 + "<table border=1><tr><td>甲<td>乙</table></body></HTML>", Encoding.GetEncoding("GB2312"));
             string key = "1,1,==,INER,head/title,网页标题,我的主页◎2,1,->,ATTR,body/h1,标题居中,center◎3,1,==,LIST,body/table/tr/td,单元格数,2";
             ExamSettings q = Grade("F1", "index.html", key, 3);
-            Assert.True(q.GetOpacity() == 3f, q.GetHeader());
+            Assert.True(q.GetScore() == 3f, q.GetReport());
         }
 
         [Fact]
@@ -198,7 +198,7 @@ namespace ZalneVik.Tests
             }
             string key = "1,1,==,logo.jpg,PROPWIDTH,图片宽度,40 像素◎2,1,==,logo.jpg,PROPDPI,图片分辨率,300 dpi";
             ExamSettings q = Grade("X1", "logo.jpg", key, 2);
-            Assert.True(q.GetOpacity() == 2f, q.GetHeader());
+            Assert.True(q.GetScore() == 2f, q.GetReport());
         }
 
         [Fact]
@@ -220,7 +220,7 @@ namespace ZalneVik.Tests
             File.WriteAllBytes(Path.Combine(Dir, "p.psd"), f.ToArray());
             string key = "1,1,==,HEAD001,WITH,画布宽度,4◎1,1,N=,HEAD001,HDPI,分辨率,300◎2,1,==,LAYRA标题,LEFT,图层位置,1◎2,1,==,LAYRA标题,VISB,图层可见,True";
             ExamSettings q = Grade("S1", "p.psd", key, 4);
-            Assert.True(q.GetOpacity() == 4f, q.GetHeader());
+            Assert.True(q.GetScore() == 4f, q.GetReport());
         }
 
         // a Python program is run by python3 and what it prints is checked
@@ -230,9 +230,9 @@ namespace ZalneVik.Tests
             string key = "1,2,==,TEXT,NSPA,乘积,12";
             File.WriteAllText(Path.Combine(Dir, "calc.py"), "a = 3\r\nb = 4\r\nprint(a * b)\r\n");
             ExamSettings q = Grade("G1", "calc.py", key, 2);
-            Assert.True(q.GetOpacity() == 2f, q.GetHeader());
+            Assert.True(q.GetScore() == 2f, q.GetReport());
             File.WriteAllText(Path.Combine(Dir, "calc.py"), "a = 3\r\nb = 4\r\nprint(a + b)\r\n");
-            Assert.True(Grade("G1", "calc.py", key, 2).GetOpacity() < 2f);
+            Assert.True(Grade("G1", "calc.py", key, 2).GetScore() < 2f);
         }
 
         // through the GallaroCtrlAcc stand-in (mdbtools); .ci/test puts the sample database in testdata/
@@ -243,7 +243,7 @@ namespace ZalneVik.Tests
             string key = "1,1,==,BASE,TCUT,表的数量,5◎2,1,==,TABLFruit,FKEY,主键,Fruit◎2,1,==,TABLFruit|Fruit,FLEN,字段长度,50"
                 + "◎3,1,==,TABLFruit|Fruit,DATAFiber|9,查询记录,Blackberry";
             ExamSettings q = Grade("H1", "fruit.mdb", key, 4);
-            Assert.True(q.GetOpacity() == 4f, q.GetHeader());
+            Assert.True(q.GetScore() == 4f, q.GetReport());
         }
 
         [Theory]

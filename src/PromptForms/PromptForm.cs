@@ -40,7 +40,7 @@ namespace PromptForms
             }
             Controls.Add(box);
             Name = "FrmPrompt";
-            Text = (q.GetRetryCount() + 1) + "." + (kind == -1 ? "答案解析" : "文字解析");
+            Text = (q.GetIndex() + 1) + "." + (kind == -1 ? "答案解析" : "文字解析");
             Icon = AppConfig.GetIcon();
             ClientSize = new Size(520, 360);
             StartPosition = FormStartPosition.CenterScreen;

@@ -37,9 +37,9 @@ namespace ScoreReport
                 AppConfig.SetPageSize(i);
                 ExamSettings q = new ScoreGrader().ScoreQuestion(AppConfig.GetQuestions()[i]);
                 AppConfig.GetQuestions()[i] = q;
-                total += q.GetOpacity();
-                full += q.GetScale();
-                report.Append("◎" + (q.GetOpacity() >= q.GetScale() ? "√" : "×") + (q.GetRetryCount() + 1) + "." + q.GetTitle() + "  得分：" + q.GetOpacity().ToString("0.##") + "/" + q.GetScale() + "◎" + q.GetHeader() + "◎");
+                total += q.GetScore();
+                full += q.GetFullScore();
+                report.Append("◎" + (q.GetScore() >= q.GetFullScore() ? "√" : "×") + (q.GetIndex() + 1) + "." + q.GetTitle() + "  得分：" + q.GetScore().ToString("0.##") + "/" + q.GetFullScore() + "◎" + q.GetReport() + "◎");
             }
             AppConfig.SetPageSize(0);
             AppConfig.GetExamInfo().eLastScore = total;

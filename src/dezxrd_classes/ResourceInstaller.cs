@@ -25,7 +25,7 @@ namespace Study.Downloads
             {
                 return num;
             }
-            string caption = qsxxxq.GetCaption();
+            string caption = qsxxxq.GetDirectory();
             string str2 = caption;
             if (((str2 ?? "").Trim() == "") && !QuestionLoader.IsChoiceClass(qsxxxq.qClass))
             {
@@ -38,17 +38,17 @@ namespace Study.Downloads
             string str3 = qsxxxq.qClass.Substring(0, 1);
             if ((str3 == "N") || (str3 == "M"))
             {
-                string fileName = AppConfig.GetDataDirectory() + "ie_" + qsxxxq.GetRetryCount();
+                string fileName = AppConfig.GetDataDirectory() + "ie_" + qsxxxq.GetIndex();
                 if (str3 == "M")
                 {
-                    fileName = AppConfig.GetDataDirectory() + "im_" + qsxxxq.GetRetryCount();
+                    fileName = AppConfig.GetDataDirectory() + "im_" + qsxxxq.GetIndex();
                 }
                 FileHelper.DeletePath(fileName);
                 FileHelper.EnsureDirectory(fileName);
             }
             else if (str3 == "Y")
             {
-                FileHelper.DeletePath(AppConfig.GetDataDirectory() + "iblank_" + qsxxxq.GetRetryCount() + ".txt");
+                FileHelper.DeletePath(AppConfig.GetDataDirectory() + "iblank_" + qsxxxq.GetIndex() + ".txt");
             }
             if (qsxxxq.qInit == null)
             {
@@ -66,7 +66,7 @@ namespace Study.Downloads
             }
             foreach (string str4 in list)
             {
-                AppConfig.SetPageSize(qsxxxq.GetRetryCount());
+                AppConfig.SetPageSize(qsxxxq.GetIndex());
                 this.ApplyTask(caption, str4, qsxxxq.qClass);
             }
             return num;

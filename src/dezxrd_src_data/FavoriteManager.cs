@@ -23,7 +23,7 @@ namespace Study.Favorites
 
         public static void SetFavoriteFor(ExamSettings tmpXt)
         {
-            SetFavorite(tmpXt.qClass, tmpXt.Number.ToString(), tmpXt.GetIsEnabled());
+            SetFavorite(tmpXt.qClass, tmpXt.Number.ToString(), tmpXt.GetIsMarked());
         }
 
         public static void SetFavorite(string cqc, string cqno, bool cqf)

@@ -296,7 +296,7 @@ namespace ChoiceExam
                     this.btnCurNo.FlatAppearance.BorderSize = 0;
                     this.btnCurNo.Text = (index + 1).ToString();
                     this.RefreshNavButton(index);
-                    FileHelper.WriteTextFile(new AppFilePaths().GetCurPaperNoPath(), AppConfig.GetPageSize().ToString() + "\r\n" + this.currentQuestion.qClass + "\r\n" + this.currentQuestion.GetCaption() + this.currentQuestion.oMainFileName, "GB2312");
+                    FileHelper.WriteTextFile(new AppFilePaths().GetCurPaperNoPath(), AppConfig.GetPageSize().ToString() + "\r\n" + this.currentQuestion.qClass + "\r\n" + this.currentQuestion.GetDirectory() + this.currentQuestion.oMainFileName, "GB2312");
                     break;
                 }
                 if (i == index)
@@ -839,7 +839,7 @@ namespace ChoiceExam
 
         public void RefreshNavButton(int index)
         {
-            string path = AppConfig.GetQuestions()[index].GetCaption() + AppConfig.GetQuestions()[index].oMainFileName;
+            string path = AppConfig.GetQuestions()[index].GetDirectory() + AppConfig.GetQuestions()[index].oMainFileName;
             if (new QuestionDataLoader().IsFileStale(path))
             {
                 AppConfig.GetQuestions()[index].SetPageSize(1);
@@ -859,8 +859,8 @@ namespace ChoiceExam
 
         public void ToggleMark(int index)
         {
-            AppConfig.GetQuestions()[index].SetIsEnabled(!AppConfig.GetQuestions()[index].GetIsEnabled());
-            if (AppConfig.GetQuestions()[index].GetIsEnabled())
+            AppConfig.GetQuestions()[index].SetIsMarked(!AppConfig.GetQuestions()[index].GetIsMarked());
+            if (AppConfig.GetQuestions()[index].GetIsMarked())
             {
                 this.questionButtons[index].Font = ExamFormHelper.CreateFontWithUnderline(this.questionButtons[index], true);
             }

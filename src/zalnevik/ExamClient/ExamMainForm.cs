@@ -397,7 +397,7 @@ namespace ExamClient
                         qNo.ForeColor = this.lblCurqNo.ForeColor;
                         qNo.Tag = num11;
                         qNo.Cursor = this.lblCurqNo.Cursor;
-                        qNo.Font = ExamFormHelper.CreateFontWithUnderline(qNo, AppConfig.GetQuestions()[num11].GetIsEnabled());
+                        qNo.Font = ExamFormHelper.CreateFontWithUnderline(qNo, AppConfig.GetQuestions()[num11].GetIsMarked());
                         qNo.Click += new EventHandler(QuestionNo_Click);
                         this.questionNoLabels[num11] = qNo;
                         if (this.btnHerList.Tag.ToString().IndexOf("noshow") < 0)
@@ -418,10 +418,10 @@ namespace ExamClient
                             else if (question != null)
                             {
                                 text2 = (num11 + 1).ToString() + "." + question.qCName;
-                                string val2 = AppConfig.GetQuestions()[num11].GetScale() + "分";
+                                string val2 = AppConfig.GetQuestions()[num11].GetFullScore() + "分";
                                 if (AppConfig.GetIsDebug())
                                 {
-                                    val2 = AppConfig.GetQuestions()[num11].GetOpacity() + "/" + val2;
+                                    val2 = AppConfig.GetQuestions()[num11].GetScore() + "/" + val2;
                                 }
                                 text2 = StringHelper.fby(text2, val2, fontSize);
                             }
@@ -638,7 +638,7 @@ namespace ExamClient
                 choiceBtn.fvj = AppConfig.GetQuestions()[qIndex].GetMaxLength();
                 choiceBtn.fvl = (int)this.btnChoiceMain.Font.Size;
                 choiceBtn.fvm = this.btnChoiceMain.ForeColor;
-                choiceBtn.OperationResult = AppConfig.GetQuestions()[qIndex].GetFooter();
+                choiceBtn.OperationResult = AppConfig.GetQuestions()[qIndex].GetUserAnswer();
                 choiceBtn.fvo = AppConfig.GetQuestions()[qIndex].qStAnswer;
                 choiceBtn.fvn = AppConfig.GetIsDebug();
                 choiceBtn.AccessibleName = qIndex.ToString();
@@ -718,7 +718,7 @@ namespace ExamClient
             //显示答案
             if (AppConfig.GetIsDebug())
             {
-                num5 = ExamFormHelper.RenderContent(AppConfig.GetQuestions()[qIndex].GetHeader(), panel, xleftstart, x, num5, height, fontSize, 0);
+                num5 = ExamFormHelper.RenderContent(AppConfig.GetQuestions()[qIndex].GetReport(), panel, xleftstart, x, num5, height, fontSize, 0);
             }
             //显示提示
             if (AppConfig.GetIsOffline())
@@ -775,7 +775,7 @@ namespace ExamClient
             text = text.Replace("[blue]", "").Replace("[/blue]", "");
             text = text.Replace("[red]", "").Replace("[/red]", "");
             text = text.Replace("[green]", "").Replace("[/green]", "");
-            string[] array = (AppConfig.GetQuestions()[qIndex].GetFooter() + "|||||||||||||||||||||||||").ToString().Split(new char[]{'|'});
+            string[] array = (AppConfig.GetQuestions()[qIndex].GetUserAnswer() + "|||||||||||||||||||||||||").ToString().Split(new char[]{'|'});
             int num3;
             int num4 = text.Length - 2;
             num2 = 3;
@@ -1088,7 +1088,7 @@ namespace ExamClient
                         }
                         string str2 = StringHelper.faz(text.Substring(x), "]<", ">");
                         string b = str2;
-                        b = StringHelper.fba(AppConfig.GetQuestions()[AppConfig.GetPageSize()].GetCaption().Replace("\\\\", "\\"), '\\') + "\\" + b;
+                        b = StringHelper.fba(AppConfig.GetQuestions()[AppConfig.GetPageSize()].GetDirectory().Replace("\\\\", "\\"), '\\') + "\\" + b;
 
                         LinkLabel linkLab1 = new LinkLabel();
                         linkLab1.AutoSize = true;
@@ -1276,8 +1276,8 @@ namespace ExamClient
         {
             MaterialControl ls = (MaterialControl)sender;
             int num = StringHelper.fcl(ls.AccessibleName);
-            AppConfig.GetQuestions()[num].SetFooter(ls.OperationResult.ToString());
-            FileHelper.WriteLog(this.answerLogFile, num.ToString(), AppConfig.GetQuestions()[num].GetFooter(), "", "");
+            AppConfig.GetQuestions()[num].SetUserAnswer(ls.OperationResult.ToString());
+            FileHelper.WriteLog(this.answerLogFile, num.ToString(), AppConfig.GetQuestions()[num].GetUserAnswer(), "", "");
             string key = StringHelper.fcn(ls.Tag);
             if (key.IndexOf("=blank-") >= 0)
             {
@@ -1322,7 +1322,7 @@ namespace ExamClient
             {
                 value = value + list[i] + "|";
             }
-            AppConfig.GetQuestions()[qIndex].SetFooter(value);
+            AppConfig.GetQuestions()[qIndex].SetUserAnswer(value);
             FileHelper.WriteTextFile(AppConfig.GetDataDirectory() + "iblank_" + qIndex + ".txt", value, "utf-8");
         }
 
@@ -1411,7 +1411,7 @@ namespace ExamClient
         /// <param name="qIndex"></param>
         private void ToggleFavorite(int qIndex)
         {
-            AppConfig.GetQuestions()[qIndex].SetIsEnabled(!AppConfig.GetQuestions()[qIndex].GetIsEnabled());
+            AppConfig.GetQuestions()[qIndex].SetIsMarked(!AppConfig.GetQuestions()[qIndex].GetIsMarked());
             this.ShowFavoriteState(qIndex);
             FavoriteManager.SetFavoriteFor(AppConfig.GetQuestions()[AppConfig.GetPageSize()]);
         }
@@ -1422,7 +1422,7 @@ namespace ExamClient
         /// <param name="qIndex"></param>
         private void ShowFavoriteState(int qIndex)
         {
-            bool flag = AppConfig.GetQuestions()[qIndex].GetIsEnabled();
+            bool flag = AppConfig.GetQuestions()[qIndex].GetIsMarked();
             this.questionButtons[qIndex].Font = ExamFormHelper.CreateFontWithUnderline(this.questionButtons[qIndex], flag);
             this.questionNoLabels[qIndex].Font = ExamFormHelper.CreateFontWithUnderline(this.questionNoLabels[qIndex], flag);
             this.btnCtrlSign.Text = (flag ? "取消收藏" : "收藏本题");
@@ -1456,7 +1456,7 @@ namespace ExamClient
                         str = AppConfig.GetQuestions()[i].GetTitle();
                         str2 = str2 + "\r\n【" + str + "】\r\n";
                     }
-                    str2 = str2 + (AppConfig.GetQuestions()[i].GetRetryCount() + 1).ToString() + "." + QuestionCatalog.FindQuestionClass(AppConfig.GetQuestions()[i].qClass).qCName + ",";
+                    str2 = str2 + (AppConfig.GetQuestions()[i].GetIndex() + 1).ToString() + "." + QuestionCatalog.FindQuestionClass(AppConfig.GetQuestions()[i].qClass).qCName + ",";
                     num++;
                 }
             }
@@ -1792,7 +1792,7 @@ namespace ExamClient
                     question.qTitle = "";
                 }
                 question.qClass = AppConfig.GetOptOutFlag();
-                question.SetRetryCount(-5);
+                question.SetIndex(-5);
                 if (question.qTitle.Length >= 10)
                 {
                     this.prefaceText.Rtf = RtfFormatter.BuildQuestionRtf(question, false, false);
@@ -1893,7 +1893,7 @@ namespace ExamClient
                 this.btnCtrlCalculator.Text = "评分报告";
             }
             string path = new AppFilePaths().GetCurPaperNoPath();
-            string contents = string.Concat(new object[] { qIndex, "\r\n", AppConfig.GetQuestions()[qIndex].qClass, "\r\n", AppConfig.GetQuestions()[qIndex].GetCaption(), AppConfig.GetQuestions()[qIndex].oMainFileName });
+            string contents = string.Concat(new object[] { qIndex, "\r\n", AppConfig.GetQuestions()[qIndex].qClass, "\r\n", AppConfig.GetQuestions()[qIndex].GetDirectory(), AppConfig.GetQuestions()[qIndex].oMainFileName });
             FileHelper.WriteTextFile(path, contents, "GB2312");
         }
 
@@ -2151,7 +2151,7 @@ namespace ExamClient
             {
                 if (AppConfig.GetIsDebug())
                 {
-                    if (AppConfig.GetQuestions()[i].GetScale() > AppConfig.GetQuestions()[i].GetOpacity())
+                    if (AppConfig.GetQuestions()[i].GetFullScore() > AppConfig.GetQuestions()[i].GetScore())
                     {
                         this.questionPanels[i].Visible = true;
                     }

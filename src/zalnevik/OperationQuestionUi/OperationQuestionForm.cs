@@ -49,7 +49,7 @@ namespace OperationQuestionUi
             this.lblOpCurTimer.Text = "";
             this.lblOpCurTimer2.Text = "";
             this.question = AppConfig.GetQuestions()[AppConfig.GetPageSize()];
-            FileHelper.WriteTextFile(new AppFilePaths().GetCurPaperNoPath(), AppConfig.GetPageSize().ToString() + "\r\n" + this.question.qClass + "\r\n" + this.question.GetCaption() + this.question.oMainFileName, "GB2312");
+            FileHelper.WriteTextFile(new AppFilePaths().GetCurPaperNoPath(), AppConfig.GetPageSize().ToString() + "\r\n" + this.question.qClass + "\r\n" + this.question.GetDirectory() + this.question.oMainFileName, "GB2312");
             this.videoCodes = this.LoadVideoCodes();
             this.ShowQuestion();
             ClassSettings classSettings = QuestionCatalog.FindQuestionClass(this.question.qClass);
@@ -116,11 +116,11 @@ namespace OperationQuestionUi
 
         private void ShowQuestion()
         {
-            string folder = StringHelper.fba(this.question.GetCaption().Replace("\\\\", "\\"), '\\');
+            string folder = StringHelper.fba(this.question.GetDirectory().Replace("\\\\", "\\"), '\\');
             this.lblPath.Text = "考生答题文件夹：" + folder;
             if ((this.lblOperationInfo.Text == "其它信息") || (this.lblOperationInfo.Text == "-1"))
             {
-                this.lblOperationInfo.Text = "本题满分：" + this.question.GetScale();
+                this.lblOperationInfo.Text = "本题满分：" + this.question.GetFullScore();
             }
             string savedTitle = this.question.qTitle;
             string init = this.question.qInit;
@@ -137,8 +137,8 @@ namespace OperationQuestionUi
             {
                 caption = this.question.GetTitle();
             }
-            this.Text = (this.question.GetRetryCount() + 1).ToString() + "-" + caption + "[" + this.question.qClass + StringHelper.fcc(this.question.Number, 2) + this.question.GetDefaultName() + AppConfig.GetAppClass() + "_" + StringHelper.fax(AppConfig.GetProductVersion(), 4, 2) + StringHelper.fax(AppConfig.GetProductVersion(), 8, 1) + "]";
-            if (this.question.GetIsEnabled())
+            this.Text = (this.question.GetIndex() + 1).ToString() + "-" + caption + "[" + this.question.qClass + StringHelper.fcc(this.question.Number, 2) + this.question.GetDefaultName() + AppConfig.GetAppClass() + "_" + StringHelper.fax(AppConfig.GetProductVersion(), 4, 2) + StringHelper.fax(AppConfig.GetProductVersion(), 8, 1) + "]";
+            if (this.question.GetIsMarked())
             {
                 this.helpMenuShouCang.Text = "取消收藏";
                 this.Text = this.Text + "【已收藏】";
@@ -163,7 +163,7 @@ namespace OperationQuestionUi
             if (FileHelper.ReadFirstLine(new AppFilePaths().GetShortCutPath(), "GB2312") == "1")
             {
                 string mainFile = this.question.oMainFileName;
-                string filePath = this.question.GetCaption() + mainFile;
+                string filePath = this.question.GetDirectory() + mainFile;
                 string appPath = this.question.GetTooltip().Trim();
                 if (this.question.qStAnswer.IndexOf("@@@@@@@=") >= 0)
                 {
@@ -172,7 +172,7 @@ namespace OperationQuestionUi
                         if (part.IndexOf("@@@@@@@=") >= 0)
                         {
                             string fileName = StringHelper.fau(part, "#");
-                            filePath = this.question.GetCaption() + fileName;
+                            filePath = this.question.GetDirectory() + fileName;
                             if (File.Exists(filePath))
                             {
                                 appPath = QuestionLoader.FindQuestionClass(StringHelper.faz(part, "=", "-")).GetTargetDir().Trim();
@@ -343,9 +343,9 @@ namespace OperationQuestionUi
 
         private void helpMenuShouCang_Click(object sender, EventArgs e)
         {
-            this.question.SetIsEnabled(!this.question.GetIsEnabled());
+            this.question.SetIsMarked(!this.question.GetIsMarked());
             this.Text = this.Text.Replace("【已收藏】", "");
-            if (this.question.GetIsEnabled())
+            if (this.question.GetIsMarked())
             {
                 this.helpMenuShouCang.Text = "取消收藏";
                 this.Text = this.Text + "【已收藏】";
@@ -804,7 +804,7 @@ namespace OperationQuestionUi
                 FileHelper.KillProcessByName(Path.GetFileNameWithoutExtension(this.question.GetHint()));
                 FileHelper.KillProcessByName(this.question.GetCode() + "02");
                 FileHelper.KillProcessByName("SAFlashPlayer");
-                new FileHelper().CloseExplorerWindowFor(this.question.GetCaption());
+                new FileHelper().CloseExplorerWindowFor(this.question.GetDirectory());
                 new ExamFormHelper().CloseForm("FrmPrompt");
                 new ExamFormHelper().CloseForm("FrmHelp");
                 new ExamFormHelper().CloseForm("FrmMDragLine");
@@ -816,7 +816,7 @@ namespace OperationQuestionUi
 
         private void lblPath_DoubleClick(object sender, EventArgs e)
         {
-            string folder = this.question.GetCaption();
+            string folder = this.question.GetDirectory();
             new FileHelper().OpenFolderInExplorer(folder);
         }
 
@@ -832,7 +832,7 @@ namespace OperationQuestionUi
                 try
                 {
                     string answerArchive = ExamFilePaths.GetDataFolder(this.question.qClass) + this.question.GetCode() + "07.rar";
-                    string targetFile = this.question.GetCaption() + this.question.oMainFileName;
+                    string targetFile = this.question.GetDirectory() + this.question.oMainFileName;
                     FileHelper.CopyFile(answerArchive, targetFile, true);
                     MessageBox.Show("已生成本题答案，你可以参考操作或者直接进行评分！");
                 }
@@ -879,7 +879,7 @@ namespace OperationQuestionUi
                 string filePath = StringHelper.faz(this.question.qTitle, "]<", ">■");
                 if (filePath.Length >= 2)
                 {
-                    filePath = StringHelper.fba(this.question.GetCaption().Replace("\\\\", "\\"), '\\') + @"\" + filePath;
+                    filePath = StringHelper.fba(this.question.GetDirectory().Replace("\\\\", "\\"), '\\') + @"\" + filePath;
                     if (File.Exists(filePath))
                     {
                         Process.Start(filePath);

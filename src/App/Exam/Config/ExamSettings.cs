@@ -2,14 +2,14 @@ namespace App.Exam.Config
 {
     public class ExamSettings : Models.Question2
     {
-        public int GetRetryCount()
+        public int GetIndex()
         {
-            return retryCount;
+            return index;
         }
 
-        public void SetRetryCount(int value)
+        public void SetIndex(int value)
         {
-            retryCount = value;
+            index = value;
         }
 
         public string GetTitle()
@@ -32,34 +32,34 @@ namespace App.Exam.Config
             columnCount = value;
         }
 
-        public float GetScale()
+        public float GetFullScore()
         {
-            return scale;
+            return fullScore;
         }
 
-        public void SetScale(float value)
+        public void SetFullScore(float value)
         {
-            scale = value;
+            fullScore = value;
         }
 
-        public float GetOpacity()
+        public float GetScore()
         {
-            return opacity;
+            return score;
         }
 
-        public void SetOpacity(float value)
+        public void SetScore(float value)
         {
-            opacity = value;
+            score = value;
         }
 
-        public string GetFooter()
+        public string GetUserAnswer()
         {
-            return footer;
+            return userAnswer;
         }
 
-        public void SetFooter(string value)
+        public void SetUserAnswer(string value)
         {
-            footer = value;
+            userAnswer = value;
         }
 
         public int GetPageSize()
@@ -72,24 +72,24 @@ namespace App.Exam.Config
             pageSize = value;
         }
 
-        public string GetHeader()
+        public string GetReport()
         {
-            return header;
+            return report;
         }
 
-        public void SetHeader(string value)
+        public void SetReport(string value)
         {
-            header = value;
+            report = value;
         }
 
-        public bool GetIsEnabled()
+        public bool GetIsMarked()
         {
-            return isEnabled;
+            return isMarked;
         }
 
-        public void SetIsEnabled(bool value)
+        public void SetIsMarked(bool value)
         {
-            isEnabled = value;
+            isMarked = value;
         }
 
         public string GetPrefix()
@@ -174,14 +174,14 @@ namespace App.Exam.Config
             topOffset = value;
         }
 
-        public string GetCaption()
+        public string GetDirectory()
         {
-            return caption;
+            return directory;
         }
 
-        public void SetCaption(string value)
+        public void SetDirectory(string value)
         {
-            caption = value;
+            directory = value;
         }
 
         public string GetTooltip()
@@ -213,15 +213,15 @@ namespace App.Exam.Config
         {
             level = value;
         }
-        private int retryCount;
+        private int index;
         private string title = "";
         private int columnCount;
-        private float scale;
-        private float opacity;
-        private string footer = "";
+        private float fullScore;
+        private float score;
+        private string userAnswer = "";
         private int pageSize;
-        private bool isEnabled;
-        private string header = "";
+        private bool isMarked;
+        private string report = "";
         private string prefix = "";
         private string suffix = "";
         private string separator = "";
@@ -230,7 +230,7 @@ namespace App.Exam.Config
         private string mainFileName = "";
         private string leftOffset = "0";
         private string topOffset = "0";
-        private string caption = "";
+        private string directory = "";
         private string tooltip = "";
         private string hint = "";
         private int level;

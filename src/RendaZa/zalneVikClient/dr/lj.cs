@@ -19,10 +19,10 @@ namespace Grading
         }
         public App.Exam.Config.ExamSettings ScoreQuestion(App.Exam.Config.ExamSettings question)
         {
-            if (question.GetScale() <= 0)
+            if (question.GetFullScore() <= 0)
             {
-                question.SetOpacity(0);
-                question.SetHeader("无此题！");
+                question.SetScore(0);
+                question.SetReport("无此题！");
                 return question;
             }
             if (Study.Catalog.QuestionCatalog.IsSpecialClass(question.qClass))
@@ -34,35 +34,35 @@ namespace Grading
             }
             else if (question.qStAnswer.Length < 10)
             {
-                question.SetOpacity(0);
+                question.SetScore(0);
             }
             else 
             {
                 App.Exam.Config.ExamSettings parsed = new ScoreGrader().ParseCompositeQuestion(question);
                 if (parsed == null)
                 {
-                    question.SetOpacity(0);
+                    question.SetScore(0);
                 }
                 else
                 {
                     question = parsed;
                 }
             }
-            question.SetOpacity(RoundToStep(question.GetOpacity()));
-            if (question.GetOpacity() > question.GetScale())
+            question.SetScore(RoundToStep(question.GetScore()));
+            if (question.GetScore() > question.GetFullScore())
             {
 
-                question.SetOpacity(question.GetScale());
+                question.SetScore(question.GetFullScore());
             }
-            else if (question.GetOpacity() > 0 && question.GetOpacity() < GetMinScore())
+            else if (question.GetScore() > 0 && question.GetScore() < GetMinScore())
             {
 
-                question.SetOpacity((float)GetMinScore());
+                question.SetScore((float)GetMinScore());
             }
-            else if (question.GetOpacity() < 0)
+            else if (question.GetScore() < 0)
             {
 
-                question.SetOpacity(0);
+                question.SetScore(0);
             }
             return question;
         }
@@ -115,13 +115,13 @@ namespace Grading
 
                         App.Exam.Config.ExamSettings part = new App.Exam.Config.ExamSettings();
 
-                        part.SetCaption(question.GetCaption());
+                        part.SetDirectory(question.GetDirectory());
                         part.qClass = dn.StringHelper.Between(line, "@@@@@@@@=", "-");
-                        part.SetScale((float)dn.StringHelper.ToDouble(dn.StringHelper.Between(line, "-", "#")));
+                        part.SetFullScore((float)dn.StringHelper.ToDouble(dn.StringHelper.Between(line, "-", "#")));
                         part.oMainFileName = dn.StringHelper.After(line, "#");
                         part.qStAnswer = "";
 
-                        part.SetRetryCount(question.GetRetryCount());
+                        part.SetIndex(question.GetIndex());
 
                         i++;
                         for (; i < lines.Count && lines[i].IndexOf("@@@@@@@@=") < 0; i++)
@@ -134,8 +134,8 @@ namespace Grading
 
                     }
                 }
-                question.SetHeader("");
-                question.SetOpacity(0);
+                question.SetReport("");
+                question.SetScore(0);
                 App.Exam.Config.ExamSettings graded = new App.Exam.Config.ExamSettings();
                 float totalScale = 0;
                 int partCount = parts.Count;
@@ -150,19 +150,19 @@ namespace Grading
                     }
                     if (fileMode == "2" || fileMode == "3")
                     {
-                        string partFile = parts[j].GetCaption() + parts[j].oMainFileName;
+                        string partFile = parts[j].GetDirectory() + parts[j].oMainFileName;
 
                         saveResult = new ExamDataLoader.QuestionDataLoader().IsFileStale(partFile) ? "1" : "0";
                     }
                     graded = GradeSingle(parts[j], fileMode, openResult, saveResult);
 
-                    question.SetHeader(question.GetHeader() + "◎◎" + graded.GetHeader());
-                    question.SetOpacity(question.GetOpacity() + graded.GetOpacity());
-                    totalScale = totalScale + graded.GetScale();
+                    question.SetReport(question.GetReport() + "◎◎" + graded.GetReport());
+                    question.SetScore(question.GetScore() + graded.GetScore());
+                    totalScale = totalScale + graded.GetFullScore();
                 }
 
-                question.SetHeader("本题满分：" + question.GetScale() + "分 ◎" + question.GetHeader());
-                question.SetOpacity(question.GetOpacity() * question.GetScale() / totalScale);
+                question.SetReport("本题满分：" + question.GetFullScore() + "分 ◎" + question.GetReport());
+                question.SetScore(question.GetScore() * question.GetFullScore() / totalScale);
                 return question;
             }
 
@@ -175,13 +175,13 @@ namespace Grading
             if (fileMode == "2" || fileMode == "3")
             {
 
-                string mainFile = question.GetCaption() + question.oMainFileName;
+                string mainFile = question.GetDirectory() + question.oMainFileName;
 
                 saveResult = new ExamDataLoader.QuestionDataLoader().IsFileStale(mainFile) ? "1" : "0";
             }
 
             App.Exam.Config.ExamSettings result = GradeSingle(question, fileMode, openResult, saveResult);
-            result.SetHeader("本题满分：" + result.GetScale() + "分 ◎" + result.GetHeader());
+            result.SetReport("本题满分：" + result.GetFullScore() + "分 ◎" + result.GetReport());
             return result;
         }
         private App.Exam.Config.ExamSettings GradeSingle(App.Exam.Config.ExamSettings question, string fileMode, string openResult, string saveResult)
@@ -199,13 +199,13 @@ namespace Grading
             StringBuilder report = new StringBuilder();
             if (question.qStAnswer.Length < 10)
             {
-                question.SetOpacity(0);
-                question.SetHeader("");
+                question.SetScore(0);
+                question.SetReport("");
                 return question;
             }
 
             List<string> collected = CollectAnswers(question);
-            if (collected == null) { question.SetOpacity(0); return question; }
+            if (collected == null) { question.SetScore(0); return question; }
             List<string> answers = collected;
             if (new AppBootstrap.AppInitializer().EnsureBackgroundDownload() <= 0 && AppCore.AppConfig.GetPageIndex() % 100 != 0)
             {
@@ -223,7 +223,7 @@ namespace Grading
                 string logPath = System.Windows.Forms.Application.StartupPath + "\\ksans.txt";
                 foreach (string item in answers)
                 {
-                    FileIO.FileHelper.WriteLog(logPath, question.GetRetryCount() + ":" + question.qClass + question.oMainFileName, item, "", "");
+                    FileIO.FileHelper.WriteLog(logPath, question.GetIndex() + ":" + question.qClass + question.oMainFileName, item, "", "");
                 }
             }
             //-----------带◎答案
@@ -254,7 +254,7 @@ namespace Grading
             if (answers == null || entries == null)
             {
 
-                question.SetOpacity(0);
+                question.SetScore(0);
                 return question;
             }
             //少答案时补空
@@ -420,17 +420,17 @@ namespace Grading
             if (totalPoints == 0)
             {
 
-                question.SetOpacity(0);
+                question.SetScore(0);
             }
             else
             {
 
-                question.SetOpacity(earnedPoints * question.GetScale() / totalPoints);
+                question.SetScore(earnedPoints * question.GetFullScore() / totalPoints);
             }
 
-            question.SetOpacity((float)System.Math.Round((double)question.GetOpacity(), 2));
+            question.SetScore((float)System.Math.Round((double)question.GetScore(), 2));
 
-            question.SetHeader(FormatReport(report.ToString()));
+            question.SetReport(FormatReport(report.ToString()));
             return question;
         }
         private string FormatReport(string text)
@@ -492,7 +492,7 @@ namespace Grading
         private List<string> CollectAnswers(App.Exam.Config.ExamSettings question)
         {
             List<string> results = new List<string>();
-            string mainFile = question.GetCaption() + question.oMainFileName;
+            string mainFile = question.GetDirectory() + question.oMainFileName;
             string classType = question.qClass.Substring(0, 1);
             string standard = question.qStAnswer;
             List<ScoreEntries.ScoreEntry> entries = ScoreEntries.ScoreEntry.SplitEntries(standard, '◎');
@@ -502,7 +502,7 @@ namespace Grading
             if (classType == "Y")
             {
                 //完形填空直接返回答案
-                string[] blanks = (FileIO.FileHelper.ReadFirstLine(AppCore.AppConfig.GetDataDirectory() + "iblank_" + question.GetRetryCount() + ".txt", "GB2312") + "||||||||||||||||||||||||||").ToString().Split('|');
+                string[] blanks = (FileIO.FileHelper.ReadFirstLine(AppCore.AppConfig.GetDataDirectory() + "iblank_" + question.GetIndex() + ".txt", "GB2312") + "||||||||||||||||||||||||||").ToString().Split('|');
                 foreach (var entry in entries)
                 {
 
@@ -559,7 +559,7 @@ namespace Grading
                             classSettings.SetBanner(fileName);
                         }
 
-                        mainFile = question.GetCaption() + classSettings.GetBanner();
+                        mainFile = question.GetDirectory() + classSettings.GetBanner();
                     }
                 }
 
@@ -567,7 +567,7 @@ namespace Grading
                 new FileIO.FileHelper().KillOfficeProcesses();
                 if (directTypes.IndexOf(classType) >= 0)
                 {
-                    workFile = question.GetCaption();
+                    workFile = question.GetDirectory();
                     if (question.GetHint().IndexOf("%*%") >= 0)
                     {
                         workFile = Config.ConfigReader.GetConfigValue("userSet2Path") + "\\";
@@ -578,7 +578,7 @@ namespace Grading
                     FileIO.FileHelper.CopyFile(mainFile, workFile, true);
                 }
 
-                results = new App.Conversion.Dispatcher().DispatchByExtension(question.qClass, workFile, standard, question.GetRetryCount(), exePath, "");
+                results = new App.Conversion.Dispatcher().DispatchByExtension(question.qClass, workFile, standard, question.GetIndex(), exePath, "");
 
                 if (File.Exists(workFile))
                 {

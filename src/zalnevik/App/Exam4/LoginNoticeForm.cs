@@ -104,7 +104,7 @@ namespace App.Exam4
                     {
                         thisClassCode = thisClassCode.Substring(0, 1);
                     }
-                    thisResult = AppConfig.GetQuestions()[i].GetScale();
+                    thisResult = AppConfig.GetQuestions()[i].GetFullScore();
                 }
                 else
                 {

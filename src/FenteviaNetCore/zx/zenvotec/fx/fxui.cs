@@ -285,11 +285,11 @@ namespace App.Exam2
         {
             if (AppConfig.GetIsDebug())
             {
-                if (AppConfig.GetQuestions()[i].GetOpacity() == AppConfig.GetQuestions()[i].GetScale())
+                if (AppConfig.GetQuestions()[i].GetScore() == AppConfig.GetQuestions()[i].GetFullScore())
                 {
                     Btn.ForeColor = AppConfig.GetBanner().GetPassColor();
                 }
-                else if (AppConfig.GetQuestions()[i].GetOpacity() == 0)
+                else if (AppConfig.GetQuestions()[i].GetScore() == 0)
                 {
                     Btn.ForeColor = AppConfig.GetBanner().GetFailColor();
                 }
@@ -329,7 +329,7 @@ namespace App.Exam2
                     Btn.BackColor = AppConfig.GetBanner().GetPanelColor();
                 }
             }
-            Btn.Font = CreateFontWithUnderline(Btn,AppConfig.GetQuestions()[i].GetIsEnabled());
+            Btn.Font = CreateFontWithUnderline(Btn,AppConfig.GetQuestions()[i].GetIsMarked());
             Btn.FlatAppearance.BorderSize = AppConfig.GetPageSize()== i ? 2 : 0;
             return Btn;
         }
@@ -441,7 +441,7 @@ namespace App.Exam2
                         }
                         string pathStr = StringHelper.faz(txtLines.Substring(i), "]<", ">");
                         string pathStr2 = pathStr;
-                        pathStr2 = StringHelper.fba(AppConfig.GetQuestions()[AppConfig.GetPageSize()].GetCaption().Replace("\\\\", "\\"), '\\') + "\\" + pathStr2; 
+                        pathStr2 = StringHelper.fba(AppConfig.GetQuestions()[AppConfig.GetPageSize()].GetDirectory().Replace("\\\\", "\\"), '\\') + "\\" + pathStr2; 
                         LinkLabel lbl = new LinkLabel();
                         lbl.AutoSize = true;
                         lbl.BackColor = Color.Transparent;
@@ -557,7 +557,7 @@ namespace App.Exam2
         {
             if (sOpenFile == "0")
                 return;
-            string workDir = qMsg.GetCaption();
+            string workDir = qMsg.GetDirectory();
             string fileClass = qMsg.qClass;
             string fileExt = qMsg.GetTooltip().Trim();
             string openFileName = qMsg.oMainFileName;
@@ -583,7 +583,7 @@ namespace App.Exam2
                     }
                     if (openFileName.IndexOf(".") > 0)
                     {
-                        string openFileStr = qMsg.GetCaption() + openFileName;
+                        string openFileStr = qMsg.GetDirectory() + openFileName;
                         if (System.IO.File.Exists(openFileStr) && System.IO.File.Exists(fileExt))
                         {
                             System.Diagnostics.Process.Start("\"" + fileExt + "\"", "\"" + openFileStr + "\"");
@@ -763,7 +763,7 @@ namespace App.Exam2
             {
                 if (AppConfig.GetQuestions()[i].qClass == tClass)
                 {
-                    classScore += AppConfig.GetQuestions()[i].GetOpacity();
+                    classScore += AppConfig.GetQuestions()[i].GetScore();
                 }
                 else
                 {
@@ -771,10 +771,10 @@ namespace App.Exam2
                     aa.Append(" ");
                     aa.Append(classScore.ToString("0.##"));
                     aa.Append(",");
-                    classScore = AppConfig.GetQuestions()[i].GetOpacity();
+                    classScore = AppConfig.GetQuestions()[i].GetScore();
                     tClass = AppConfig.GetQuestions()[i].qClass;
                 }
-                bb.Append(AppConfig.GetQuestions()[i].GetOpacity().ToString("0.##"));
+                bb.Append(AppConfig.GetQuestions()[i].GetScore().ToString("0.##"));
                 bb.Append(",");
             }
             aa.Append(tClass);

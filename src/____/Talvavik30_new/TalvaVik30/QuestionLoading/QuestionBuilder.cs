@@ -62,18 +62,18 @@ namespace QuestionLoading
                     type = Axx.qCName;
                 }
                 ExamSettings om = new ExamSettings();
-                om.SetRetryCount(i);
+                om.SetIndex(i);
                 om.SetLevel(i1);
                 om.SetTitle(type);
                 om.SetColumnCount(i2);
                 om.Number = dn.StringHelper.fcl(Qnolist[i]);
                 om.qClass = Classlist[i];
-                om.SetScale((float)dn.StringHelper.fck(Valuelist[i]));
-                om.SetOpacity(0);
-                om.SetFooter("");
+                om.SetFullScore((float)dn.StringHelper.fck(Valuelist[i]));
+                om.SetScore(0);
+                om.SetUserAnswer("");
                 om.SetPageSize(0);
-                om.SetHeader("");
-                om.SetIsEnabled(ProgressRecords.ProgressRecord.HasRecord(om.qClass, om.Number.ToString()));
+                om.SetReport("");
+                om.SetIsMarked(ProgressRecords.ProgressRecord.HasRecord(om.qClass, om.Number.ToString()));
 
                 ClassSettings Ayy = ez.QuestionLoader.FindQuestionClass(om.qClass);
 
@@ -130,13 +130,13 @@ namespace QuestionLoading
             string str = ostr;
             if (pre)
             {
-                str = str.Replace("%kspath%", "[blue]"+dn.StringHelper.fba(k1.GetCaption(), '\\')+"[/blue]");
+                str = str.Replace("%kspath%", "[blue]"+dn.StringHelper.fba(k1.GetDirectory(), '\\')+"[/blue]");
             }
             else
             {
-                str = str.Replace("%kspath%", dn.StringHelper.fba(k1.GetCaption(), '\\'));
+                str = str.Replace("%kspath%", dn.StringHelper.fba(k1.GetDirectory(), '\\'));
             }
-            str = str.Replace("%~%", dn.StringHelper.fba((FileIO.FileHelper.GetParentPath(k1.GetCaption())),'\\'));
+            str = str.Replace("%~%", dn.StringHelper.fba((FileIO.FileHelper.GetParentPath(k1.GetDirectory())),'\\'));
             str = str.Replace("%userpath%", dn.StringHelper.fba(AppCore.AppConfig.GetCacheDir(), '\\'));
             str = str.Replace("%ksfile%", (k1.oMainFileName));//主程序名字
             str = str.Replace("%ksfilenoexten%", dn.StringHelper.faw(k1.oMainFileName,'.'));//主程序名字
@@ -151,12 +151,12 @@ namespace QuestionLoading
             q.SetSeparator("没有这个题目");
             q.SetDefaultName("没有这个题目");
             q.qTitle = "空白题目,请继续做下一题。这个题号是个占位符";
-            q.SetScale(1);
+            q.SetFullScore(1);
             q.SetTip("没有这个题目，请做下一题");
             q.SetCode("0001");
             q.qStAnswer = "没有这个题目";
             q.qAnalysis = "没有这个题目";
-            q.SetCaption("");
+            q.SetDirectory("");
             q.qInit = "";
             q.SetHint("");
             q.SetTooltip("");
@@ -185,7 +185,7 @@ namespace QuestionLoading
                 qk.SetMaxLength(tak.GetScore());
                 qk.SetTip(tak.GetTip());
                 qk.qStAnswer = tak.qStAnswer;
-                qk.SetCaption(GetQuestionDirectory(qk));
+                qk.SetDirectory(GetQuestionDirectory(qk));
                 qk.qInit = tak.qInit;
                 qk.SetOptions(tak.GetOptions());
 
@@ -212,7 +212,7 @@ namespace QuestionLoading
                 qk.qStAnswer = tf.qStAnswer;
                 qk.qInit = tf.qInit;
                 //判断同类型的题目是不是在在一个目录下
-                qk.SetCaption(GetQuestionDirectory(qk));
+                qk.SetDirectory(GetQuestionDirectory(qk));
                 qk.SetTooltip(dq.GetTargetDir());//计算机分类类型
                 qk.SetHint(dq.GetSourceDir());
                 qk.qBack1 = tf.qBack1;//字段都不用取了，因为老的地方也一样
@@ -315,7 +315,7 @@ namespace QuestionLoading
             }
             else if (Nexpath.IndexOf("[quesno]") >= 0)
             {
-                Nexpath = Nexpath.Replace("[quesno]",  dn.StringHelper.fcc(qk.GetRetryCount() + 1, 2));
+                Nexpath = Nexpath.Replace("[quesno]",  dn.StringHelper.fcc(qk.GetIndex() + 1, 2));
             }
             else if (Nexpath.IndexOf("[qno]") >= 0)
             {
@@ -354,7 +354,7 @@ namespace QuestionLoading
             if (App.Settings2.SettingsService.ReadSetting("qnopath") == "1")
             {
                 //lis 每一大类最后加一个题号的文件夹
-                string str1 = @"_" + (qk.GetRetryCount() + 1) + @"\";
+                string str1 = @"_" + (qk.GetIndex() + 1) + @"\";
                 if (Mp.IndexOf(str1)<0)
                 {
                     Mp = dn.StringHelper.fba(Mp, '\\');//目录有无后缀\无所谓

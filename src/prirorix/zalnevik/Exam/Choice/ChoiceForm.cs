@@ -123,7 +123,7 @@ namespace Exam.Choice
 			top = App.Exam2.ExamFormHelper.RenderContent(string.Concat("[", (index + 1).ToString(), "] ", AppCore.AppConfig.GetQuestions()[index].qTitle), panel, left, contentWidth, top, lineHeight, lineSpacing, 0);
 			left = 10;
             contentWidth = panel.Width - 20 - left;
-			AppCore.AppConfig.GetQuestions()[index].GetFooter().ToString();
+			AppCore.AppConfig.GetQuestions()[index].GetUserAnswer().ToString();
 			al.ChoiceButton choiceButton = new al.ChoiceButton();
 			choiceButton.OptionImage = btnChoiceMain.BackgroundImage;
 			choiceButton.ButtonWidth = btnChoiceMain.Width;
@@ -143,7 +143,7 @@ namespace Exam.Choice
 			choiceButton.Options = AppCore.AppConfig.GetQuestions()[index].GetMaxLength();
             choiceButton.OptionFontSize = (int)btnChoiceMain.Font.Size;
 			choiceButton.OptionForeColor = btnChoiceMain.ForeColor;
-			choiceButton.SelectedAnswer = AppCore.AppConfig.GetQuestions()[index].GetFooter();
+			choiceButton.SelectedAnswer = AppCore.AppConfig.GetQuestions()[index].GetUserAnswer();
 			choiceButton.StandardAnswer = AppCore.AppConfig.GetQuestions()[index].qStAnswer;
 			choiceButton.ShowAnswer = AppCore.AppConfig.GetIsDebug();
 			choiceButton.AccessibleName = index.ToString();
@@ -155,7 +155,7 @@ namespace Exam.Choice
 			top = choiceButton.Top + choiceButton.OptionImage.Size.Height / 2 + 5;
 			if (AppCore.AppConfig.GetIsDebug())
 			{
-				top = App.Exam2.ExamFormHelper.RenderContent(AppCore.AppConfig.GetQuestions()[index].GetHeader(), panel, left, contentWidth, top, lineHeight, lineSpacing, 0);
+				top = App.Exam2.ExamFormHelper.RenderContent(AppCore.AppConfig.GetQuestions()[index].GetReport(), panel, left, contentWidth, top, lineHeight, lineSpacing, 0);
 			}
 			if (AppCore.AppConfig.GetIsOffline())
 			{
@@ -171,7 +171,7 @@ namespace Exam.Choice
 		{
 			al.ChoiceButton choiceButton = (al.ChoiceButton)sender;
 			int index = dn.StringHelper.ToInt(choiceButton.AccessibleName);
-			AppCore.AppConfig.GetQuestions()[index].SetFooter(choiceButton.SelectedAnswer.ToString());
+			AppCore.AppConfig.GetQuestions()[index].SetUserAnswer(choiceButton.SelectedAnswer.ToString());
 			dn.StringHelper.ToText(choiceButton.Tag);
 			MarkAnswered(index);
 		}
@@ -243,8 +243,8 @@ namespace Exam.Choice
 
         public void ToggleMark(int index)
         {
-            AppCore.AppConfig.GetQuestions()[index].SetIsEnabled(!AppCore.AppConfig.GetQuestions()[index].GetIsEnabled());
-            if (AppCore.AppConfig.GetQuestions()[index].GetIsEnabled())
+            AppCore.AppConfig.GetQuestions()[index].SetIsMarked(!AppCore.AppConfig.GetQuestions()[index].GetIsMarked());
+            if (AppCore.AppConfig.GetQuestions()[index].GetIsMarked())
             {
                 questionButtons[index].Font = App.Exam2.ExamFormHelper.CreateFontWithUnderline(questionButtons[index], true);
             }

@@ -46,10 +46,10 @@ namespace RtfExport  {
       vtitle = vtitle.Replace("\\\\","\\");
       if ( string.Compare(vtitle,"NOTITLE") != 0 ) {
         //add quesIndex
-        if ( AppCore.AppConfig.GetDisplayMode() == 0 || curQues.GetRetryCount() < 0 ) {
+        if ( AppCore.AppConfig.GetDisplayMode() == 0 || curQues.GetIndex() < 0 ) {
           returnStr.Append(ApplyColorTags(vtitle) + revStr);
         } else {
-          returnStr.Append((curQues.GetRetryCount() + 1) + "." + ApplyColorTags(vtitle) + revStr);
+          returnStr.Append((curQues.GetIndex() + 1) + "." + ApplyColorTags(vtitle) + revStr);
         }
 
         //if it's an readingQuestion
@@ -72,8 +72,8 @@ namespace RtfExport  {
         }
         //if it's an urged Question
         if ( showCare == true ) {
-          string score = curQues.GetOpacity().ToString();
-          string urgeValue = EscapeRtf(curQues.GetHeader());
+          string score = curQues.GetScore().ToString();
+          string urgeValue = EscapeRtf(curQues.GetReport());
           urgeValue = urgeValue.Replace("\\","\\\\");
           urgeValue = urgeValue.Replace("×","\\cf1 ");
           urgeValue = urgeValue.Replace("√","\\cf2 ");
@@ -81,7 +81,7 @@ namespace RtfExport  {
           urgeValue = EscapeRtfBraces(urgeValue);
           returnStr.Append("\\cf3 "+revStr);
           returnStr.Append("【评分详情】" + revStr);
-          returnStr.Append("第" + (curQues.GetRetryCount() + 1) + "题得分：" + score + revStr + urgeValue + revStr);
+          returnStr.Append("第" + (curQues.GetIndex() + 1) + "题得分：" + score + revStr + urgeValue + revStr);
         }
         //if there excited au analysis
         if ( showAnalysis == true ) {

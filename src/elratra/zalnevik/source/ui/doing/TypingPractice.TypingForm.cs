@@ -74,7 +74,7 @@ namespace TypingPractice
             btnTypPing.Visible = AppCore.AppConfig.GetDisplayMode() == bd.ExamMode.Practice;
 
             // 无论是不是继续操作，都应该把已操作区域按绿色和红色字体恢复，
-            string s = question.GetFooter();
+            string s = question.GetUserAnswer();
             CompareText(s);
 
             // 然后再把操作器的原有内容添加上去！
@@ -95,7 +95,7 @@ namespace TypingPractice
         private void btnStart_Click(object sender, EventArgs e)
         {
             // 无论是不是继续操作，都应该把已操作区域按绿色和红色字体恢复，
-            string s = question.GetFooter();
+            string s = question.GetUserAnswer();
             CompareText(s);
 
             // 然后再把操作器的原有内容添加上去！
@@ -112,7 +112,7 @@ namespace TypingPractice
 
         private void btnTypPause_Click(object sender, EventArgs e)
         {
-            question.SetFooter(rtbUser.Text);
+            question.SetUserAnswer(rtbUser.Text);
             rtbUser.Enabled = false;
 
             btnTypPause.Enabled = false;
@@ -284,7 +284,7 @@ namespace TypingPractice
         {
             int rightCount = Convert.ToInt16(intWordRight.Text);
             if (rightCount > totalChars) { rightCount = totalChars; }
-            float score = question.GetScale() * rightCount / totalChars; // 计算分数
+            float score = question.GetFullScore() * rightCount / totalChars; // 计算分数
             if (totalChars >= 400)
             {
                 ClassConfig.ClassSettings classSettings = Study.Catalog.QuestionCatalog.FindQuestionClass(question.qClass); // 确认子项目信息
@@ -294,13 +294,13 @@ namespace TypingPractice
                     if (limit >= 20)
                     {
                         if (rightCount > limit) { rightCount = limit; } // 不能超出指定的范围的字数
-                        score = question.GetScale() * rightCount / limit;
+                        score = question.GetFullScore() * rightCount / limit;
                     }
                 }
             }
-            question.SetOpacity(score);
-            question.SetHeader("共" + totalChars + "字，正确" + rightCount + "字");
-            question.SetFooter(rtbUser.Text);
+            question.SetScore(score);
+            question.SetReport("共" + totalChars + "字，正确" + rightCount + "字");
+            question.SetUserAnswer(rtbUser.Text);
             timerType.Enabled = false;
             // 把剩余时间，计算进去！
 
@@ -313,8 +313,8 @@ namespace TypingPractice
         private void btnTypPing_Click(object sender, EventArgs e)
         {
             SaveResult();
-            AppCore.AppConfig.GetExamInfo().eLastScore = question.GetOpacity();
-            MessageBox.Show("您当前题的成绩是：" + Math.Round(AppCore.AppConfig.GetExamInfo().eLastScore, 2) + "/" + question.GetScale().ToString());
+            AppCore.AppConfig.GetExamInfo().eLastScore = question.GetScore();
+            MessageBox.Show("您当前题的成绩是：" + Math.Round(AppCore.AppConfig.GetExamInfo().eLastScore, 2) + "/" + question.GetFullScore().ToString());
 
             // 各种保存与刷新
             new App.Exam2.ExamFormHelper().SaveLastScore();
@@ -326,7 +326,7 @@ namespace TypingPractice
         }
         private void btnSave_Click(object sender, EventArgs e)
         {
-            question.SetFooter(rtbUser.Text);
+            question.SetUserAnswer(rtbUser.Text);
         }
 
         private void btnHelp_Click(object sender, EventArgs e)
