@@ -92,7 +92,7 @@ namespace ZalneVik.Tests
             Modal(m => Find(m, "2").PerformClick());
             Press(exam, "btnCtrlSelect");
             Assert.Equal(new[] { "QuestionCardForm" }, boxes);
-            Assert.Equal(1, AppConfig.GetPageSize());
+            Assert.Equal(1, AppConfig.GetQuestionIndex());
             Assert.Equal("当前：2[A01,2]", Get<Label>(exam, "lblTmCurNo").Text);
             Assert.Contains(All(exam).OfType<Label>(), l => l.Visible && l.Text == "[2] 1KB等于（  ）字节。");
 
@@ -177,7 +177,7 @@ namespace ZalneVik.Tests
                 Press(m, "btnTypPing");
                 Press(m, "btnBack");
             }, t => DialogResult.Yes);
-            AppConfig.SetPageSize(0);
+            AppConfig.SetQuestionIndex(0);
             exam.GetType().GetMethod("OpenCurrentQuestion", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(exam, null);
             // 5 of 6 characters right, of 5 points
             Assert.Equal(new[] { "TypingForm", "您当前题的成绩是：4.17/5", "您要退出本次打字吗？" }, boxes);

@@ -37,7 +37,7 @@ namespace ZalneVik.Tests
             ExamSettings q = new ExamSettings { qClass = cls, qStAnswer = key, oMainFileName = file };
             q.SetFullScore(scale);
             q.SetDirectory(Dir + "\\");
-            AppConfig.SetPageSize(0);
+            AppConfig.SetQuestionIndex(0);
             return new ScoreGrader().ScoreQuestion(q);
         }
 

@@ -126,14 +126,14 @@ namespace ZalneVik.Tests
             AppConfig.SetOrders(new bw.PcRecord { pcName = "pc-" + key, pcIP = "127.0.0.1" });
             AppConfig.SetExamInfo(new Exercises.ExerciseRecord { eName = "模拟一", eLastScore = 90 });
             var fx = new App.Exam2.ExamFormHelper();
-            var mode0 = AppConfig.GetDisplayMode(); var head0 = AppConfig.GetHeaderText(); double scale0 = AppConfig.GetScale();
+            var mode0 = AppConfig.GetDisplayMode(); var head0 = AppConfig.GetHeaderText(); double scale0 = AppConfig.GetTotalScore();
             try
             {
                 fx.BeginExamRecord("m" + key);
                 Assert.Equal("开始考试", ExamData.ExamRecordExporter.GetAllRecords().Find(k => k.userNo == key).state);
                 AppConfig.SetDisplayMode(bd.ExamMode.pEbb);
                 AppConfig.SetHeaderText("A01 88.5||88.5,");
-                AppConfig.SetScale(88.5);
+                AppConfig.SetTotalScore(88.5);
                 Assert.Equal(1, fx.SubmitExam());
                 var mine = ExamData.ExamRecordExporter.GetAllRecords().FindAll(k => k.userNo == key);
                 Assert.Single(mine);
@@ -149,7 +149,7 @@ namespace ZalneVik.Tests
             {
                 Sql("DELETE FROM kaoshi WHERE userNo='" + key + "'; DELETE FROM historykaoshi WHERE userNo='" + key + "'");
                 AppConfig.SetProfile(profile0); AppConfig.SetOrders(orders0); AppConfig.SetExamInfo(exam0); AppConfig.SetSessions(null);
-                AppConfig.SetDisplayMode(mode0); AppConfig.SetHeaderText(head0); AppConfig.SetScale(scale0);
+                AppConfig.SetDisplayMode(mode0); AppConfig.SetHeaderText(head0); AppConfig.SetTotalScore(scale0);
             }
         }
 

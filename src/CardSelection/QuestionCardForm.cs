@@ -16,11 +16,11 @@ namespace CardSelection
     {
         public QuestionCardForm(int style, int ask)
         {
-            int count = AppConfig.GetStartIndex();
+            int count = AppConfig.GetQuestionCount();
             if (style == 0)
             {
                 count = 0;
-                while (count < AppConfig.GetStartIndex() && QuestionCatalog.IsSpecialClass(AppConfig.GetQuestions()[count].qClass))
+                while (count < AppConfig.GetQuestionCount() && QuestionCatalog.IsSpecialClass(AppConfig.GetQuestions()[count].qClass))
                 {
                     count++;
                 }
@@ -73,7 +73,7 @@ namespace CardSelection
         private void Question_Click(object sender, EventArgs e)
         {
             int index = (int)((Button)sender).Tag;
-            AppConfig.SetPageSize(index);
+            AppConfig.SetQuestionIndex(index);
             ExamFormHelper helper = new ExamFormHelper();
             if (QuestionCatalog.IsSpecialClass(AppConfig.GetQuestions()[index].qClass))
             {

@@ -15,7 +15,7 @@ namespace PromptForms
     {
         public PromptForm(int kind)
         {
-            ExamSettings q = AppConfig.GetQuestions()[AppConfig.GetPageSize()];
+            ExamSettings q = AppConfig.GetQuestions()[AppConfig.GetQuestionIndex()];
             string text = q.qAnalysis;
             if (kind == -1)
             {

@@ -34,16 +34,16 @@ namespace ScoreReport
             StringBuilder report = new StringBuilder();
             for (int i = 0; i < AppConfig.GetQuestions().Count; i++)
             {
-                AppConfig.SetPageSize(i);
+                AppConfig.SetQuestionIndex(i);
                 ExamSettings q = new ScoreGrader().ScoreQuestion(AppConfig.GetQuestions()[i]);
                 AppConfig.GetQuestions()[i] = q;
                 total += q.GetScore();
                 full += q.GetFullScore();
                 report.Append("◎" + (q.GetScore() >= q.GetFullScore() ? "√" : "×") + (q.GetIndex() + 1) + "." + q.GetTitle() + "  得分：" + q.GetScore().ToString("0.##") + "/" + q.GetFullScore() + "◎" + q.GetReport() + "◎");
             }
-            AppConfig.SetPageSize(0);
+            AppConfig.SetQuestionIndex(0);
             AppConfig.GetExamInfo().eLastScore = total;
-            AppConfig.SetScale(total);
+            AppConfig.SetTotalScore(total);
             string summary = "本次成绩：" + total.ToString("0.##") + " 分（满分 " + full.ToString("0.##") + " 分）";
             AppConfig.SetLogPath(summary + "◎" + report);
             AppConfig.SetStatusText("");

@@ -66,7 +66,7 @@ namespace Study.Downloads
             }
             foreach (string str4 in list)
             {
-                AppConfig.SetPageSize(qsxxxq.GetIndex());
+                AppConfig.SetQuestionIndex(qsxxxq.GetIndex());
                 this.ApplyTask(caption, str4, qsxxxq.qClass);
             }
             return num;
@@ -115,7 +115,7 @@ namespace Study.Downloads
             string str2 = skt0.Trim();
             if (str2.IndexOf("[qno]") >= 0)
             {
-                string str3 = StringHelper.fcn(AppConfig.GetPageSize()).Trim();
+                string str3 = StringHelper.fcn(AppConfig.GetQuestionIndex()).Trim();
                 str2 = str2.Replace("[qno]", str3);
             }
             if (str2.Length < 1)
@@ -232,7 +232,7 @@ namespace Study.Downloads
                     string str7 = skt1;
                     if ((str2 == "MH") || (str2 == "MI"))
                     {
-                        ExamSettings settings = AppConfig.GetQuestions()[AppConfig.GetPageSize()];
+                        ExamSettings settings = AppConfig.GetQuestions()[AppConfig.GetQuestionIndex()];
                         if (settings != null)
                         {
                             str7 = new QuestionBuilder().ReplacePathTokens(skt1, settings, false);

@@ -57,7 +57,7 @@ namespace ExamSubmission
                    mainForm = new MainForm();
                 }
                 
-                AppConfig.SetPageSize(0);
+                AppConfig.SetQuestionIndex(0);
                 AppConfig.SetBackupPath(CreateSessionKey());
                 new ExamFormHelper().CloseForm("FrmLogPre");   //预登录窗口  
                 new ExamFormHelper().CloseForm("FrmLogin");    //登录窗口

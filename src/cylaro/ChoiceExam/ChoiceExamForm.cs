@@ -94,8 +94,8 @@ namespace ChoiceExam
             base.Icon = AppConfig.GetIcon();
             ExamFormHelper.ApplyControlSettings(this.btnBigList);
             this.choiceForm = form;
-            this.firstOperIndex = AppConfig.GetStartIndex();
-            for (int i = 0; i < AppConfig.GetStartIndex(); i++)
+            this.firstOperIndex = AppConfig.GetQuestionCount();
+            for (int i = 0; i < AppConfig.GetQuestionCount(); i++)
             {
                 if (!QuestionCatalog.IsSpecialClass(AppConfig.GetQuestions()[i].qClass))
                 {
@@ -106,7 +106,7 @@ namespace ChoiceExam
             this.panOpenChoice.Dock = DockStyle.Fill;
             this.splitFrmOper.Dock = DockStyle.Fill;
             this.BuildNavigation();
-            AppConfig.SetPageSize(0);
+            AppConfig.SetQuestionIndex(0);
             this.ShowClass(0);
             this.btnSetTop.Text = "";
             try
@@ -144,11 +144,11 @@ namespace ChoiceExam
             this.panNBigClass.Controls.Clear();
             this.splitConBottom.Panel1.Controls.Clear();
             this.splitConContent.Panel1.Controls.Clear();
-            this.questionViews = new RichTextBox[AppConfig.GetStartIndex()];
-            this.questionButtons = new Button[AppConfig.GetStartIndex()];
+            this.questionViews = new RichTextBox[AppConfig.GetQuestionCount()];
+            this.questionButtons = new Button[AppConfig.GetQuestionCount()];
             this.classButtons = new Button[typeList.Count];
             AppConfig.GetBanner().Reset();
-            int savedIndex = AppConfig.GetPageSize();
+            int savedIndex = AppConfig.GetQuestionIndex();
             for (int i = 0; i < typeList.Count; i++)
             {
                 Button classButton = new Button {
@@ -199,7 +199,7 @@ namespace ChoiceExam
                         this.questionButtons[j] = navButton;
                         this.questionButtons[j].Click += new EventHandler(this.QuestionButton_Click);
                         this.splitConBottom.Panel1.Controls.Add(this.questionButtons[j]);
-                        AppConfig.SetPageSize(j);
+                        AppConfig.SetQuestionIndex(j);
                         this.questionViews[j] = this.CreateQuestionView(j);
                         this.questionViews[j].Click += new EventHandler(this.QuestionView_Click);
                         this.splitConContent.Panel1.Controls.Add(this.questionViews[j]);
@@ -215,7 +215,7 @@ namespace ChoiceExam
                 }
                 startIndex += count;
             }
-            AppConfig.SetPageSize(savedIndex);
+            AppConfig.SetQuestionIndex(savedIndex);
         }
 
         private RichTextBox CreateQuestionView(int index) => 
@@ -236,12 +236,12 @@ namespace ChoiceExam
 
         private void ShowClass(int index)
         {
-            AppConfig.SetPageSize(index);
-            if ((AppConfig.GetPageSize() == 0) && (this.firstOperIndex > 0))
+            AppConfig.SetQuestionIndex(index);
+            if ((AppConfig.GetQuestionIndex() == 0) && (this.firstOperIndex > 0))
             {
                 this.panOpenChoice.Visible = true;
                 this.splitFrmOper.Visible = false;
-                this.HighlightClassButton(AppConfig.GetPageSize());
+                this.HighlightClassButton(AppConfig.GetQuestionIndex());
             }
             else
             {
@@ -254,24 +254,24 @@ namespace ChoiceExam
 
         private void QuestionButton_Click(object sender, EventArgs e)
         {
-            AppConfig.SetPageSize(Convert.ToInt16(((Button) sender).Tag));
-            this.ShowQuestion(AppConfig.GetPageSize());
+            AppConfig.SetQuestionIndex(Convert.ToInt16(((Button) sender).Tag));
+            this.ShowQuestion(AppConfig.GetQuestionIndex());
         }
 
         public void ShowQuestion(int index)
         {
-            if ((index < this.firstOperIndex) || (index >= AppConfig.GetStartIndex()))
+            if ((index < this.firstOperIndex) || (index >= AppConfig.GetQuestionCount()))
             {
                 return;
             }
-            AppConfig.SetPageSize(index);
+            AppConfig.SetQuestionIndex(index);
             this.currentQuestion = AppConfig.GetQuestions()[index];
             int i = this.firstOperIndex;
             while (true)
             {
                 if (i >= AppConfig.GetExamInfo().GetPoints())
                 {
-                    if (AppConfig.GetPageSize() >= (AppConfig.GetStartIndex() - 1))
+                    if (AppConfig.GetQuestionIndex() >= (AppConfig.GetQuestionCount() - 1))
                     {
                         this.btnNext2.Enabled = false;
                         this.btnNext.Enabled = false;
@@ -281,7 +281,7 @@ namespace ChoiceExam
                         this.btnNext2.Enabled = true;
                         this.btnNext.Enabled = true;
                     }
-                    if (AppConfig.GetPageSize() <= this.firstOperIndex)
+                    if (AppConfig.GetQuestionIndex() <= this.firstOperIndex)
                     {
                         this.btnPres2.Enabled = false;
                         this.btnPres.Enabled = false;
@@ -291,12 +291,12 @@ namespace ChoiceExam
                         this.btnPres2.Enabled = true;
                         this.btnPres.Enabled = true;
                     }
-                    this.HighlightClassButton(AppConfig.GetPageSize());
+                    this.HighlightClassButton(AppConfig.GetQuestionIndex());
                     this.btnCurNo = ExamFormHelper.StyleQuestionButton(this.btnCurNo, index);
                     this.btnCurNo.FlatAppearance.BorderSize = 0;
                     this.btnCurNo.Text = (index + 1).ToString();
                     this.RefreshNavButton(index);
-                    FileHelper.WriteTextFile(new AppFilePaths().GetCurPaperNoPath(), AppConfig.GetPageSize().ToString() + "\r\n" + this.currentQuestion.qClass + "\r\n" + this.currentQuestion.GetDirectory() + this.currentQuestion.oMainFileName, "GB2312");
+                    FileHelper.WriteTextFile(new AppFilePaths().GetCurPaperNoPath(), AppConfig.GetQuestionIndex().ToString() + "\r\n" + this.currentQuestion.qClass + "\r\n" + this.currentQuestion.GetDirectory() + this.currentQuestion.oMainFileName, "GB2312");
                     break;
                 }
                 if (i == index)
@@ -321,23 +321,23 @@ namespace ChoiceExam
 
         private void btnPres_Click(object sender, EventArgs e)
         {
-            AppConfig.SetPageSize(AppConfig.GetPageSize() - 1);
-            if (AppConfig.GetPageSize() < this.firstOperIndex)
+            AppConfig.SetQuestionIndex(AppConfig.GetQuestionIndex() - 1);
+            if (AppConfig.GetQuestionIndex() < this.firstOperIndex)
             {
-                AppConfig.SetPageSize(this.firstOperIndex);
+                AppConfig.SetQuestionIndex(this.firstOperIndex);
             }
-            this.ShowQuestion(AppConfig.GetPageSize());
+            this.ShowQuestion(AppConfig.GetQuestionIndex());
         }
 
         private void btnNext_Click(object sender, EventArgs e)
         {
-            AppConfig.SetPageSize(AppConfig.GetPageSize() + 1);
-            int count = AppConfig.GetStartIndex();
-            if (AppConfig.GetPageSize() >= count)
+            AppConfig.SetQuestionIndex(AppConfig.GetQuestionIndex() + 1);
+            int count = AppConfig.GetQuestionCount();
+            if (AppConfig.GetQuestionIndex() >= count)
             {
-                AppConfig.SetPageSize(count - 1);
+                AppConfig.SetQuestionIndex(count - 1);
             }
-            this.ShowQuestion(AppConfig.GetPageSize());
+            this.ShowQuestion(AppConfig.GetQuestionIndex());
         }
 
         private void btnPres2_Click(object sender, EventArgs e)
@@ -352,7 +352,7 @@ namespace ChoiceExam
 
         public static Button StyleNavButton(Button button, int index)
         {
-            if (AppConfig.GetPageSize() == index)
+            if (AppConfig.GetQuestionIndex() == index)
             {
                 button.ForeColor = Color.Black;
                 button.BackColor = Color.White;
@@ -395,7 +395,7 @@ namespace ChoiceExam
         private void btnKsPath_Click(object sender, EventArgs e)
         {
             new FileHelper().OpenFolderInExplorer(AppConfig.GetCachePath());
-            this.RefreshNavButton(AppConfig.GetPageSize());
+            this.RefreshNavButton(AppConfig.GetQuestionIndex());
         }
 
         private void btnBakPath_Click(object sender, EventArgs e)
@@ -849,12 +849,12 @@ namespace ChoiceExam
 
         private void QuestionView_Click(object sender, EventArgs e)
         {
-            this.RefreshNavButton(AppConfig.GetPageSize());
+            this.RefreshNavButton(AppConfig.GetQuestionIndex());
         }
 
         private void btnCurNo_Click(object sender, EventArgs e)
         {
-            this.ToggleMark(AppConfig.GetPageSize());
+            this.ToggleMark(AppConfig.GetQuestionIndex());
         }
 
         public void ToggleMark(int index)
@@ -868,7 +868,7 @@ namespace ChoiceExam
             {
                 this.questionButtons[index].Font = ExamFormHelper.CreateFontWithUnderline(this.questionButtons[index], false);
             }
-            FavoriteManager.SetFavoriteFor(AppConfig.GetQuestions()[AppConfig.GetPageSize()]);
+            FavoriteManager.SetFavoriteFor(AppConfig.GetQuestions()[AppConfig.GetQuestionIndex()]);
             this.btnCurNo.Font = this.questionButtons[index].Font;
         }
 

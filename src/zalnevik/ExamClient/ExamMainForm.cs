@@ -164,14 +164,14 @@ namespace ExamClient
             if (this.progressBar != null)
             {
                 this.progressBar.Minimum = 0;
-                this.progressBar.Maximum = AppConfig.GetStartIndex();
+                this.progressBar.Maximum = AppConfig.GetQuestionCount();
             }
 
             this.SetPrintExamData(true);
-            this.questionButtons[AppConfig.GetStartIndex() - 1].FlatAppearance.BorderSize = 0;
+            this.questionButtons[AppConfig.GetQuestionCount() - 1].FlatAppearance.BorderSize = 0;
             this.lastIndex = -1;
-            AppConfig.SetPageSize(0);
-            this.ShowOneQuestion(AppConfig.GetPageSize(), 0);
+            AppConfig.SetQuestionIndex(0);
+            this.ShowOneQuestion(AppConfig.GetQuestionIndex(), 0);
             if (this.flowMainPanel.Tag.ToString().IndexOf("starthide") >= 0)
             {
                 this.flowMainPanel.Visible = false;
@@ -213,16 +213,16 @@ namespace ExamClient
 
             this.isAllShow = this.flowMainPanel.Tag.ToString().IndexOf("allshow") >= 0;
             this.isFold = this.btnBigList.Tag.ToString().IndexOf("fold") >= 0;
-            this.choiceEnd = AppConfig.GetStartIndex();
-            for (int i = 0; i < AppConfig.GetStartIndex(); i++)
+            this.choiceEnd = AppConfig.GetQuestionCount();
+            for (int i = 0; i < AppConfig.GetQuestionCount(); i++)
             {
                 if (!QuestionCatalog.IsSpecialClass(AppConfig.GetQuestions()[i].qClass))
                 {
                     this.choiceEnd = i;
-                    i = AppConfig.GetStartIndex() + 3;
+                    i = AppConfig.GetQuestionCount() + 3;
                 }
             }
-            if (AppConfig.GetStartIndex() < 5)
+            if (AppConfig.GetQuestionCount() < 5)
             {
                 this.btnCtrlCheck.Visible = false;
             }
@@ -247,15 +247,15 @@ namespace ExamClient
                 int num5 = 0;
                 this.flowMainPanel.Controls.Clear();
                 this.flowPanQuestion.Controls.Clear();
-                this.questionPanels = new FlowLayoutPanel[AppConfig.GetStartIndex()];
+                this.questionPanels = new FlowLayoutPanel[AppConfig.GetQuestionCount()];
                 if (this.choicePanelTag.IndexOf("show") >= 0)
                 {
                     this.panAnswerChoices.Visible = true;
                     this.panAnswerChoices.Controls.Clear();
-                    this.choicePanels = new Panel[AppConfig.GetStartIndex()];
+                    this.choicePanels = new Panel[AppConfig.GetQuestionCount()];
                 }
-                this.blankPanels = new Panel[AppConfig.GetStartIndex()];
-                for (int i = 0; i < AppConfig.GetStartIndex(); i++)
+                this.blankPanels = new Panel[AppConfig.GetQuestionCount()];
+                for (int i = 0; i < AppConfig.GetQuestionCount(); i++)
                 {
                     this.blankPanels[i] = new Panel();
                     this.blankPanels[i].Width = this.flowMainPanel.Width - 25;
@@ -271,8 +271,8 @@ namespace ExamClient
                         this.panAnswerChoices.Controls.Add(this.choicePanels[i]);
                     }
                 }
-                this.questionButtons = new Button[AppConfig.GetStartIndex()];
-                this.questionNoLabels = new Label[AppConfig.GetStartIndex()];
+                this.questionButtons = new Button[AppConfig.GetQuestionCount()];
+                this.questionNoLabels = new Label[AppConfig.GetQuestionCount()];
                 this.partButtons = new Button[typeList.Count];
                 this.partPrefaces = new string[typeList.Count];
                 int fontSize = AppConfig.GetBanner().GetRowHeight();
@@ -280,7 +280,7 @@ namespace ExamClient
                 {
                     this.flowPanQuestion.WrapContents = false;
                 }
-                int num8 = AppConfig.GetPageSize();
+                int num8 = AppConfig.GetQuestionIndex();
                 for (int num9 = 0; num9 < typeList.Count; num9++)
                 {
                     this.partPrefaces[num9] = "";
@@ -431,7 +431,7 @@ namespace ExamClient
                             btn2.Tag = num11;
                             btn2.FlatStyle = this.btnHerList.FlatStyle;
                             btn2.FlatAppearance.BorderSize = 0;
-                            AppConfig.SetPageSize(num8);
+                            AppConfig.SetQuestionIndex(num8);
                             btn2 = ExamFormHelper.StyleQuestionButton(btn2, num11);
                             btn2.Text = text2;
                             btn2.Size = new Size(btnHerListW, btnHerListH);
@@ -449,7 +449,7 @@ namespace ExamClient
                             this.questionButtons[num11] = new Button();
                             this.questionButtons[num11].Visible = false;
                         }
-                        AppConfig.SetPageSize(num11);
+                        AppConfig.SetQuestionIndex(num11);
                         this.questionPanels[num11] = this.CreateQuestionPanel(num11, num);
                         this.flowMainPanel.Controls.Add(this.questionPanels[num11]);
                         if (isInit)
@@ -463,7 +463,7 @@ namespace ExamClient
                     }
                     num5 += index;
                 }
-                AppConfig.SetPageSize(num8);
+                AppConfig.SetQuestionIndex(num8);
                 this.ShowPartQuestions(0);
             }
             catch (Exception ex)
@@ -516,9 +516,9 @@ namespace ExamClient
             Button button = (Button)sender;
             if (this.btnBigList.Tag.ToString().IndexOf("openoper") >= 0)
             {
-                AppConfig.SetPageSize(Convert.ToInt16(button.AccessibleName));
+                AppConfig.SetQuestionIndex(Convert.ToInt16(button.AccessibleName));
                 this.OpenCurrentQuestion();
-                AppConfig.GetQuestions()[AppConfig.GetPageSize()].SetPageSize(1);
+                AppConfig.GetQuestions()[AppConfig.GetQuestionIndex()].SetPageSize(1);
 
                 if (this.btnBigList.Tag.ToString().IndexOf("foreans") >= 0 && !AppConfig.GetIsDebug())
                 {
@@ -531,8 +531,8 @@ namespace ExamClient
             }
             else if (this.btnBigList.Tag.ToString().IndexOf("showclassqus") >= 0)
             {
-                AppConfig.SetPageSize(Convert.ToInt16(button.AccessibleName));
-                this.ShowOneQuestion(AppConfig.GetPageSize(), 0);
+                AppConfig.SetQuestionIndex(Convert.ToInt16(button.AccessibleName));
+                this.ShowOneQuestion(AppConfig.GetQuestionIndex(), 0);
             }
 
             if (!this.isFold)
@@ -783,7 +783,7 @@ namespace ExamClient
             this.lblTmp2.Font = this.blankPanels[qIndex].Font;
             string prestr;
             string morestr = "A,B,C,D";
-            string FileClass = AppConfig.GetQuestions()[AppConfig.GetPageSize()].qClass;
+            string FileClass = AppConfig.GetQuestions()[AppConfig.GetQuestionIndex()].qClass;
             for (int x = 0; x < num4; x++)
             {
                 prestr = text.Substring(x, 1);
@@ -912,7 +912,7 @@ namespace ExamClient
                             smallBtn.Text = p3;
                             smallBtn.Visible = true;
                             string tempDll = StringHelper.faz(delstr, "]<", ">■");
-                            AppConfig.GetQuestions()[AppConfig.GetPageSize()].oMainFileName = tempDll;
+                            AppConfig.GetQuestions()[AppConfig.GetQuestionIndex()].oMainFileName = tempDll;
                             smallBtn.Click += new EventHandler(SmallButton_Click);
 
                             num = blankLeft;
@@ -973,7 +973,7 @@ namespace ExamClient
                         int choiceHeight = 35;
                         if (choiceType == 3 || choiceType == 4)
                         {
-                            string materialFolder = AppConfig.GetDataDirectory() + "im_" + AppConfig.GetPageSize() + "-" + choiceStr + "\\";
+                            string materialFolder = AppConfig.GetDataDirectory() + "im_" + AppConfig.GetQuestionIndex() + "-" + choiceStr + "\\";
                             MaterialControl material;
                             if (choiceType == 4)
                             {
@@ -1088,7 +1088,7 @@ namespace ExamClient
                         }
                         string str2 = StringHelper.faz(text.Substring(x), "]<", ">");
                         string b = str2;
-                        b = StringHelper.fba(AppConfig.GetQuestions()[AppConfig.GetPageSize()].GetDirectory().Replace("\\\\", "\\"), '\\') + "\\" + b;
+                        b = StringHelper.fba(AppConfig.GetQuestions()[AppConfig.GetQuestionIndex()].GetDirectory().Replace("\\\\", "\\"), '\\') + "\\" + b;
 
                         LinkLabel linkLab1 = new LinkLabel();
                         linkLab1.AutoSize = true;
@@ -1231,7 +1231,7 @@ namespace ExamClient
         {
             int num = StringHelper.fcl(StringHelper.fas(((TextBox)sender).Tag.ToString(), "-"));
             this.SaveBlanks(num);
-            AppConfig.SetPageSize(num);
+            AppConfig.SetQuestionIndex(num);
             AppConfig.GetQuestions()[num].SetPageSize(1);
             this.MarkAnswered(num);
             ((TextBox)sender).Focus();
@@ -1291,7 +1291,7 @@ namespace ExamClient
                     }
                 }
                 this.SaveBlanks(num);
-                AppConfig.SetPageSize(num);
+                AppConfig.SetQuestionIndex(num);
             }
             this.MarkAnswered(num);
         }
@@ -1358,7 +1358,7 @@ namespace ExamClient
         private void StartButton_Click(object sender, EventArgs e)
         {
             int num = Convert.ToInt16(((Button)sender).Tag);
-            AppConfig.SetPageSize(num);
+            AppConfig.SetQuestionIndex(num);
             this.OpenCurrentQuestion();
         }
 
@@ -1367,8 +1367,8 @@ namespace ExamClient
         /// </summary>
         private void OpenCurrentQuestion()
         {
-            this.MarkAnswered(AppConfig.GetPageSize());
-            string text = AppConfig.GetQuestions()[AppConfig.GetPageSize()].qClass.Substring(0, 1);
+            this.MarkAnswered(AppConfig.GetQuestionIndex());
+            string text = AppConfig.GetQuestions()[AppConfig.GetQuestionIndex()].qClass.Substring(0, 1);
             
             if (text == "Z")
             {
@@ -1383,7 +1383,7 @@ namespace ExamClient
             {
                 if (QuestionCatalog.IsSpecialClass(text))
                 {
-                    this.ShowOneQuestion(AppConfig.GetPageSize(), 0);
+                    this.ShowOneQuestion(AppConfig.GetQuestionIndex(), 0);
                     this.flowMainPanel.Visible = true;
                 }
                 else
@@ -1391,7 +1391,7 @@ namespace ExamClient
                     OperationQuestionForm operForm = new OperationQuestionForm(this);
                     operForm.Show();
                     string tstr = StringHelper.fax(AppConfig.GetPapers().ehf(), 1, 1);
-                    new ExamFormHelper().OpenExamFile(AppConfig.GetQuestions()[AppConfig.GetPageSize()], tstr);
+                    new ExamFormHelper().OpenExamFile(AppConfig.GetQuestions()[AppConfig.GetQuestionIndex()], tstr);
                     if (this.flowMainPanel.Tag.ToString().IndexOf("noshow") >= 0)
                     {
                         this.flowMainPanel.Visible = false;
@@ -1401,7 +1401,7 @@ namespace ExamClient
             }
             if (this.panControlBtn.Tag.ToString().IndexOf("onlychoice") >= 0)
             {
-                this.panControlBtn.Visible = QuestionCatalog.IsSpecialClass(AppConfig.GetQuestions()[AppConfig.GetPageSize()].qClass);
+                this.panControlBtn.Visible = QuestionCatalog.IsSpecialClass(AppConfig.GetQuestions()[AppConfig.GetQuestionIndex()].qClass);
             }
         }
 
@@ -1413,7 +1413,7 @@ namespace ExamClient
         {
             AppConfig.GetQuestions()[qIndex].SetIsMarked(!AppConfig.GetQuestions()[qIndex].GetIsMarked());
             this.ShowFavoriteState(qIndex);
-            FavoriteManager.SetFavoriteFor(AppConfig.GetQuestions()[AppConfig.GetPageSize()]);
+            FavoriteManager.SetFavoriteFor(AppConfig.GetQuestions()[AppConfig.GetQuestionIndex()]);
         }
 
         /// <summary>
@@ -1510,7 +1510,7 @@ namespace ExamClient
             {
                 AppConfig.SetMessageText("");
                 string value = SettingsService.ReadSetting("unitlog");
-                if (AppConfig.GetDisplayMode() == bd.ExamMode.fNone && AppConfig.GetStartIndex() == 1 && value != "1")
+                if (AppConfig.GetDisplayMode() == bd.ExamMode.fNone && AppConfig.GetQuestionCount() == 1 && value != "1")
                 {
                     if (MessageBox.Show("评分前请关闭所有打开的文件和文件夹。要交卷并评分吗？ \r\n\r\n【是】-交卷评分\r\n【否】-直接返回首页", "交卷评分", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                     {
@@ -1550,11 +1550,11 @@ namespace ExamClient
                 AppConfig.SetIsOffline(true);
                 AppConfig.SetIsDebug(true);
                 this.SetPrintExamData(false);
-                AppConfig.SetPageSize(0);
-                this.ShowOneQuestion(AppConfig.GetPageSize(), 0);
+                AppConfig.SetQuestionIndex(0);
+                this.ShowOneQuestion(AppConfig.GetQuestionIndex(), 0);
                 this.btnCtrlCalculator.Text = "评分报告";
                 this.lblTmScore.Text = "成绩：" + AppConfig.GetExamInfo().eLastScore.ToString("0.##");
-                this.lblCurTimer.Text = AppConfig.GetScale().ToString("0.##");
+                this.lblCurTimer.Text = AppConfig.GetTotalScore().ToString("0.##");
                 this.btnCtrlWeiDa.Text = "答错题";
                 this.btnCtrlJiaoJuan.Enabled = true;
             }
@@ -1625,12 +1625,12 @@ namespace ExamClient
             {
                 this.lblCurTimer.Text = StringHelper.fcp(AppConfig.GetMaxCount(), 0);
             }
-            if (AppConfig.GetMaxCount() == AppConfig.GetMaxRows() - 1 && AppConfig.GetDisplayMode() == bd.ExamMode.fNone && AppConfig.GetStartIndex() == 1)
+            if (AppConfig.GetMaxCount() == AppConfig.GetMaxRows() - 1 && AppConfig.GetDisplayMode() == bd.ExamMode.fNone && AppConfig.GetQuestionCount() == 1)
             {
                 string val = SettingsService.ReadSetting("unitlog");
                 if (val != "1")
                 {
-                    AppConfig.SetPageSize(0);
+                    AppConfig.SetQuestionIndex(0);
                     this.OpenCurrentQuestion();
                     return;
                 }
@@ -1645,7 +1645,7 @@ namespace ExamClient
                     this.SubmitPaper();
                     return;
                 }
-                if (AppConfig.GetMaxCount() > AppConfig.GetMaxRows() && AppConfig.GetDisplayMode() == bd.ExamMode.fNone && AppConfig.GetStartIndex() == 1 && AppConfig.GetQuestions()[AppConfig.GetPageSize()].qClass.IndexOf("Y") != 0)
+                if (AppConfig.GetMaxCount() > AppConfig.GetMaxRows() && AppConfig.GetDisplayMode() == bd.ExamMode.fNone && AppConfig.GetQuestionCount() == 1 && AppConfig.GetQuestions()[AppConfig.GetQuestionIndex()].qClass.IndexOf("Y") != 0)
                 {
                     AppConfig.SetMaxCount(AppConfig.GetMaxRows() - 2);
                     this.SubmitPaper();
@@ -1757,7 +1757,7 @@ namespace ExamClient
             {
                 qIndex = 0;
             }
-            AppConfig.SetPageSize(qIndex);
+            AppConfig.SetQuestionIndex(qIndex);
             if (AppConfig.GetQuestions() == null || AppConfig.GetQuestions().Count < 1)
             {
                 return;
@@ -1849,7 +1849,7 @@ namespace ExamClient
             }
             this.lblTmCurNo.Text = "当前：" + (qIndex + 1).ToString() + "[" + AppConfig.GetQuestions()[qIndex].qClass + "," + AppConfig.GetQuestions()[qIndex].Number.ToString() + "]";
             this.lblTmAlready.Text = "已答：" + ExamFormHelper.CountAnsweredItems().ToString();
-            if (AppConfig.GetPageSize() == AppConfig.GetStartIndex() - 1)
+            if (AppConfig.GetQuestionIndex() == AppConfig.GetQuestionCount() - 1)
             {
                 this.btnCtrlNext.Enabled = false;
                 this.btnCtrlLast.Enabled = false;
@@ -1859,7 +1859,7 @@ namespace ExamClient
                 this.btnCtrlNext.Enabled = true;
                 this.btnCtrlLast.Enabled = true;
             }
-            if (AppConfig.GetPageSize() == 0)
+            if (AppConfig.GetQuestionIndex() == 0)
             {
                 this.btnCtrlPrevious.Enabled = false;
                 this.btnCtrlFirst.Enabled = false;
@@ -1875,10 +1875,10 @@ namespace ExamClient
             }
             this.questionButtons[qIndex].FlatAppearance.BorderSize = 1;
             this.ShowFavoriteState(qIndex);
-            this.lastIndex = AppConfig.GetPageSize();
+            this.lastIndex = AppConfig.GetQuestionIndex();
             if (StringHelper.fcn(this.panControlBtn.Tag).IndexOf("onlychoice") >= 0)
             {
-                this.panControlBtn.Visible = (QuestionCatalog.IsSpecialClass(AppConfig.GetQuestions()[AppConfig.GetPageSize()].qClass) && this.flowMainPanel.Visible);
+                this.panControlBtn.Visible = (QuestionCatalog.IsSpecialClass(AppConfig.GetQuestions()[AppConfig.GetQuestionIndex()].qClass) && this.flowMainPanel.Visible);
             }
             if (this.questionText.Visible)
             {
@@ -1904,8 +1904,8 @@ namespace ExamClient
         /// <param name="e"></param>
         private void QuestionButton_Click(object sender, EventArgs e)
         {
-            AppConfig.SetPageSize(Convert.ToInt16(((Button)sender).Tag));
-            this.ShowOneQuestion(AppConfig.GetPageSize(), 0);
+            AppConfig.SetQuestionIndex(Convert.ToInt16(((Button)sender).Tag));
+            this.ShowOneQuestion(AppConfig.GetQuestionIndex(), 0);
             if (!this.isCardVisible)
             {
                 this.panFrmSelectQues.Visible = this.isCardVisible;
@@ -1919,12 +1919,12 @@ namespace ExamClient
         /// <param name="e"></param>
         private void BtnCtrlPrevious_Click(object sender, EventArgs e)
         {
-            AppConfig.SetPageSize(AppConfig.GetPageSize() - 1);
-            if (AppConfig.GetPageSize() < 0)
+            AppConfig.SetQuestionIndex(AppConfig.GetQuestionIndex() - 1);
+            if (AppConfig.GetQuestionIndex() < 0)
             {
-                AppConfig.SetPageSize(0);
+                AppConfig.SetQuestionIndex(0);
             }
-            this.ShowOneQuestion(AppConfig.GetPageSize(), 0);
+            this.ShowOneQuestion(AppConfig.GetQuestionIndex(), 0);
         }
 
         /// <summary>
@@ -1934,17 +1934,17 @@ namespace ExamClient
         /// <param name="e"></param>
         private void BtnCtrlNext_Click(object sender, EventArgs e)
         {
-            AppConfig.SetPageSize(AppConfig.GetPageSize() + 1);
-            int num = AppConfig.GetStartIndex();
+            AppConfig.SetQuestionIndex(AppConfig.GetQuestionIndex() + 1);
+            int num = AppConfig.GetQuestionCount();
             if (this.panControlBtn.Tag.ToString().IndexOf("onlychoice") >= 0)
             {
                 num = this.choiceEnd;
             }
-            if (AppConfig.GetPageSize() >= num)
+            if (AppConfig.GetQuestionIndex() >= num)
             {
-                AppConfig.SetPageSize(num - 1);
+                AppConfig.SetQuestionIndex(num - 1);
             }
-            this.ShowOneQuestion(AppConfig.GetPageSize(), 0);
+            this.ShowOneQuestion(AppConfig.GetQuestionIndex(), 0);
         }
 
         /// <summary>
@@ -1954,13 +1954,13 @@ namespace ExamClient
         /// <param name="e"></param>
         private void BtnCtrlLast_Click(object sender, EventArgs e)
         {
-            int num = AppConfig.GetStartIndex();
+            int num = AppConfig.GetQuestionCount();
             if (this.panControlBtn.Tag.ToString().IndexOf("onlychoice") >= 0)
             {
                 num = this.choiceEnd;
             }
-            AppConfig.SetPageSize(num - 1);
-            this.ShowOneQuestion(AppConfig.GetPageSize(), 0);
+            AppConfig.SetQuestionIndex(num - 1);
+            this.ShowOneQuestion(AppConfig.GetQuestionIndex(), 0);
         }
 
         /// <summary>
@@ -1970,8 +1970,8 @@ namespace ExamClient
         /// <param name="e"></param>
         private void BtnCtrlFirst_Click(object sender, EventArgs e)
         {
-            AppConfig.SetPageSize(0);
-            this.ShowOneQuestion(AppConfig.GetPageSize(), 0);
+            AppConfig.SetQuestionIndex(0);
+            this.ShowOneQuestion(AppConfig.GetQuestionIndex(), 0);
         }
 
         /// <summary>
@@ -1993,7 +1993,7 @@ namespace ExamClient
                 num2 = 1;
             }
             new QuestionCardForm(num, num2).ShowDialog();
-            this.ShowOneQuestion(AppConfig.GetPageSize(), 0);
+            this.ShowOneQuestion(AppConfig.GetQuestionIndex(), 0);
         }
 
         /// <summary>
@@ -2003,7 +2003,7 @@ namespace ExamClient
         /// <param name="e"></param>
         private void BtnCtrlSign_Click(object sender, EventArgs e)
         {
-            this.ToggleFavorite(AppConfig.GetPageSize());
+            this.ToggleFavorite(AppConfig.GetQuestionIndex());
         }
 
         /// <summary>
@@ -2013,8 +2013,8 @@ namespace ExamClient
         /// <param name="e"></param>
         private void QuestionNo_Click(object sender, EventArgs e)
         {
-            AppConfig.SetPageSize(StringHelper.fcl(((Label)sender).Tag));
-            this.ToggleFavorite(AppConfig.GetPageSize());
+            AppConfig.SetQuestionIndex(StringHelper.fcl(((Label)sender).Tag));
+            this.ToggleFavorite(AppConfig.GetQuestionIndex());
         }
 
         /// <summary>
@@ -2089,7 +2089,7 @@ namespace ExamClient
                 }
                 else
                 {
-                    this.ShowOneQuestion(AppConfig.GetPageSize(), 0);
+                    this.ShowOneQuestion(AppConfig.GetQuestionIndex(), 0);
                     this.btnCtrlCalculator.Text = "评分报告";
                 }
             }

@@ -48,8 +48,8 @@ namespace OperationQuestionUi
             }
             this.lblOpCurTimer.Text = "";
             this.lblOpCurTimer2.Text = "";
-            this.question = AppConfig.GetQuestions()[AppConfig.GetPageSize()];
-            FileHelper.WriteTextFile(new AppFilePaths().GetCurPaperNoPath(), AppConfig.GetPageSize().ToString() + "\r\n" + this.question.qClass + "\r\n" + this.question.GetDirectory() + this.question.oMainFileName, "GB2312");
+            this.question = AppConfig.GetQuestions()[AppConfig.GetQuestionIndex()];
+            FileHelper.WriteTextFile(new AppFilePaths().GetCurPaperNoPath(), AppConfig.GetQuestionIndex().ToString() + "\r\n" + this.question.qClass + "\r\n" + this.question.GetDirectory() + this.question.oMainFileName, "GB2312");
             this.videoCodes = this.LoadVideoCodes();
             this.ShowQuestion();
             ClassSettings classSettings = QuestionCatalog.FindQuestionClass(this.question.qClass);
@@ -151,7 +151,7 @@ namespace OperationQuestionUi
             this.lblOpCurTimer.Visible = !hideTimer;
             this.lblOpCurTimer2.Visible = !hideTimer;
             this.timerCountdown.Enabled = !hideTimer;
-            if (((int)AppConfig.GetDisplayMode() == 0) && (AppConfig.GetStartIndex() == 1))
+            if (((int)AppConfig.GetDisplayMode() == 0) && (AppConfig.GetQuestionCount() == 1))
             {
                 this.btnBack.Text = "交卷返回";
             }
@@ -284,7 +284,7 @@ namespace OperationQuestionUi
         private void btnBack_Click(object sender, EventArgs e)
         {
             new Thread(new ThreadStart(this.UpdateOpenFlags)) { IsBackground = true }.Start();
-            if (((int)AppConfig.GetDisplayMode() != 0) || (AppConfig.GetStartIndex() != 1))
+            if (((int)AppConfig.GetDisplayMode() != 0) || (AppConfig.GetQuestionCount() != 1))
             {
                 if (MessageBox.Show("请注意保存并关闭打开的文件。\r\n确定要结束本题作答吗？", "请注意", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
                 {
@@ -296,7 +296,7 @@ namespace OperationQuestionUi
             base.Location = new Point(Screen.PrimaryScreen.Bounds.Width - base.Width, (Screen.PrimaryScreen.Bounds.Height - base.Height) - 0x19);
             new Thread(new ThreadStart(this.CloseOpenedApps)) { IsBackground = true }.Start();
             Thread.Sleep(300);
-            if ((((int)AppConfig.GetDisplayMode() == 0) && (AppConfig.GetStartIndex() == 1)) && ((this.question.qClass.IndexOf("Y") != 0) && (SettingsService.ReadSetting("unitlog") != "1")))
+            if ((((int)AppConfig.GetDisplayMode() == 0) && (AppConfig.GetQuestionCount() == 1)) && ((this.question.qClass.IndexOf("Y") != 0) && (SettingsService.ReadSetting("unitlog") != "1")))
             {
                 AppConfig.SetMaxCount(AppConfig.GetMaxRows() + 10);
             }

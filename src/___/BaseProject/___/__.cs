@@ -279,14 +279,14 @@ namespace AppCore
         }
 
 
-        private static int pageSize = 0;
-        public static int GetPageSize()
+        private static int questionIndex = 0;
+        public static int GetQuestionIndex()
         {
-            return AppConfig.pageSize;
+            return AppConfig.questionIndex;
         }
-        public static void SetPageSize(int value)
+        public static void SetQuestionIndex(int value)
         {
-            AppConfig.pageSize = value;
+            AppConfig.questionIndex = value;
         }
         private static int pageIndex = 0;
         public static int GetPageIndex()
@@ -333,14 +333,14 @@ namespace AppCore
         {
             AppConfig.questions = value;
         }
-        private static int startIndex = 1;
-        public static int GetStartIndex()
+        private static int questionCount = 1;
+        public static int GetQuestionCount()
         {
-            return AppConfig.startIndex;
+            return AppConfig.questionCount;
         }
-        public static void SetStartIndex(int value)
+        public static void SetQuestionCount(int value)
         {
-            AppConfig.startIndex = value;
+            AppConfig.questionCount = value;
         }
 
         private static int maxCount = 3000;
@@ -380,14 +380,14 @@ namespace AppCore
         {
             AppConfig.isOffline = value;
         }
-        private static double scale = 0.0;
-        public static double GetScale()
+        private static double totalScore = 0.0;
+        public static double GetTotalScore()
         {
-            return AppConfig.scale;
+            return AppConfig.totalScore;
         }
-        public static void SetScale(double value)
+        public static void SetTotalScore(double value)
         {
-            AppConfig.scale = value;
+            AppConfig.totalScore = value;
         }
         private static int columnCount = 0;
         public static int GetColumnCount()

@@ -173,7 +173,7 @@ namespace App.Exam4
             {
                 formToMain = new ExamClient.ExamMainForm(petLogForm, progBar);
             }
-            AppConfig.SetScale(-1d);
+            AppConfig.SetTotalScore(-1d);
             AppConfig.SetColumnCount(0);
             AppConfig.SetHeaderText("");
             timer1.Enabled = false;

@@ -58,7 +58,7 @@ namespace ExamUi
 				this.choiceExamForm.Visible = false;
 				int num = 0;
 				int num2 = 0;
-				while (num2 < AppCore.AppConfig.GetStartIndex())
+				while (num2 < AppCore.AppConfig.GetQuestionCount())
 				{
 					if (AppCore.AppConfig.GetQuestions()[num2].GetPageSize() == 0)
 					{
@@ -202,11 +202,11 @@ namespace ExamUi
 			AppCore.AppConfig.SetIsOffline(true);
 			AppCore.AppConfig.SetIsDebug(true);
 			this.choiceForm.BuildQuestionCards();
-			this.choiceForm.ShowQuestion(AppCore.AppConfig.GetPageSize());
+			this.choiceForm.ShowQuestion(AppCore.AppConfig.GetQuestionIndex());
 			this.choiceExamForm.BuildNavigation();
 			this.timerCountdown.Enabled = false;
 			this.lblStuKsNo.Text = "成绩：" + AppCore.AppConfig.GetExamInfo().eLastScore.ToString("0.##");
-			this.lblCurTimer.Text = AppCore.AppConfig.GetScale().ToString("0.##");
+			this.lblCurTimer.Text = AppCore.AppConfig.GetTotalScore().ToString("0.##");
 			this.btnClose.Enabled = true;
 			this.choiceExamForm.Visible = true;
 			this.choiceExamForm.WindowState = FormWindowState.Normal;

@@ -1146,7 +1146,7 @@ namespace ExamPractice
 
             FileHelper.EnsureDirectory(usersetPath2);
 
-            AppConfig.SetPageSize(0);
+            AppConfig.SetQuestionIndex(0);
             AppConfig.SetBackupPath(BuildSessionKey());
 
 

@@ -330,14 +330,14 @@ namespace App.Exam2
                 }
             }
             Btn.Font = CreateFontWithUnderline(Btn,AppConfig.GetQuestions()[i].GetIsMarked());
-            Btn.FlatAppearance.BorderSize = AppConfig.GetPageSize()== i ? 2 : 0;
+            Btn.FlatAppearance.BorderSize = AppConfig.GetQuestionIndex()== i ? 2 : 0;
             return Btn;
         }
 
         /// <param name="isHistory">0考试时，1可显示答案考试,8题目讲解</param>
         public static int RenderContent(String txtLinesIn, Panel TypePanel, int myX, int myXMax, int myY,int myStep,int charType, int isHistory = 0)
         {
-            string qClass = AppConfig.GetQuestions()[AppConfig.GetPageSize()].qClass;
+            string qClass = AppConfig.GetQuestions()[AppConfig.GetQuestionIndex()].qClass;
             Color rightColor = AppConfig.GetBanner().GetPassColor();
             Color errColor = AppConfig.GetBanner().GetFailColor();
             if (isHistory == 1)
@@ -441,7 +441,7 @@ namespace App.Exam2
                         }
                         string pathStr = StringHelper.faz(txtLines.Substring(i), "]<", ">");
                         string pathStr2 = pathStr;
-                        pathStr2 = StringHelper.fba(AppConfig.GetQuestions()[AppConfig.GetPageSize()].GetDirectory().Replace("\\\\", "\\"), '\\') + "\\" + pathStr2; 
+                        pathStr2 = StringHelper.fba(AppConfig.GetQuestions()[AppConfig.GetQuestionIndex()].GetDirectory().Replace("\\\\", "\\"), '\\') + "\\" + pathStr2; 
                         LinkLabel lbl = new LinkLabel();
                         lbl.AutoSize = true;
                         lbl.BackColor = Color.Transparent;
@@ -712,7 +712,7 @@ namespace App.Exam2
                     }
                     AppConfig.GetSessions().scorelist = AppConfig.GetHeaderText();
                 }
-                AppConfig.GetSessions().score = AppConfig.GetScale().ToString("0.##");
+                AppConfig.GetSessions().score = AppConfig.GetTotalScore().ToString("0.##");
                 AppConfig.GetSessions().userMemo = AppConfig.GetExamInfo().eLastScore.ToString("0.##");
                 r1 = ExamRecordExporter.GetRecordPosition(AppConfig.GetSessions());
             }
@@ -738,7 +738,7 @@ namespace App.Exam2
                     {
                         pcNumZcm = AppConfig.GetOrders().pcNumZcm + new ActivationChecker().ReadMachineKey();
                     }
-                    double score100 = StringHelper.fck(AppConfig.GetScale());
+                    double score100 = StringHelper.fck(AppConfig.GetTotalScore());
                     if (AppConfig.GetDisplayMode() == ExamMode.pEba || (int)AppConfig.GetDisplayMode() == 0)
                         score100 = StringHelper.fck(AppConfig.GetExamInfo().eLastScore);
                     string strScore100 = Convert.ToInt32(score100 * 100).ToString();
@@ -793,8 +793,8 @@ namespace App.Exam2
         /// </summary>
         public void SaveLastScore()
         {
-            if (AppConfig.GetScale() < -0.05)//空格提交时为-1
-                AppConfig.SetScale(AppConfig.GetExamInfo().eLastScore);            
+            if (AppConfig.GetTotalScore() < -0.05)//空格提交时为-1
+                AppConfig.SetTotalScore(AppConfig.GetExamInfo().eLastScore);            
             ExerciseSummary MyScore = ScoreStore.LoadScore(AppConfig.GetExamInfo().eNoString);
             MyScore.eLastTime = new StringHelper().fcz();
             MyScore.eLastScore = AppConfig.GetExamInfo().eLastScore;
@@ -868,10 +868,10 @@ namespace App.Exam2
                     }
                 }
                 string tempClass = qClass;               
-                FileHelper.WriteTextFile(vidFile, AppConfig.GetPageSize().ToString(), "GB2312");
+                FileHelper.WriteTextFile(vidFile, AppConfig.GetQuestionIndex().ToString(), "GB2312");
                 string vPath = ExamFilePaths.BuildArchivePath(vCode,tempClass);
 
-                FileHelper.WriteTextFile(vidFile, AppConfig.GetPageSize().ToString() + vPath + tempClass, "GB2312");
+                FileHelper.WriteTextFile(vidFile, AppConfig.GetQuestionIndex().ToString() + vPath + tempClass, "GB2312");
                 if (System.IO.File.Exists(vPath))
                 {
                     string head20 = FileHelper.ReadFileHeaderHex(vPath);
@@ -982,7 +982,7 @@ namespace App.Exam2
         private static void videoPicLbl_Click(object sender,System.EventArgs e)
         {
             string vCode = ((PictureBox)sender).Tag.ToString();
-            string qClass = AppConfig.GetQuestions()[AppConfig.GetPageSize()].qClass;
+            string qClass = AppConfig.GetQuestions()[AppConfig.GetQuestionIndex()].qClass;
             PlayVideoFile(vCode,qClass); 
         }
     }

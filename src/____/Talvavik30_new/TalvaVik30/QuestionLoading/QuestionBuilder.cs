@@ -50,7 +50,7 @@ namespace QuestionLoading
             int i2 = 1;
             for (int i = 0; i < Classlist.Count; i++)
             {
-                AppCore.AppConfig.SetPageSize(i);
+                AppCore.AppConfig.SetQuestionIndex(i);
                 if (i1 >= typelist.Count)
                 {
                     i1 = typelist.Count - 1;
@@ -113,7 +113,7 @@ namespace QuestionLoading
                     i2++;
                 }
             }
-            AppCore.AppConfig.SetStartIndex(alqo.Count);
+            AppCore.AppConfig.SetQuestionCount(alqo.Count);
             return alqo;
         }
         /// <summary>

@@ -280,9 +280,9 @@ namespace QuestionBank
             try
             {
                 string str = FindQuestionClass(extname).GetFooter();
-                if (AppConfig.GetQuestions() != null && AppConfig.GetQuestions().Count > AppConfig.GetPageSize())
+                if (AppConfig.GetQuestions() != null && AppConfig.GetQuestions().Count > AppConfig.GetQuestionIndex())
                 {
-                    AppConfig.GetQuestions()[AppConfig.GetPageSize()].SetTooltip(userpath);
+                    AppConfig.GetQuestions()[AppConfig.GetQuestionIndex()].SetTooltip(userpath);
                 }
                 if (str != null)
                 {

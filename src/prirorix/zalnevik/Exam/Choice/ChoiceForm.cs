@@ -49,8 +49,8 @@ namespace Exam.Choice
 			catch
 			{
 			}
-			questionCount = AppCore.AppConfig.GetStartIndex();
-            for (int i = 0; i < AppCore.AppConfig.GetStartIndex(); i++)
+			questionCount = AppCore.AppConfig.GetQuestionCount();
+            for (int i = 0; i < AppCore.AppConfig.GetQuestionCount(); i++)
             {
                 if (!Study.Catalog.QuestionCatalog.IsSpecialClass(AppCore.AppConfig.GetQuestions()[i].qClass))
                 {
@@ -72,7 +72,7 @@ namespace Exam.Choice
 			questionButtons = new Button[questionCount];
 			panChCard.Controls.Clear();
 			flowMainPanel.Controls.Clear();
-			int savedIndex = AppCore.AppConfig.GetPageSize();
+			int savedIndex = AppCore.AppConfig.GetQuestionIndex();
 			int last = questionCount - 1;
 			for (int i = 0; i <= last; i++)
 			{
@@ -95,12 +95,12 @@ namespace Exam.Choice
 				button.Click += QuestionButton_Click;
 				questionButtons[i] = button;
 				panChCard.Controls.Add(questionButtons[i]);
-				AppCore.AppConfig.SetPageSize(i);
+				AppCore.AppConfig.SetQuestionIndex(i);
 				questionPanels[i] = CreateQuestionPanel(i, panelWidth);
 				questionPanels[i].Visible = false;
 				flowMainPanel.Controls.Add(questionPanels[i]);
 			}
-			AppCore.AppConfig.SetPageSize(savedIndex);
+			AppCore.AppConfig.SetQuestionIndex(savedIndex);
 		}
 
 		private FlowLayoutPanel CreateQuestionPanel(int index, int width)
@@ -186,7 +186,7 @@ namespace Exam.Choice
         {
             if (index < 0) return;
             if (index >= questionCount) return;
-            AppCore.AppConfig.SetPageSize(index);
+            AppCore.AppConfig.SetQuestionIndex(index);
             int last = questionCount - 1;
             for (int i = 0; i <= last; i++)
             {
@@ -202,7 +202,7 @@ namespace Exam.Choice
                     questionPanels[i].Visible = true;
                 }
             }
-            if (AppCore.AppConfig.GetPageSize() == questionCount - 1)
+            if (AppCore.AppConfig.GetQuestionIndex() == questionCount - 1)
             {
                 btnCtrlNext.Enabled = false;
             }
@@ -210,7 +210,7 @@ namespace Exam.Choice
             {
                 btnCtrlNext.Enabled = true;
             }
-            if (AppCore.AppConfig.GetPageSize() == 0)
+            if (AppCore.AppConfig.GetQuestionIndex() == 0)
             {
                 btnCtrlPrevious.Enabled = false;
             }
@@ -223,7 +223,7 @@ namespace Exam.Choice
                 questionButtons[selectedIndex].FlatAppearance.BorderSize = 0;
             }
             questionButtons[index].FlatAppearance.BorderSize = 2;
-            selectedIndex = AppCore.AppConfig.GetPageSize();
+            selectedIndex = AppCore.AppConfig.GetQuestionIndex();
             btnCurNo = App.Exam2.ExamFormHelper.StyleQuestionButton(btnCurNo, index);
             btnCurNo.FlatAppearance.BorderSize = 0;
             btnCurNo.Text = (index + 1).ToString();
@@ -238,7 +238,7 @@ namespace Exam.Choice
 
 		private void BtnCurNo_Click(object sender, EventArgs e)
 		{
-			ToggleMark(AppCore.AppConfig.GetPageSize());
+			ToggleMark(AppCore.AppConfig.GetQuestionIndex());
 		}
 
         public void ToggleMark(int index)
@@ -252,27 +252,27 @@ namespace Exam.Choice
             {
                 questionButtons[index].Font = App.Exam2.ExamFormHelper.CreateFontWithUnderline(questionButtons[index], false);
             }
-            Study.Favorites.FavoriteManager.SetFavoriteFor(AppCore.AppConfig.GetQuestions()[AppCore.AppConfig.GetPageSize()]);
+            Study.Favorites.FavoriteManager.SetFavoriteFor(AppCore.AppConfig.GetQuestions()[AppCore.AppConfig.GetQuestionIndex()]);
             btnCurNo.Font = questionButtons[index].Font;
         }
         private void BtnNext_Click(object sender, EventArgs e)
 		{
-			AppCore.AppConfig.SetPageSize(AppCore.AppConfig.GetPageSize() + 1);
+			AppCore.AppConfig.SetQuestionIndex(AppCore.AppConfig.GetQuestionIndex() + 1);
 			int count = questionCount;
-			if (AppCore.AppConfig.GetPageSize() >= count)
+			if (AppCore.AppConfig.GetQuestionIndex() >= count)
 			{
-				AppCore.AppConfig.SetPageSize(count - 1);
+				AppCore.AppConfig.SetQuestionIndex(count - 1);
 			}
-            ShowQuestion(AppCore.AppConfig.GetPageSize());
+            ShowQuestion(AppCore.AppConfig.GetQuestionIndex());
         }
         private void BtnPrevious_Click(object sender, EventArgs e)
 		{
-			AppCore.AppConfig.SetPageSize(AppCore.AppConfig.GetPageSize() - 1);
-			if (AppCore.AppConfig.GetPageSize() < 0)
+			AppCore.AppConfig.SetQuestionIndex(AppCore.AppConfig.GetQuestionIndex() - 1);
+			if (AppCore.AppConfig.GetQuestionIndex() < 0)
 			{
-				AppCore.AppConfig.SetPageSize(0);
+				AppCore.AppConfig.SetQuestionIndex(0);
 			}
-            ShowQuestion(AppCore.AppConfig.GetPageSize());
+            ShowQuestion(AppCore.AppConfig.GetQuestionIndex());
         }
         private void BtnCard_Click(object sender, EventArgs e)
 		{
@@ -290,7 +290,7 @@ namespace Exam.Choice
 					return;
 				}
 			}
-			int index = AppCore.AppConfig.GetPageSize();
+			int index = AppCore.AppConfig.GetQuestionIndex();
 			string analysis = AppCore.AppConfig.GetQuestions()[index].qAnalysis;
 			string classPrefix = dn.StringHelper.Left(AppCore.AppConfig.GetQuestions()[index].qClass, 1);
 			if (Study.Catalog.QuestionCatalog.IsSpecialClass(classPrefix))

@@ -34,7 +34,7 @@ namespace ExamDataLoader  {
         pBar.Maximum = AppCore.AppConfig.GetQuestions().Count;
       }
       for ( int i = 0 ; i < AppCore.AppConfig.GetQuestions().Count ; i ++ ) {
-        AppCore.AppConfig.SetPageSize(i);
+        AppCore.AppConfig.SetQuestionIndex(i);
         //初始化试题文件
         new Study.Downloads.ResourceInstaller().InstallResource(AppCore.AppConfig.GetQuestions()[i]);
         if ( pBar != null ) {

@@ -186,7 +186,7 @@ namespace RtfExport  {
       } catch {}
       string mclass = levelid;
       if ( mclass == "" ) {
-        mclass = AppCore.AppConfig.GetQuestions()[AppCore.AppConfig.GetPageSize()].qClass;
+        mclass = AppCore.AppConfig.GetQuestions()[AppCore.AppConfig.GetQuestionIndex()].qClass;
       }
       string mList = Study.Paths.PathHelper.EnsureLocalFile(ifilebytes,mclass,0);
       System.Drawing.Bitmap strStr = AppCore.AppConfig.GetPic(ifilebytes,mList,".rar");

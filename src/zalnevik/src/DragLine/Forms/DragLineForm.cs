@@ -10,12 +10,12 @@ namespace DragLine.Forms {
         private System.ComponentModel.IContainer components;
 
         private void OnFormLoad(object e, EventArgs o) {
-            this.question = AppCore.AppConfig.GetQuestions()[AppCore.AppConfig.GetPageSize()];
+            this.question = AppCore.AppConfig.GetQuestions()[AppCore.AppConfig.GetQuestionIndex()];
             ClassConfig.ClassSettings sx = Study.Catalog.QuestionCatalog.FindQuestionClass(this.question.qClass);
             this.Text = (this.question.GetIndex() + 1) + "-" + sx.qCName + "["
                 + this.question.qClass + dn.StringHelper.PadNumber(this.question.Number, 2) + this.question.GetDefaultName() + AppCore.AppConfig.GetAppClass()
                 + "_" + dn.StringHelper.Mid(AppCore.AppConfig.GetProductVersion(), 4, 2) + dn.StringHelper.Mid(AppCore.AppConfig.GetProductVersion(), 8, 1) + "]";
-            string qq = AppCore.AppConfig.GetDataDirectory() + "im_" + AppCore.AppConfig.GetPageSize() + "\\";
+            string qq = AppCore.AppConfig.GetDataDirectory() + "im_" + AppCore.AppConfig.GetQuestionIndex() + "\\";
             if (sx.GetSourceDir().IndexOf("(drag)") > 0) {
                 c.DragBlankControl aa = new c.DragBlankControl();
                 aa.MaterialFolder = qq;

@@ -54,7 +54,7 @@ namespace TypingPractice
 
             mainForm = owner;
             examMainForm = examForm;
-            question = AppCore.AppConfig.GetQuestions()[AppCore.AppConfig.GetPageSize()];
+            question = AppCore.AppConfig.GetQuestions()[AppCore.AppConfig.GetQuestionIndex()];
 
             sourceText = question.qStAnswer.Trim(); // 初始化文字（当前题）
             totalChars = sourceText.Length;    // 初始化总字（当前题）
@@ -307,7 +307,7 @@ namespace TypingPractice
             question.SetSeparator(remainingSeconds.ToString());
 
             // 最后更新内容
-            AppCore.AppConfig.GetQuestions()[AppCore.AppConfig.GetPageSize()] = question;
+            AppCore.AppConfig.GetQuestions()[AppCore.AppConfig.GetQuestionIndex()] = question;
         }
 
         private void btnTypPing_Click(object sender, EventArgs e)

@@ -168,7 +168,7 @@ namespace App.LineEditor
 			string text7 = FileHelper.GetFolderName(base.MaterialFolder);
 			string text8 = FileHelper.ReadFirstLine(new AppFilePaths().GetExamStartTimePath(), "GB2312");
 			text8 = lg.fbi(text8);
-			string text9 = AppConfig.GetQuestions()[AppConfig.GetPageSize()].GetDirectory() + "\\" + text8 + "\\" + text7;
+			string text9 = AppConfig.GetQuestions()[AppConfig.GetQuestionIndex()].GetDirectory() + "\\" + text8 + "\\" + text7;
 			FileHelper.CopyFile(base.MaterialFolder + "\\main.jpg", text9 + "\\main.jpg", true);
 			if (System.IO.File.Exists(text9 + "\\main.jpg"))
 			{
