@@ -48,7 +48,7 @@ namespace ExamPractice {
             }
         }
 
-        void OpenHistoryDialog(object e, EventArgs o) {
+        void OpenModuleSettings(object e, EventArgs o) {
             ExamModuleSettings.ModuleSettingsForm frm = new ExamModuleSettings.ModuleSettingsForm(0);
             frm.ShowDialog();
         }

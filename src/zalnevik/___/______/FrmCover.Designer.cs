@@ -1181,7 +1181,7 @@ namespace ExamPractice
             this.refreshButton.Tag = "###test####";
             this.refreshButton.Text = "考试模块设置";
             this.refreshButton.UseVisualStyleBackColor = true;
-            this.refreshButton.Click += new System.EventHandler(this.OpenHistoryDialog);
+            this.refreshButton.Click += new System.EventHandler(this.OpenModuleSettings);
             // 
             // lastButton
             // 
