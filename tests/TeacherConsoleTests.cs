@@ -301,8 +301,8 @@ namespace ZalneVik.Tests
         static void SavePaper(string name, string nos, string classes, string values)
         {
             var r = new Exercises.ExerciseRecord { Number = -300, eName = name, eQNoList = nos, eClassList = classes, eValueList = values, eTime = 1800, eTypeList = "R" };
-            r.SetPoints(nos.Split(',').Length);
-            r.eTypeNum = r.GetPoints().ToString();
+            r.SetQuestionCount(nos.Split(',').Length);
+            r.eTypeNum = r.GetQuestionCount().ToString();
             new Study.Records.RecordStore().GetAttemptCount(r, 0);
         }
 

@@ -269,7 +269,7 @@ namespace ChoiceExam
             int i = this.firstOperIndex;
             while (true)
             {
-                if (i >= AppConfig.GetExamInfo().GetPoints())
+                if (i >= AppConfig.GetExamInfo().GetQuestionCount())
                 {
                     if (AppConfig.GetQuestionIndex() >= (AppConfig.GetQuestionCount() - 1))
                     {

@@ -31,7 +31,7 @@ namespace ExamCatalog
                         eNoString = AppCore.AppConfig.GetOptOutFlag() + "_" + dn.StringHelper.fcl(adt.Rows[i][0]),//eNo抽题码就是考试码
                         eName = dn.StringHelper.fcn(adt.Rows[i][1]),//eName 考试项目名称
                     };
-                    rec.SetPoints(dn.StringHelper.fcl(adt.Rows[i][2]));//eQNo题量，其实可以从考试题号中分离出来两者统一一个参数也行
+                    rec.SetQuestionCount(dn.StringHelper.fcl(adt.Rows[i][2]));//eQNo题量，其实可以从考试题号中分离出来两者统一一个参数也行
                     rec.eQNoList = dn.StringHelper.fcn(adt.Rows[i][3]);//抽题题号，逗号分割的
                     rec.eClassList = dn.StringHelper.fcn(adt.Rows[i][4]);//各个字符对应的题库文件目录
                     rec.eValueList = dn.StringHelper.fcn(adt.Rows[i][5]);//各个题目对应的分数，逗号分割的
@@ -89,7 +89,7 @@ namespace ExamCatalog
             ExerciseRecord con = new ExerciseRecord();
             con.Number = ssu.AttemptNumber;
             con.eName = ssu.uName;
-            con.SetPoints(dn.StringHelper.fbz(ssu.GetRemark(), ',') + 1);
+            con.SetQuestionCount(dn.StringHelper.fbz(ssu.GetRemark(), ',') + 1);
             con.eQNoList = ssu.GetRemark();
             con.eClassList = ssu.uClass;
 
@@ -107,7 +107,7 @@ namespace ExamCatalog
             }
             con.eTime = typez.GetTimeout();
             con.eTypeList = typez.qClass;
-            con.eTypeNum = con.GetPoints() + "";
+            con.eTypeNum = con.GetQuestionCount() + "";
             con.eNoString = ssu.eNoString;
             return con;
         }
@@ -118,7 +118,7 @@ namespace ExamCatalog
             ExerciseRecord ssy = new ExerciseRecord();
             ssy.Number = 500;
             ssy.eName = "收藏题练习";
-            ssy.SetPoints(dn.StringHelper.fbz(str1, ',') + 1);
+            ssy.SetQuestionCount(dn.StringHelper.fbz(str1, ',') + 1);
             ssy.eQNoList = str2;
             ssy.eClassList = str1;
             List<string> alsy = dn.StringHelper.fbm(str1, 0, ',');
@@ -131,7 +131,7 @@ namespace ExamCatalog
             ssy.eValueList = dn.StringHelper.fba(vgk.ToString(), ',');
             ssy.eTime = 3600;
             ssy.eTypeList = "R";
-            ssy.eTypeNum = ssy.GetPoints() + "";
+            ssy.eTypeNum = ssy.GetQuestionCount() + "";
             ssy.eLastTime = "";
             ssy.eGoodScore = 0;
             ssy.eLastScore = 0;
@@ -203,7 +203,7 @@ namespace ExamCatalog
             {
                 kpp.eName = "随机考试";
             }
-            kpp.SetPoints(cjj);
+            kpp.SetQuestionCount(cjj);
             kpp.eQNoList = dn.StringHelper.fba(vv, ',');
             kpp.eClassList = dn.StringHelper.fba(vv2, ',');
             kpp.eValueList = dn.StringHelper.fba(vvc, ',');

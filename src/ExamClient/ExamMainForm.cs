@@ -193,7 +193,7 @@ namespace ExamClient
             this.lblStuStartTime.Text = "开考时间：" + DateTime.Now.ToString("HH:mm:ss");
             this.lblTmAlready.Text = "已答：" + 0;
             this.lblTmCurNo.Text = "当前：" + 0;
-            this.lblTmCount.Text = "总题：" + AppConfig.GetExamInfo().GetPoints();
+            this.lblTmCount.Text = "总题：" + AppConfig.GetExamInfo().GetQuestionCount();
             this.lblTmScore.Text = "考试时长：" + AppConfig.GetMaxCount() / 60 + "分";
             this.lblCaption.Text = AppConfig.GetPapers().subject + "-【" + AppConfig.GetSelectedSubject() + "】";
             if (this.lblSubject.Text.IndexOf("【") < 0)
@@ -554,7 +554,7 @@ namespace ExamClient
             {
                 return;
             }
-            for (int i = 0; i < AppConfig.GetExamInfo().GetPoints(); i++)
+            for (int i = 0; i < AppConfig.GetExamInfo().GetQuestionCount(); i++)
             {
                 if (AppConfig.GetQuestions()[i].GetLevel() == part)
                 {
@@ -1447,7 +1447,7 @@ namespace ExamClient
             string str = "XXXX";
             string str2 = "未答题目：\r\n";
             int num = 0;
-            for (int i = 0; i < AppConfig.GetExamInfo().GetPoints(); i++)
+            for (int i = 0; i < AppConfig.GetExamInfo().GetQuestionCount(); i++)
             {
                 if (AppConfig.GetQuestions()[i].GetPageSize() == 0)
                 {
@@ -1820,7 +1820,7 @@ namespace ExamClient
             }
             else
             {
-                for (int i = 0; i < AppConfig.GetExamInfo().GetPoints(); i++)
+                for (int i = 0; i < AppConfig.GetExamInfo().GetQuestionCount(); i++)
                 {
                     if (i == qIndex)
                     {
@@ -2147,7 +2147,7 @@ namespace ExamClient
             {
                 return;
             }
-            for (int i = 0; i < AppConfig.GetExamInfo().GetPoints(); i++)
+            for (int i = 0; i < AppConfig.GetExamInfo().GetQuestionCount(); i++)
             {
                 if (AppConfig.GetIsDebug())
                 {
@@ -2182,7 +2182,7 @@ namespace ExamClient
             {
                 return;
             }
-            for (int i = 0; i < AppConfig.GetExamInfo().GetPoints(); i++)
+            for (int i = 0; i < AppConfig.GetExamInfo().GetQuestionCount(); i++)
             {
                 this.questionPanels[i].Visible = true;
             }

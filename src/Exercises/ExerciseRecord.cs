@@ -66,20 +66,20 @@ namespace Exercises
         /// <summary>
         /// 试题索引
         /// </summary>
-        private int points = 0;
+        private int questionCount = 0;
         /// <summary>
         /// 试题索引
         /// </summary>
-        public int GetPoints()
+        public int GetQuestionCount()
         {
-            return points;
+            return questionCount;
         }
         /// <summary>
         /// 试题索引
         /// </summary>
-        public void SetPoints(int value)
+        public void SetQuestionCount(int value)
         {
-            points = value;
+            questionCount = value;
         }
         /// <summary>
         /// 构成的题目列表

@@ -32,7 +32,7 @@ namespace eo
             MySql.Data.MySqlClient.MySqlParameter[] parameterValue = new MySql.Data.MySqlClient.MySqlParameter[] { 
                 new MySql.Data.MySqlClient.MySqlParameter("@eNo",info.Number), 
                 new MySql.Data.MySqlClient.MySqlParameter("@eName", info.eName),   
-                new MySql.Data.MySqlClient.MySqlParameter("@eNum", info.GetPoints()),   
+                new MySql.Data.MySqlClient.MySqlParameter("@eNum", info.GetQuestionCount()),   
                 new MySql.Data.MySqlClient.MySqlParameter("@eQNoList", info.eQNoList),   
                 new MySql.Data.MySqlClient.MySqlParameter("@eClassList", info.eClassList),   
                 new MySql.Data.MySqlClient.MySqlParameter("@eValueList", info.eValueList),   
@@ -190,7 +190,7 @@ namespace eo
                     Number = StringHelper.ToInt(dataReader["eNo"]),
                     eName = dataReader["eName"].ToString()
                 };
-                examObj.SetPoints(StringHelper.ToInt(dataReader["eNum"]));
+                examObj.SetQuestionCount(StringHelper.ToInt(dataReader["eNum"]));
                 examObj.eQNoList = dataReader["eQNoList"].ToString();
                 examObj.eClassList = dataReader["eClassList"].ToString();
                 examObj.eValueList = dataReader["eValueList"].ToString();

@@ -61,7 +61,7 @@ namespace App.Exam {
 				if (si.Length > 10) {
 					List<string> @add = dn.StringHelper.fbm(si, 7, ',');
 					Exercises.ExerciseRecord fvr = new Exercises.ExerciseRecord { Number = dn.StringHelper.fcl(@add[0]), eName = @add[1] };
-					fvr.SetPoints(dn.StringHelper.fcl(@add[2]));
+					fvr.SetQuestionCount(dn.StringHelper.fcl(@add[2]));
 					fvr.eQNoList = @add[3].Replace(on, km).Replace("~", km);
 					fvr.eClassList = @add[4].Replace(on, km).Replace("~", km);
 					fvr.eValueList = @add[5].Replace(on, km).Replace("~", km);

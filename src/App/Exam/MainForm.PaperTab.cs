@@ -574,7 +574,7 @@ namespace App.Exam
                         Number = examNo,
                         eName = this.examNameBox.Text.Trim()
                     };
-                    record.SetPoints(this.examItems.Count);
+                    record.SetQuestionCount(this.examItems.Count);
                     record.eQNoList = questionList;
                     record.eClassList = classList;
                     record.eValueList = scoreList;
@@ -649,11 +649,11 @@ namespace App.Exam
         {
             if (etemp != null)
             {
-                List<string> classes = StringHelper.fbm(etemp.eClassList, etemp.GetPoints(), ',');
-                List<string> scores = StringHelper.fbm(etemp.eValueList, etemp.GetPoints(), ',');
-                List<string> codes = StringHelper.fbm(etemp.eLastTime, etemp.GetPoints(), ',');
+                List<string> classes = StringHelper.fbm(etemp.eClassList, etemp.GetQuestionCount(), ',');
+                List<string> scores = StringHelper.fbm(etemp.eValueList, etemp.GetQuestionCount(), ',');
+                List<string> codes = StringHelper.fbm(etemp.eLastTime, etemp.GetQuestionCount(), ',');
                 this.examItems = new List<ExamItem>();
-                for (int i = 0; i < etemp.GetPoints(); i++)
+                for (int i = 0; i < etemp.GetQuestionCount(); i++)
                 {
                     int firstNo = StringHelper.fcl(StringHelper.fas(codes[i], "-"));
                     this.examItems.Add(new ExamItem()
@@ -883,7 +883,7 @@ namespace App.Exam
                 string replacement = "|";
                 foreach (ExerciseRecord record in records)
                 {
-                    line = record.Number + "," + record.eName.Replace(separator, replacement) + "," + record.GetPoints() + "," + record.eQNoList.Replace(separator, replacement) + "," + record.eClassList.Replace(separator, replacement) + "," + record.eValueList.Replace(separator, replacement) + "," + record.eTime;
+                    line = record.Number + "," + record.eName.Replace(separator, replacement) + "," + record.GetQuestionCount() + "," + record.eQNoList.Replace(separator, replacement) + "," + record.eClassList.Replace(separator, replacement) + "," + record.eValueList.Replace(separator, replacement) + "," + record.eTime;
                     content.Append(line);
                     content.Append("\r\n");
                     lines.Add(line);

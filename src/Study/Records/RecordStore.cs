@@ -135,7 +135,7 @@ namespace Study.Records
             if (num == 0)
             {
                 str = xtz.eClassList;
-                str2 = StringHelper.fbc("1,", xtz.GetPoints());
+                str2 = StringHelper.fbc("1,", xtz.GetQuestionCount());
                 str2 = StringHelper.fba(str2, ',');
             }
             if (num2 == 0)
