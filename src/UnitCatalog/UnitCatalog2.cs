@@ -36,18 +36,18 @@ namespace UnitCatalog
                     {
                         List<GridLayout> lpo = AppConfig.GetResources();
                         GridLayout temlis = new GridLayout();
-                        temlis.SetRowCount(StringHelper.ToInt(ssTable.Rows[i][0]));
-                        temlis.SetFirstLabel(StringHelper.ToStr(ssTable.Rows[i][1]));
-                        temlis.SetSecondLabel(StringHelper.ToStr(ssTable.Rows[i][2]));
-                        temlis.SetThirdLabel(StringHelper.ToStr(ssTable.Rows[i][3]));
-                        temlis.SetTopMargin(StringHelper.ToInt(ssTable.Rows[i][4]));
-                        temlis.SetLeftMargin(StringHelper.ToInt(ssTable.Rows[i][5]));
-                        temlis.SetRowSpan(StringHelper.ToInt(ssTable.Rows[i][6]));
-                        temlis.SetColumnSpan(StringHelper.ToInt(ssTable.Rows[i][7]));
-                        temlis.SetSpacing(StringHelper.ToInt(ssTable.Rows[i][8]));
-                        temlis.SetBorderColor(ParseColor(StringHelper.ToStr(ssTable.Rows[i][9]))); temlis.SetGridColor(ParseColor(StringHelper.ToStr(ssTable.Rows[i][10])));
-                        temlis.SetMinRows(StringHelper.ToInt(ssTable.Rows[i][11])); temlis.SetMinColumns(StringHelper.ToInt(ssTable.Rows[i][12]));
-                        temlis.SetGroupTitle(StringHelper.ToStr(ssTable.Rows[i][13])); temlis.SetFooterText(StringHelper.ToStr(ssTable.Rows[i][14]).ToLower());
+                        temlis.SetNumber(StringHelper.ToInt(ssTable.Rows[i][0]));
+                        temlis.SetName(StringHelper.ToStr(ssTable.Rows[i][1]));
+                        temlis.SetControlName(StringHelper.ToStr(ssTable.Rows[i][2]));
+                        temlis.SetText(StringHelper.ToStr(ssTable.Rows[i][3]));
+                        temlis.SetLeft(StringHelper.ToInt(ssTable.Rows[i][4]));
+                        temlis.SetTop(StringHelper.ToInt(ssTable.Rows[i][5]));
+                        temlis.SetWidth(StringHelper.ToInt(ssTable.Rows[i][6]));
+                        temlis.SetHeight(StringHelper.ToInt(ssTable.Rows[i][7]));
+                        temlis.SetFontSize(StringHelper.ToInt(ssTable.Rows[i][8]));
+                        temlis.SetBackColor(ParseColor(StringHelper.ToStr(ssTable.Rows[i][9]))); temlis.SetForeColor(ParseColor(StringHelper.ToStr(ssTable.Rows[i][10])));
+                        temlis.SetVisible(StringHelper.ToInt(ssTable.Rows[i][11])); temlis.SetEnabled(StringHelper.ToInt(ssTable.Rows[i][12]));
+                        temlis.SetBackground(StringHelper.ToStr(ssTable.Rows[i][13])); temlis.SetFlags(StringHelper.ToStr(ssTable.Rows[i][14]).ToLower());
                         lpo.Add(temlis);
                     }
                 }
@@ -58,7 +58,7 @@ namespace UnitCatalog
             }
             foreach (GridLayout temlis in AppConfig.GetResources())
             {
-                if (temlis.GetSecondLabel() == qClass)
+                if (temlis.GetControlName() == qClass)
                 {
                     return temlis;
                 }

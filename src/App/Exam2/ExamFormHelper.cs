@@ -56,44 +56,44 @@ namespace App.Exam2
             GridLayout fa=UnitCatalog2.FindUnit(e.Name);
             if (fa != null)
             {
-                e.ClientSize = new Size(fa.GetRowSpan(), fa.GetColumnSpan());
-                if (fa.GetGroupTitle().Length == 6)
+                e.ClientSize = new Size(fa.GetWidth(), fa.GetHeight());
+                if (fa.GetBackground().Length == 6)
                 {
-                    string pt = PathHelper.EnsureLocalFile(fa.GetGroupTitle(), AppConfig.face, 0);
-                    e.BackgroundImage = (Image)AppConfig.GetPic(fa.GetGroupTitle(), pt, ".rar");
+                    string pt = PathHelper.EnsureLocalFile(fa.GetBackground(), AppConfig.face, 0);
+                    e.BackgroundImage = (Image)AppConfig.GetPic(fa.GetBackground(), pt, ".rar");
                 }
-                if (fa.GetFooterText() == null)
+                if (fa.GetFlags() == null)
                 {
-                    fa.SetFooterText("nono");
+                    fa.SetFlags("nono");
                 }
-                if (fa.GetFooterText().IndexOf("sizable") >= 0)
+                if (fa.GetFlags().IndexOf("sizable") >= 0)
                 {
                     e.FormBorderStyle = FormBorderStyle.Sizable;
                     e.BackgroundImageLayout = ImageLayout.Stretch;
                 }
 
-                if (fa.GetFooterText().IndexOf("fixedsingle") >= 0)
+                if (fa.GetFlags().IndexOf("fixedsingle") >= 0)
                 {
                     e.FormBorderStyle = FormBorderStyle.FixedSingle;
                 }
-                if (fa.GetFooterText().IndexOf("none") >= 0)
+                if (fa.GetFlags().IndexOf("none") >= 0)
                 {
                     e.FormBorderStyle = FormBorderStyle.None;
                 }
-                if (fa.GetFooterText().IndexOf("nocontrol") >= 0)
+                if (fa.GetFlags().IndexOf("nocontrol") >= 0)
                 {
                     e.ControlBox = false;
                 }
-                if (fa.GetFooterText().IndexOf("topmost") >= 0)
+                if (fa.GetFlags().IndexOf("topmost") >= 0)
                 {
                     e.TopMost = true;
                 }
-                e.Tag = fa.GetFooterText();
-                if (fa.GetThirdLabel() != "-1")
-                    e.Text = fa.GetThirdLabel();
-                if (fa.GetBorderColor() != Color.FromArgb(1, 2, 3))
+                e.Tag = fa.GetFlags();
+                if (fa.GetText() != "-1")
+                    e.Text = fa.GetText();
+                if (fa.GetBackColor() != Color.FromArgb(1, 2, 3))
                 {
-                    e.BackColor = fa.GetBorderColor();//表单
+                    e.BackColor = fa.GetBackColor();//表单
                 }
             }
             else
@@ -110,11 +110,11 @@ namespace App.Exam2
                 int formW = workArea.Width;
                 int formH = workArea.Height;
                 if (fa == null) { fa = new GridLayout(); }
-                if (fa.GetRowSpan() == 0) { fa.SetRowSpan(1366); }
-                if (fa.GetColumnSpan() == 0) { fa.SetColumnSpan(720); }
+                if (fa.GetWidth() == 0) { fa.SetWidth(1366); }
+                if (fa.GetHeight() == 0) { fa.SetHeight(720); }
                 //文件面板比例
-                wRatioPx = formW * 1.0 / fa.GetRowSpan();
-                hRatioPx = formH * 1.0 / fa.GetColumnSpan();
+                wRatioPx = formW * 1.0 / fa.GetWidth();
+                hRatioPx = formH * 1.0 / fa.GetHeight();
                 //面板按当前窗口大小调整
                 e.Width = formW;
                 e.Height = formH;
@@ -148,79 +148,79 @@ namespace App.Exam2
                 GridLayout fc=UnitCatalog2.FindUnit(e.Name);
                 if (fc != null)
                 {
-                    if (fc.GetFooterText() == null)
-                        fc.SetFooterText("nono");
-                    e.Tag = fc.GetFooterText();
+                    if (fc.GetFlags() == null)
+                        fc.SetFlags("nono");
+                    e.Tag = fc.GetFlags();
                     if (e.Tag == null)
                         e.Tag = "nono";
-                    if (fc.GetFooterText().IndexOf("noautosize") >= 0)
+                    if (fc.GetFlags().IndexOf("noautosize") >= 0)
                     {
                         if (e is Label)
                             ((Label)e).AutoSize = false;
                     }
-                    if (fc.GetThirdLabel() != "-1"&& fc.GetThirdLabel().IndexOf("NULL") < 0)  
-                        e.Text = fc.GetThirdLabel().Replace("◎", "\r\n");
-                    e.Left = fc.GetTopMargin();
-                    e.Top = fc.GetLeftMargin();
-                    if (fc.GetRowSpan() > 0)
+                    if (fc.GetText() != "-1"&& fc.GetText().IndexOf("NULL") < 0)  
+                        e.Text = fc.GetText().Replace("◎", "\r\n");
+                    e.Left = fc.GetLeft();
+                    e.Top = fc.GetTop();
+                    if (fc.GetWidth() > 0)
                     {
-                        e.Width = fc.GetRowSpan();//控件
+                        e.Width = fc.GetWidth();//控件
                     }
                     if (e.Width >= 3000)
                     {
                         e.Width = Screen.PrimaryScreen.Bounds.Width;
                     }
-                    if (fc.GetColumnSpan() > 0)
+                    if (fc.GetHeight() > 0)
                     {
-                        e.Height = fc.GetColumnSpan();
+                        e.Height = fc.GetHeight();
                     }
-                    if (fc.GetSpacing() > 0)
+                    if (fc.GetFontSize() > 0)
                     {
-                        e.Font = new Font("宋体", fc.GetSpacing(), FontStyle.Regular);
+                        e.Font = new Font("宋体", fc.GetFontSize(), FontStyle.Regular);
                     }
-                    if (fc.GetFooterText().IndexOf("bold") >= 0)
+                    if (fc.GetFlags().IndexOf("bold") >= 0)
                     {
                         e.Font = new Font("宋体", e.Font.Size, FontStyle.Bold);
                     }
-                    if (fc.GetBorderColor() != Color.FromArgb(1, 2, 3))
+                    if (fc.GetBackColor() != Color.FromArgb(1, 2, 3))
                     {
-                        e.BackColor = fc.GetBorderColor();
+                        e.BackColor = fc.GetBackColor();
                     }
-                    if (fc.GetGridColor() != Color.FromArgb(1, 2, 3))
+                    if (fc.GetForeColor() != Color.FromArgb(1, 2, 3))
                     {
-                        e.ForeColor = fc.GetGridColor();
+                        e.ForeColor = fc.GetForeColor();
                     }
-                    if (fc.GetMinRows() == 1)
+                    if (fc.GetVisible() == 1)
                     {
                         e.Visible = true;
                     }
-                    else if (fc.GetMinRows() == 0)
+                    else if (fc.GetVisible() == 0)
                     {
                         e.Visible = false;
                     }
 
-                    if (fc.GetMinColumns() == 1)
+                    if (fc.GetEnabled() == 1)
                     {
                         e.Enabled = true;
                     }
-                    else if (fc.GetMinColumns() == 0)
+                    else if (fc.GetEnabled() == 0)
                     {
                         e.Enabled = false;
                     }
 
-                    if (fc.GetGroupTitle().Length == 6)
+                    if (fc.GetBackground().Length == 6)
                     {
-                        string pt = PathHelper.EnsureLocalFile(fc.GetGroupTitle(), AppConfig.face, 0);
-                        e.BackgroundImage = (Image)AppConfig.GetPic(fc.GetGroupTitle(), pt, ".rar");
+                        string pt = PathHelper.EnsureLocalFile(fc.GetBackground(), AppConfig.face, 0);
+                        e.BackgroundImage = (Image)AppConfig.GetPic(fc.GetBackground(), pt, ".rar");
                     }
 
                     if (e is Button)
                     {//是否实体按钮
-                        if (fc.GetGroupTitle() == "1")
+                        if (fc.GetBackground() == "1")
                         {
                             ((Button)e).FlatStyle = FlatStyle.Standard;
                         }
-                        else if (fc.GetGroupTitle() == "0")
+                        else if (fc.GetBackground() == "0")
                         {
                             ((Button)e).FlatStyle = FlatStyle.Flat;
                             ((Button)e).FlatAppearance.BorderSize = 0;
@@ -229,11 +229,11 @@ namespace App.Exam2
 
                     if (e is Label)
                     {
-                        if (fc.GetGroupTitle() == "1")
+                        if (fc.GetBackground() == "1")
                         {
                             ((Label)e).FlatStyle = FlatStyle.Standard;
                         }
-                        else if (fc.GetGroupTitle() == "0")
+                        else if (fc.GetBackground() == "0")
                         {
                             ((Label)e).FlatStyle = FlatStyle.Flat;
                         }
@@ -267,15 +267,15 @@ namespace App.Exam2
                 {
                     AppConfig.SetBanner(new ColorScheme());
                     GridLayout ct = UnitCatalog2.FindUnit("lblHideRight");
-                    AppConfig.GetBanner().SetRowHeight(ct.GetTopMargin());
-                    AppConfig.GetBanner().SetPassColor(ct.GetGridColor());
-                    AppConfig.GetBanner().SetFailColor(ct.GetBorderColor());
+                    AppConfig.GetBanner().SetRowHeight(ct.GetLeft());
+                    AppConfig.GetBanner().SetPassColor(ct.GetForeColor());
+                    AppConfig.GetBanner().SetFailColor(ct.GetBackColor());
                     GridLayout ct1 = UnitCatalog2.FindUnit("lblHideSign");
-                    AppConfig.GetBanner().SetAccentColor(ct1.GetBorderColor());
-                    AppConfig.GetBanner().SetTextColor(ct1.GetGridColor());
+                    AppConfig.GetBanner().SetAccentColor(ct1.GetBackColor());
+                    AppConfig.GetBanner().SetTextColor(ct1.GetForeColor());
                     GridLayout ct2 = UnitCatalog2.FindUnit("lblHideAlready");
-                    AppConfig.GetBanner().SetBackgroundColor(ct2.GetGridColor());
-                    AppConfig.GetBanner().SetPanelColor(ct2.GetBorderColor());
+                    AppConfig.GetBanner().SetBackgroundColor(ct2.GetForeColor());
+                    AppConfig.GetBanner().SetPanelColor(ct2.GetBackColor());
                 }
                 catch { }
             }

@@ -42,7 +42,7 @@ namespace Study.Records
         public ExerciseRecord GetRecordById(int no)
         {
             ExerciseRecord record = new ExamProvider().GetExam(no);
-            if (UnitCatalog2.FindUnit("btnBigList").GetFooterText().IndexOf("openoper") >= 0)
+            if (UnitCatalog2.FindUnit("btnBigList").GetFlags().IndexOf("openoper") >= 0)
             {
                 record = this.GroupChoiceClasses(record);
             }

@@ -4,169 +4,169 @@ namespace App.Exam.Layout
 {
     public class GridLayout
     {
-        public int GetRowCount()
+        public int GetNumber()
         {
-            return rowCount;
+            return number;
         }
 
-        public void SetRowCount(int value)
+        public void SetNumber(int value)
         {
-            rowCount = value;
+            number = value;
         }
 
-        public string GetFirstLabel()
+        public string GetName()
         {
-            return firstLabel;
+            return name;
         }
 
-        public void SetFirstLabel(string value)
+        public void SetName(string value)
         {
-            firstLabel = value;
+            name = value;
         }
 
-        public string GetSecondLabel()
+        public string GetControlName()
         {
-            return secondLabel;
+            return controlName;
         }
 
-        public void SetSecondLabel(string value)
+        public void SetControlName(string value)
         {
-            secondLabel = value;
+            controlName = value;
         }
 
-        public string GetThirdLabel()
+        public string GetText()
         {
-            return thirdLabel;
+            return text;
         }
 
-        public void SetThirdLabel(string value)
+        public void SetText(string value)
         {
-            thirdLabel = value;
+            text = value;
         }
 
-        public int GetTopMargin()
+        public int GetLeft()
         {
-            return topMargin;
+            return left;
         }
 
-        public void SetTopMargin(int value)
+        public void SetLeft(int value)
         {
-            topMargin = value;
+            left = value;
         }
 
-        public int GetLeftMargin()
+        public int GetTop()
         {
-            return leftMargin;
+            return top;
         }
 
-        public void SetLeftMargin(int value)
+        public void SetTop(int value)
         {
-            leftMargin = value;
+            top = value;
         }
 
-        public int GetRowSpan()
+        public int GetWidth()
         {
-            return rowSpan;
+            return width;
         }
 
-        public void SetRowSpan(int value)
+        public void SetWidth(int value)
         {
-            rowSpan = value;
+            width = value;
         }
 
-        public int GetColumnSpan()
+        public int GetHeight()
         {
-            return columnSpan;
+            return height;
         }
 
-        public void SetColumnSpan(int value)
+        public void SetHeight(int value)
         {
-            columnSpan = value;
+            height = value;
         }
 
-        public int GetSpacing()
+        public int GetFontSize()
         {
-            return spacing;
+            return fontSize;
         }
 
-        public void SetSpacing(int value)
+        public void SetFontSize(int value)
         {
-            spacing = value;
+            fontSize = value;
         }
 
-        public Color GetBorderColor()
+        public Color GetBackColor()
         {
-            return borderColor;
+            return backColor;
         }
 
-        public void SetBorderColor(Color value)
+        public void SetBackColor(Color value)
         {
-            borderColor = value;
+            backColor = value;
         }
 
-        public Color GetGridColor()
+        public Color GetForeColor()
         {
-            return gridColor;
+            return foreColor;
         }
 
-        public void SetGridColor(Color value)
+        public void SetForeColor(Color value)
         {
-            gridColor = value;
+            foreColor = value;
         }
 
-        public int GetMinRows()
+        public int GetVisible()
         {
-            return minRows;
+            return visible;
         }
 
-        public void SetMinRows(int value)
+        public void SetVisible(int value)
         {
-            minRows = value;
+            visible = value;
         }
 
-        public int GetMinColumns()
+        public int GetEnabled()
         {
-            return minColumns;
+            return enabled;
         }
 
-        public void SetMinColumns(int value)
+        public void SetEnabled(int value)
         {
-            minColumns = value;
+            enabled = value;
         }
 
-        public string GetGroupTitle()
+        public string GetBackground()
         {
-            return groupTitle;
+            return background;
         }
 
-        public void SetGroupTitle(string value)
+        public void SetBackground(string value)
         {
-            groupTitle = value;
+            background = value;
         }
 
-        public string GetFooterText()
+        public string GetFlags()
         {
-            return footerText;
+            return flags;
         }
 
-        public void SetFooterText(string value)
+        public void SetFlags(string value)
         {
-            footerText = value;
+            flags = value;
         }
-        private int rowCount;
-        private string firstLabel = "";
-        private string secondLabel = "";
-        private string thirdLabel = "";
-        private int topMargin;
-        private int leftMargin;
-        private int rowSpan;
-        private int columnSpan;
-        private int spacing = 10;
-        private Color borderColor;
-        private Color gridColor;
-        private int minRows = 1;
-        private int minColumns = 1;
-        private string groupTitle = "";
-        private string footerText = "";
+        private int number;
+        private string name = "";
+        private string controlName = "";
+        private string text = "";
+        private int left;
+        private int top;
+        private int width;
+        private int height;
+        private int fontSize = 10;
+        private Color backColor;
+        private Color foreColor;
+        private int visible = 1;
+        private int enabled = 1;
+        private string background = "";
+        private string flags = "";
     }
 }
