@@ -31,7 +31,7 @@ namespace ZalneVik.Tests
             FreshStart();
             AppConfig.SetTempPath(App + "zxrddata\\");
             AppConfig.SetDataDirectory(App + "hjdata\\");
-            AppConfig.SetOptOutFlag(Km);
+            AppConfig.SetSubjectCode(Km);
             AppConfig.SetAppClass(0);
             AppConfig.SetPageCount(0);
             AppConfig.SetTags(null);
@@ -58,8 +58,8 @@ namespace ZalneVik.Tests
         {
             AppConfig.SetLicenseKey(0);
             AppConfig.SetLicenseKeyBackup(0);
-            AppConfig.SetNoticeText("");
-            AppConfig.SetNoticeTitle("");
+            AppConfig.SetConnectionStatus("");
+            AppConfig.SetWebStatus("");
             AppConfig.SetConnectionString(new en.ClientBootstrap().GetConnStr("127.0.0.1"));
         }
 
@@ -91,8 +91,8 @@ namespace ZalneVik.Tests
             w.SetEncodingName("0377");
             w.SetIndexes(new List<int> { 1, 2, 3 });
             w.SetChoices(new List<int> { 1, 2, 3 });
-            AppConfig.SetAnswers(new List<ClassSettings> { w });
-            AppConfig.SetPapers(new App.Exam3.ExamConfigLoader().LoadExamConfig());
+            AppConfig.SetQuestionClasses(new List<ClassSettings> { w });
+            AppConfig.SetExamConfig(new App.Exam3.ExamConfigLoader().LoadExamConfig());
             string dir = ExamFiles.ExamFilePaths.GetDataFolder("W77"), list = "";
             for (int i = 1; i <= 3; i++)
             {
@@ -158,7 +158,7 @@ namespace ZalneVik.Tests
             ip.Text = "127.0.0.1";
             Assert.Throws<Stop>(() => test.PerformClick());
             Assert.Equal(new[] { AppConfig.GetBrandText() + "考试练习系统_first", "连接结果", "连接结果", "重启软件" }, boxes);
-            Assert.Equal("success[" + Km + "]", AppConfig.GetNoticeText());
+            Assert.Equal("success[" + Km + "]", AppConfig.GetConnectionStatus());
             Assert.Equal("127.0.0.1", Line(App + "connect.ini"));
         }
 
@@ -182,11 +182,11 @@ namespace ZalneVik.Tests
             // a home install has no server: the new subject takes effect at the next start
             Assert.Equal(new[] { "", "选择科目", "" }, boxes);
 
-            AppConfig.SetOptOutFlag("no");
+            AppConfig.SetSubjectCode("no");
             var main = new ExamPractice.MainForm();
             forms.Add(main);
             Call(main, "readKmdm");
-            Assert.Equal(Km, AppConfig.GetOptOutFlag());
+            Assert.Equal(Km, AppConfig.GetSubjectCode());
             Assert.Equal("北京", Get<Label>(main, "areaLabel").Text);
             Assert.Equal("初中", Get<Label>(main, "schoolLabel").Text);
         }
@@ -203,7 +203,7 @@ namespace ZalneVik.Tests
             new AppBootstrap.AppInitializer().getKmdmInfo();
 
             string dir = ExamFiles.ExamFilePaths.GetDataFolder(Km);
-            Assert.True(new FileSync.FileDownloader().downFileList(AppConfig.GetOptOutFlag(), 0) > 0);
+            Assert.True(new FileSync.FileDownloader().downFileList(AppConfig.GetSubjectCode(), 0) > 0);
             Assert.Equal("km:" + Km, File.ReadAllText(dir + "289023.rar"));
             DateTime old = new DateTime(2024, 3, 1);
             File.SetLastWriteTime(dir + "290035.rar", old);

@@ -28,7 +28,7 @@ namespace ZalneVik.Tests
             Directory.CreateDirectory(Dir);
             List<ClassSettings> classes = new List<ClassSettings>();
             foreach (string c in new[] { "W1", "E1", "P1", "L5", "F1", "X1", "H1", "S1", "G1" }) classes.Add(new ClassSettings { qClass = c });
-            AppConfig.SetAnswers(classes);
+            AppConfig.SetQuestionClasses(classes);
             AppConfig.SetPageIndex(0);
         }
 

@@ -60,7 +60,7 @@ namespace ZalneVik.Tests
             var f = new ExamPractice.MainForm();
             forms.Add(f);
             Answer(() => { f.Show(); Pump(() => (int)f.GetType().GetField("timerTicks", Any).GetValue(f) > 2, 30000); });
-            Assert.Equal("demo", AppConfig.GetOptOutFlag());
+            Assert.Equal("demo", AppConfig.GetSubjectCode());
             return f;
         }
 
@@ -72,8 +72,8 @@ namespace ZalneVik.Tests
             Assert.Equal("未注册", Find<Label>(f, "lblIsReg").Text);
             // WMI is not there: the machine code is made from the code's fallback "NONE"
             Assert.Equal("NONE", new App.Network.NetworkInfo().GetHardwareId());
-            Assert.Matches("^[A-Z]{5}(-[A-Z]{5}){4}$", AppConfig.GetOrders().pcJqm);
-            Assert.Equal(0, AppConfig.GetOrders().pcIsReg);
+            Assert.Matches("^[A-Z]{5}(-[A-Z]{5}){4}$", AppConfig.GetPcRecord().pcJqm);
+            Assert.Equal(0, AppConfig.GetPcRecord().pcIsReg);
         }
 
         [Fact]
@@ -88,7 +88,7 @@ namespace ZalneVik.Tests
                 Assert.Equal(new[] { "授权码有错误，请仔细认真检查后重新输入！" }, Answer(Find<Button>(f, "btnReg").PerformClick));
             }
             Assert.Equal(before, Stored());
-            Assert.Equal(0, AppConfig.GetOrders().pcIsReg);
+            Assert.Equal(0, AppConfig.GetPcRecord().pcIsReg);
         }
 
         // the registration dialog as the registration button opens it for a licence code: the service can't be
@@ -100,7 +100,7 @@ namespace ZalneVik.Tests
             string before = Stored();
             var seen = Answer(() => f.GetType().GetMethod("ShowRegistrationDialog", Any).Invoke(f, new object[] { 1 }), x => x is Registration2.RegistrationForm);
             Assert.Equal(new[] { "RegistrationForm", "OfflineRegisterForm" }, seen);
-            Assert.Equal(0, AppConfig.GetOrders().pcIsReg);
+            Assert.Equal(0, AppConfig.GetPcRecord().pcIsReg);
             Assert.Equal("未注册", Find<Label>(f, "lblIsReg").Text);
             Assert.Equal(before, Stored());
         }
@@ -114,7 +114,7 @@ namespace ZalneVik.Tests
             forms.Add(off);
             off.Show();
             string url = new ZXing.BarcodeReader { Options = { PureBarcode = true } }.Decode((Bitmap)Find<PictureBox>(off, "picWeiXin").Image).Text;
-            Assert.StartsWith("http://127.0.0.1:9/reg/meg?ms=" + AppConfig.GetOrders().pcJqm.Replace("-", ""), url);
+            Assert.StartsWith("http://127.0.0.1:9/reg/meg?ms=" + AppConfig.GetPcRecord().pcJqm.Replace("-", ""), url);
             Find<TextBox>(off, "txtZmZcm").Text = "QWERTYUIOPASDFGHJKLZXCVBNMQWE";
             Assert.StartsWith("ERR13,", Answer(Find<Button>(off, "btnZmReg").PerformClick).Single());
             Assert.True(off.Visible);
@@ -134,7 +134,7 @@ namespace ZalneVik.Tests
             {
                 Tab(f, "aboutTab");
                 Assert.Equal("TIMEH-ASBEE-NMORE-THANA-YEARATIMEH-ASBEE-NMORE-THANA-YEARA", c.ReadPrimaryTime() + c.ReadSecondaryTime());
-                Assert.Equal(0, AppConfig.GetOrders().pcIsReg);
+                Assert.Equal(0, AppConfig.GetPcRecord().pcIsReg);
             }
             finally { c.ReportLicenseMismatch(old, old2); }
         }
@@ -149,7 +149,7 @@ namespace ZalneVik.Tests
             Answer(() => { t.Show(); Pump(() => (bool)loaded.GetValue(t), 40000); });
             Find<TextBox>(t, "txtRegName").Text = "第一中学";
             Assert.Equal(new[] { "授权码有错误，请仔细认真检查后重新输入！" }, Answer(Find<Button>(t, "btnMainSer").PerformClick));
-            Assert.True(AppConfig.GetOrders().pcIsReg < 2);
+            Assert.True(AppConfig.GetPcRecord().pcIsReg < 2);
         }
     }
 }

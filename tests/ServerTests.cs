@@ -12,7 +12,7 @@ namespace ZalneVik.Tests
     {
         static readonly string Dir = Application.StartupPath + "\\";
         readonly string key = "hM" + DateTime.Now.ToString("HHmmssfff");
-        readonly string connection0 = AppConfig.GetConnectionString(), flag0 = AppConfig.GetOptOutFlag(), temp0 = AppConfig.GetTempPath();
+        readonly string connection0 = AppConfig.GetConnectionString(), flag0 = AppConfig.GetSubjectCode(), temp0 = AppConfig.GetTempPath();
         readonly int appClass0 = AppConfig.GetAppClass();
 
         public ServerTests()
@@ -21,8 +21,8 @@ namespace ZalneVik.Tests
             FileIO.FileHelper.SetAccessState(0);
             AppConfig.SetLicenseKey(0);
             AppConfig.SetTempPath(Dir + "zxrddata\\");
-            AppConfig.SetOptOutFlag("");
-            AppConfig.SetNoticeText("");
+            AppConfig.SetSubjectCode("");
+            AppConfig.SetConnectionStatus("");
             AppConfig.SetConnectionString(new en.ClientBootstrap().GetConnStr("127.0.0.1"));
         }
 
@@ -31,9 +31,9 @@ namespace ZalneVik.Tests
             File.Delete(Dir + "connect.ini");
             File.Delete(Dir + "port.ini");
             AppConfig.SetLicenseKey(0);
-            AppConfig.SetNoticeText("");
+            AppConfig.SetConnectionStatus("");
             AppConfig.SetConnectionString(connection0);
-            AppConfig.SetOptOutFlag(flag0);
+            AppConfig.SetSubjectCode(flag0);
             AppConfig.SetTempPath(temp0);
             AppConfig.SetAppClass(appClass0);
         }
@@ -53,20 +53,20 @@ namespace ZalneVik.Tests
         {
             string before = et.ParaRepository.GetParaValue("km");
             AppConfig.SetAppClass(2);
-            AppConfig.SetOptOutFlag("hmkm");
+            AppConfig.SetSubjectCode("hmkm");
             Assert.Equal(2, new App.Settings2.SettingsService().SaveSettingToAllStores("km", "hmkm"));
             try
             {
                 File.WriteAllText(Dir + "connect.ini", "127.0.0.1");
-                AppConfig.SetOptOutFlag("");
+                AppConfig.SetSubjectCode("");
                 Assert.Equal("success[hmkm]", new AppBootstrap.AppInitializer().getKmdmInfo());
                 Assert.Equal(1, AppConfig.GetAppClass());
-                Assert.Equal("hmkm", AppConfig.GetOptOutFlag());
+                Assert.Equal("hmkm", AppConfig.GetSubjectCode());
             }
             finally
             {
                 new et.ParaRepository().SaveParaValue("km", before == "" ? "DELETE" : before);
-                AppConfig.SetOptOutFlag("hmkm");
+                AppConfig.SetSubjectCode("hmkm");
                 File.Delete(ExamFiles.ExamFilePaths.GetSysArchivePath());
             }
         }
@@ -121,9 +121,9 @@ namespace ZalneVik.Tests
         public void ExamSessionIsSavedThenArchived()
         {
             AppConfig.SetAppClass(1);
-            var profile0 = AppConfig.GetProfile(); var orders0 = AppConfig.GetOrders(); var exam0 = AppConfig.GetExamInfo();
+            var profile0 = AppConfig.GetProfile(); var orders0 = AppConfig.GetPcRecord(); var exam0 = AppConfig.GetExamInfo();
             AppConfig.SetProfile(new bz.StudentRecord { userNo = key, userName = "张三", userClass = "1班" });
-            AppConfig.SetOrders(new bw.PcRecord { pcName = "pc-" + key, pcIP = "127.0.0.1" });
+            AppConfig.SetPcRecord(new bw.PcRecord { pcName = "pc-" + key, pcIP = "127.0.0.1" });
             AppConfig.SetExamInfo(new Exercises.ExerciseRecord { eName = "模拟一", eLastScore = 90 });
             var fx = new App.Exam2.ExamFormHelper();
             var mode0 = AppConfig.GetDisplayMode(); var head0 = AppConfig.GetHeaderText(); double scale0 = AppConfig.GetTotalScore();
@@ -148,7 +148,7 @@ namespace ZalneVik.Tests
             finally
             {
                 Sql("DELETE FROM kaoshi WHERE userNo='" + key + "'; DELETE FROM historykaoshi WHERE userNo='" + key + "'");
-                AppConfig.SetProfile(profile0); AppConfig.SetOrders(orders0); AppConfig.SetExamInfo(exam0); AppConfig.SetSessions(null);
+                AppConfig.SetProfile(profile0); AppConfig.SetPcRecord(orders0); AppConfig.SetExamInfo(exam0); AppConfig.SetSessions(null);
                 AppConfig.SetDisplayMode(mode0); AppConfig.SetHeaderText(head0); AppConfig.SetTotalScore(scale0);
             }
         }

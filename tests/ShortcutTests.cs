@@ -23,7 +23,7 @@ namespace ZalneVik.Tests
                 Assert.True(File.Exists(Path.Combine(data, "写字板测试.lnk")));
                 var c = new ClassConfig.ClassSettings { qClass = "T01" };
                 c.SetTemplate("ZxTestWriter.exe");
-                AppCore.AppConfig.SetAnswers(new List<ClassConfig.ClassSettings> { c });
+                AppCore.AppConfig.SetQuestionClasses(new List<ClassConfig.ClassSettings> { c });
                 Assert.Equal(target, new Study.Catalog.QuestionCatalog().ResolveExecutable("T01"));
             }
             finally

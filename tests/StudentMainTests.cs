@@ -71,7 +71,7 @@ namespace ZalneVik.Tests
             Assert.Equal("客服微信：demo_kefu", Get<Label>(f, "serviceLabel").Text);
             Assert.Equal("演示题库", Get<Label>(f, "sizeLabel").Text);
             Assert.Equal("未注册", Get<Label>(f, "statusLabel").Text);
-            Assert.Equal(0, AppConfig.GetOrders().pcIsReg);
+            Assert.Equal(0, AppConfig.GetPcRecord().pcIsReg);
 
             string about = null;
             Answer(DialogResult.OK, m => { about = m.Controls[0].Text; m.Close(); });
@@ -118,7 +118,7 @@ namespace ZalneVik.Tests
             Assert.Equal("未注册", Get<Label>(f, "statusLabel").Text);
             Assert.False(Opened());
             Assert.True(f.Visible);
-            Assert.Equal(0, AppConfig.GetOrders().pcIsReg);
+            Assert.Equal(0, AppConfig.GetPcRecord().pcIsReg);
         }
 
         [Fact]

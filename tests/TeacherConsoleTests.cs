@@ -25,7 +25,7 @@ namespace ZalneVik.Tests
             FileIO.FileHelper.SetAccessState(0);   // offline: no web calls at exit
             AppConfig.SetConnectionString(new en.ClientBootstrap().GetConnStr("127.0.0.1"));
             Sql("DELETE FROM kaoshi; DELETE FROM historykaoshi; DELETE FROM sysuser; DELETE FROM examination; DELETE FROM syspc");
-            AppConfig.SetNoticeText("");           // as a fresh program: not yet connected
+            AppConfig.SetConnectionStatus("");           // as a fresh program: not yet connected
             f = new App.Exam.MainForm();
             Answer(() => { f.Show(); Pump(() => Get<bool>("dataLoaded"), 40000); });
             Assert.True(Get<bool>("dataLoaded"), string.Join("\n", boxes));

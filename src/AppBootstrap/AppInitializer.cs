@@ -39,13 +39,13 @@ namespace AppBootstrap  {
         }
         gcode1 = "success"+mIni;
       }
-      AppCore.AppConfig.SetOptOutFlag(dn.StringHelper.Right(dn.StringHelper.Between(gcode1,"[","]"),4).ToLower());
+      AppCore.AppConfig.SetSubjectCode(dn.StringHelper.Right(dn.StringHelper.Between(gcode1,"[","]"),4).ToLower());
       return gcode1;
     }
     string logPath = System.Windows.Forms.Application.StartupPath+"\\loadlog.txt";
     public void InitializePaths (  ) {
       AppCore.AppConfig.SetBrandText(new ExamFiles.ExamFilePaths().GetBrandName());
-      if ( AppCore.AppConfig.GetOrders() != null ) {
+      if ( AppCore.AppConfig.GetPcRecord() != null ) {
         //load 的时候已初始化
         return;
       }
@@ -67,8 +67,8 @@ namespace AppBootstrap  {
       }
 
       AppCore.AppConfig.SetTempPath(System.Windows.Forms.Application.StartupPath+"\\zxrddata\\");
-      AppCore.AppConfig.SetOrders(new bw.PcRecord());
-      AppCore.AppConfig.SetPapers(new bx.CacheService());
+      AppCore.AppConfig.SetPcRecord(new bw.PcRecord());
+      AppCore.AppConfig.SetExamConfig(new bx.CacheService());
       AppCore.AppConfig.SetStatusText("");
       string mValue = FileIO.FileHelper.ReadFirstLine(System.Windows.Forms.Application.StartupPath+"\\ksappdatapath.ini","GB2312");
       if ( mValue.Length>2  && System.IO.Directory.Exists(mValue) ) {
@@ -95,8 +95,8 @@ namespace AppBootstrap  {
       //ensure path exist
       FileIO.FileHelper.EnsureDirectory(AppCore.AppConfig.userSetPath);
       FileIO.FileHelper.WriteLog(vloadlogPath_backup,"initset","userdata","","");
-      AppCore.AppConfig.SetPapers(new App.Exam3.ExamConfigLoader().LoadExamConfig());
-      AppCore.AppConfig.SetOrders(new App.Pc.PcRegistration().CreatePcRecord());
+      AppCore.AppConfig.SetExamConfig(new App.Exam3.ExamConfigLoader().LoadExamConfig());
+      AppCore.AppConfig.SetPcRecord(new App.Pc.PcRegistration().CreatePcRecord());
       FileIO.FileHelper.WriteLog(vloadlogPath_backup,"initset","end","","");
     }
     //获取数据所在位置,添加缓冲相关时间和路径
@@ -265,7 +265,7 @@ namespace AppBootstrap  {
         return;
       }
       FileIO.FileHelper.KillProcessByName("GallaroStart");
-      int xh1 = new FileSync.FileDownloader().downFileList(AppCore.AppConfig.GetOptOutFlag(),0);
+      int xh1 = new FileSync.FileDownloader().downFileList(AppCore.AppConfig.GetSubjectCode(),0);
       new App.Exam3.ExamConfigLoader().ApplyTheme();
       int xh2 = new FileSync.FileDownloader().downFileList(AppCore.AppConfig.face,0);
       int xh3 = new FileSync.FileDownloader().downFileList("system",1);
@@ -292,13 +292,13 @@ namespace AppBootstrap  {
           System.Collections.Generic.List<string> fl_txt = dn.StringHelper.Split(fl_val,4,'-');
           string filepath = System.Windows.Forms.Application.StartupPath+"\\"+fl_txt[1];
           string filemd5 = FileIO.FileHelper.ComputeFileMd5(filepath);
-          string md5path = ExamFiles.ExamFilePaths.BuildArchivePath(fl_txt[0],AppCore.AppConfig.GetOptOutFlag());
-          string zmd5 = FileSync.FileDownloader.GetXmlFieldValue(fl_txt[0],AppCore.AppConfig.GetOptOutFlag(),0);
+          string md5path = ExamFiles.ExamFilePaths.BuildArchivePath(fl_txt[0],AppCore.AppConfig.GetSubjectCode());
+          string zmd5 = FileSync.FileDownloader.GetXmlFieldValue(fl_txt[0],AppCore.AppConfig.GetSubjectCode(),0);
           if ( filemd5 != zmd5 ) {
             if ( !System.IO.File.Exists( md5path ) ) {
               FileIO.FileHelper.WriteLog(logPath,"copySpecialFileList",md5path,"","");
               //下载md5所在文件夹
-              FileSync.FileDownloader.DownloadFile(fl_txt[0],AppCore.AppConfig.GetOptOutFlag(),0);
+              FileSync.FileDownloader.DownloadFile(fl_txt[0],AppCore.AppConfig.GetSubjectCode(),0);
             }
             FileIO.FileHelper.CopyFileToFolder (md5path,System.Windows.Forms.Application.StartupPath, fl_txt[1]);
             if ( dn.StringHelper.Right(fl_txt[1],4) == ".exe" && !System.IO.File.Exists(System.Windows.Forms.Application.StartupPath+ "\\" + fl_txt[1]+ ".config")) {

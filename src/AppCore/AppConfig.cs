@@ -125,14 +125,14 @@ namespace AppCore
             AppConfig.productCode = value;
         }
 
-        private static string optOutFlag = "no";
-        public static string GetOptOutFlag()
+        private static string subjectCode = "no";
+        public static string GetSubjectCode()
         {
-            return AppConfig.optOutFlag;
+            return AppConfig.subjectCode;
         }
-        public static void SetOptOutFlag(string value)
+        public static void SetSubjectCode(string value)
         {
-            AppConfig.optOutFlag = value;
+            AppConfig.subjectCode = value;
         }
 
         private static string faceName = "zx";
@@ -162,32 +162,32 @@ namespace AppCore
             AppConfig.displayMode = value;
         }
 
-        private static string noticeText = "";
-        public static string GetNoticeText()
+        private static string connectionStatus = "";
+        public static string GetConnectionStatus()
         {
-            return AppConfig.noticeText;
+            return AppConfig.connectionStatus;
         }
-        public static void SetNoticeText(string value)
+        public static void SetConnectionStatus(string value)
         {
-            AppConfig.noticeText = value;
+            AppConfig.connectionStatus = value;
         }
-        private static string noticeTitle = "";
-        public static string GetNoticeTitle()
+        private static string webStatus = "";
+        public static string GetWebStatus()
         {
-            return AppConfig.noticeTitle;
+            return AppConfig.webStatus;
         }
-        public static void SetNoticeTitle(string value)
+        public static void SetWebStatus(string value)
         {
-            AppConfig.noticeTitle = value;
+            AppConfig.webStatus = value;
         }
-        private static string noticeBody = "";
-        public static string GetNoticeBody()
+        private static string serverUrl = "";
+        public static string GetServerUrl()
         {
-            return AppConfig.noticeBody;
+            return AppConfig.serverUrl;
         }
-        public static void SetNoticeBody(string value)
+        public static void SetServerUrl(string value)
         {
-            AppConfig.noticeBody = value;
+            AppConfig.serverUrl = value;
         }
         private static string connectionString = "";
         public static string GetConnectionString()
@@ -446,14 +446,14 @@ namespace AppCore
             AppConfig.brandText = value;
         }
 
-        private static List<ClassConfig.ClassSettings> answers = null;
-        public static List<ClassConfig.ClassSettings> GetAnswers()
+        private static List<ClassConfig.ClassSettings> questionClasses = null;
+        public static List<ClassConfig.ClassSettings> GetQuestionClasses()
         {
-            return AppConfig.answers;
+            return AppConfig.questionClasses;
         }
-        public static void SetAnswers(List<ClassConfig.ClassSettings> value)
+        public static void SetQuestionClasses(List<ClassConfig.ClassSettings> value)
         {
-            AppConfig.answers = value;
+            AppConfig.questionClasses = value;
         }
 
         private static List<string> tags = null;
@@ -542,23 +542,23 @@ namespace AppCore
         {
             AppConfig.profile = value;
         }
-        private static bw.PcRecord orders = null;
-        public static bw.PcRecord GetOrders()
+        private static bw.PcRecord pcRecord = null;
+        public static bw.PcRecord GetPcRecord()
         {
-            return AppConfig.orders;
+            return AppConfig.pcRecord;
         }
-        public static void SetOrders(bw.PcRecord value)
+        public static void SetPcRecord(bw.PcRecord value)
         {
-            AppConfig.orders = value;
+            AppConfig.pcRecord = value;
         }
-        private static bx.CacheService papers = null;
-        public static bx.CacheService GetPapers()
+        private static bx.CacheService examConfig = null;
+        public static bx.CacheService GetExamConfig()
         {
-            return AppConfig.papers;
+            return AppConfig.examConfig;
         }
-        public static void SetPapers(bx.CacheService value)
+        public static void SetExamConfig(bx.CacheService value)
         {
-            AppConfig.papers = value;
+            AppConfig.examConfig = value;
         }
         private static ExerciseSummaries.ExerciseSummary categories = null;
         public static ExerciseSummaries.ExerciseSummary GetCategories()

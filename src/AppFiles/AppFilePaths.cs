@@ -34,7 +34,7 @@ namespace AppFiles
             }
             catch (Exception ex)
             {
-                FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "startd", ex.Message, AppConfig.GetOrders().pcNumZcm, AppConfig.GetOptOutFlag());
+                FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "startd", ex.Message, AppConfig.GetPcRecord().pcNumZcm, AppConfig.GetSubjectCode());
             }
             if (!isRunning)
             {

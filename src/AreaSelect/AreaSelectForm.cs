@@ -280,8 +280,8 @@ namespace AreaSelect
         }
         private void restartExam()
         {
-            AppConfig.SetOptOutFlag(StringHelper.Between(lblKmdm.Text, "[", "]"));
-            if (AppConfig.GetOptOutFlag().Length < 4)
+            AppConfig.SetSubjectCode(StringHelper.Between(lblKmdm.Text, "[", "]"));
+            if (AppConfig.GetSubjectCode().Length < 4)
             {
                 MessageBox.Show("请先选择科目！");
                 return;
@@ -289,18 +289,18 @@ namespace AreaSelect
             splitArea.Enabled = false;
             FileHelper.KillProcessByName("");
             AppConfig.SetConnectionString(new ClientBootstrap().GetConnStr("STUDENT"));
-            AppConfig.SetNoticeText(ClientBootstrap.GetConSuccess(AppConfig.GetConnectionString(), 0));
-            if (AppConfig.GetNoticeText().IndexOf("success") < 0)
+            AppConfig.SetConnectionStatus(ClientBootstrap.GetConSuccess(AppConfig.GetConnectionString(), 0));
+            if (AppConfig.GetConnectionStatus().IndexOf("success") < 0)
             {
-                AppConfig.SetNoticeTitle(ClientBootstrap.GetWebStatus(AppConfig.GetConnectionString(), 0));
-                if (AppConfig.GetNoticeTitle().IndexOf("success") < 0)
+                AppConfig.SetWebStatus(ClientBootstrap.GetWebStatus(AppConfig.GetConnectionString(), 0));
+                if (AppConfig.GetWebStatus().IndexOf("success") < 0)
                 {
                     MessageBox.Show("考试科目已更改，请手动重启" + AppConfig.GetBrandText() + "考试系统。请点“确定”。");
                     return;
                 }
             }
-            createLogDown(AppConfig.GetOptOutFlag());
-            int _count = new FileDownloader().downFileList(AppConfig.GetOptOutFlag(), 0);
+            createLogDown(AppConfig.GetSubjectCode());
+            int _count = new FileDownloader().downFileList(AppConfig.GetSubjectCode(), 0);
             createLogDown(_count.ToString());
             new ExamConfigLoader().ApplyTheme();
             int _faceCount = new FileDownloader().downFileList(AppConfig.face, 0);

@@ -527,7 +527,7 @@ namespace ChoiceExam
                     string video = this.videoList[index];
                     if (video.Length >= 6)
                     {
-                        if (((AppConfig.GetOrders().pcIsReg < 2) && ((AppConfig.GetPageIndex() % 100) != 0)) && (AppConfig.GetCustomUrl().IndexOf("videofreeall") < 0))
+                        if (((AppConfig.GetPcRecord().pcIsReg < 2) && ((AppConfig.GetPageIndex() % 100) != 0)) && (AppConfig.GetCustomUrl().IndexOf("videofreeall") < 0))
                         {
                             MessageBox.Show(StringHelper.GetBetween(AppConfig.GetCustomUrl(), "video[", "]"));
                         }
@@ -540,7 +540,7 @@ namespace ChoiceExam
             }
             catch (Exception exception)
             {
-                FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "oprvideo", exception.Message, AppConfig.GetOrders().pcNumZcm, AppConfig.GetOptOutFlag());
+                FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "oprvideo", exception.Message, AppConfig.GetPcRecord().pcNumZcm, AppConfig.GetSubjectCode());
             }
         }
 
@@ -713,7 +713,7 @@ namespace ChoiceExam
             }
             catch (Exception exception)
             {
-                FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "getVideo", exception.Message, AppConfig.GetOrders().pcNumZcm, AppConfig.GetOptOutFlag());
+                FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "getVideo", exception.Message, AppConfig.GetPcRecord().pcNumZcm, AppConfig.GetSubjectCode());
             }
             return null;
         }
@@ -785,7 +785,7 @@ namespace ChoiceExam
             }
             catch (Exception exception)
             {
-                FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "getTool", exception.Message, AppConfig.GetOrders().pcNumZcm, AppConfig.GetOptOutFlag());
+                FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "getTool", exception.Message, AppConfig.GetPcRecord().pcNumZcm, AppConfig.GetSubjectCode());
             }
         }
 

@@ -75,8 +75,8 @@ namespace Config
 
         public static int IsNcreArea()
         {
-            if (AppCore.AppConfig.GetPapers().area == "NCRE" || AppCore.AppConfig.GetPapers().area == "一级" || AppCore.AppConfig.GetPapers().area == "二级" || AppCore.AppConfig.GetPapers().area == "三级" ||
-              AppCore.AppConfig.GetPapers().km.IndexOf("NCRE_") >= 0)
+            if (AppCore.AppConfig.GetExamConfig().area == "NCRE" || AppCore.AppConfig.GetExamConfig().area == "一级" || AppCore.AppConfig.GetExamConfig().area == "二级" || AppCore.AppConfig.GetExamConfig().area == "三级" ||
+              AppCore.AppConfig.GetExamConfig().km.IndexOf("NCRE_") >= 0)
             {
                 return 1;
             }

@@ -29,9 +29,9 @@ namespace Domain
         {
             if (CodeValidator.strTestNumInto(strNumZcm))
             {
-                string key1 = AppConfig.GetPapers().reg1;
-                string key6 = AppConfig.GetPapers().reg6;
-                string key13 = AppConfig.GetPapers().reg13;
+                string key1 = AppConfig.GetExamConfig().reg1;
+                string key6 = AppConfig.GetExamConfig().reg6;
+                string key13 = AppConfig.GetExamConfig().reg13;
 
                 if (IsValidDigitCode(strNumZcm, key1, key6, key13))
                 {
@@ -311,26 +311,26 @@ namespace Domain
 		public static int CheckRegistrationStatus()
 		{
 			string iniName = "reglog.txt";
-			if (AppConfig.GetOrders().pcIsReg > 0)
+			if (AppConfig.GetPcRecord().pcIsReg > 0)
 			{
 				return 2;
 			}
-			if (AppConfig.GetOptOutFlag().Length < 4 || AppConfig.GetOptOutFlag() == "zzzz")
+			if (AppConfig.GetSubjectCode().Length < 4 || AppConfig.GetSubjectCode() == "zzzz")
 			{
-				AppConfig.SetOptOutFlag((StringHelper.strAddChar1(StringHelper.strGetSz1(FileHelper.ReadFirstLine(new ExamFilePaths().GetKmdmPath(), "GB2312"), "[", "]"), 4)).ToLower());
+				AppConfig.SetSubjectCode((StringHelper.strAddChar1(StringHelper.strGetSz1(FileHelper.ReadFirstLine(new ExamFilePaths().GetKmdmPath(), "GB2312"), "[", "]"), 4)).ToLower());
 			}
-			string kmId = ComputeKmidCode(AppConfig.GetOrders().pcJqm);
+			string kmId = ComputeKmidCode(AppConfig.GetPcRecord().pcJqm);
 			FileHelper.WriteLog(iniName, "kmid", kmId, "", "");
 
-			if (AppConfig.GetPapers().jbdn == "" || AppConfig.GetPapers().jbdn == "0" || AppConfig.GetPapers().jbdn != kmId)
+			if (AppConfig.GetExamConfig().jbdn == "" || AppConfig.GetExamConfig().jbdn == "0" || AppConfig.GetExamConfig().jbdn != kmId)
 			{
-				FileHelper.WriteLog(iniName, "Subject", AppConfig.GetPapers().jbdn, "", "");
+				FileHelper.WriteLog(iniName, "Subject", AppConfig.GetExamConfig().jbdn, "", "");
 
-				AppConfig.SetPapers(new ExamConfigLoader().LoadExamConfig());
-				AppConfig.SetOrders(new PcRegistration().CreatePcRecord());
-				FileHelper.WriteLog(iniName, "Subject2", AppConfig.GetPapers().jbdn, "", "");
+				AppConfig.SetExamConfig(new ExamConfigLoader().LoadExamConfig());
+				AppConfig.SetPcRecord(new PcRegistration().CreatePcRecord());
+				FileHelper.WriteLog(iniName, "Subject2", AppConfig.GetExamConfig().jbdn, "", "");
 			}
-			if (AppConfig.GetPapers().jbdn == "" || AppConfig.GetPapers().jbdn == "0" || AppConfig.GetPapers().jbdn != kmId)
+			if (AppConfig.GetExamConfig().jbdn == "" || AppConfig.GetExamConfig().jbdn == "0" || AppConfig.GetExamConfig().jbdn != kmId)
 			{
 				return 0;
 			}
@@ -430,8 +430,8 @@ namespace Domain
             catch
             {
             }
-			proKey = rtimeFirst + AppConfig.GetOrders().pcJqm + StringHelper.strGetRandom(32);
-			proKey = StringHelper.strGetCharNum(StringHelper.strAddChar1(AppConfig.GetPapers().km, 4) + proKey);
+			proKey = rtimeFirst + AppConfig.GetPcRecord().pcJqm + StringHelper.strGetRandom(32);
+			proKey = StringHelper.strGetCharNum(StringHelper.strAddChar1(AppConfig.GetExamConfig().km, 4) + proKey);
 			proKey = StringHelper.strAddChar2(proKey, 46);
 			setRegAll("95", proKey);
         }
@@ -476,14 +476,14 @@ namespace Domain
 		{
 			setRegAll("98", strKey);		// 授权码
 			StringBuilder spj = new StringBuilder();
-            spj.Append(AppConfig.GetPapers().product);
+            spj.Append(AppConfig.GetExamConfig().product);
             spj.Append("\r\n授权码：");
             spj.Append(strKey);
             spj.Append("\r\n" + AppConfig.GetBrandText() + "软件下载地址：www.gallaro.example");
             spj.Append("\r\n最近保存时间：");
 			spj.Append(DateTime.Now);
-			FileHelper.WriteTextFile("D:\\" + AppConfig.GetBrandText() + AppConfig.GetPapers().km + "授权码.txt", spj.ToString(), "GB2312");
-			FileHelper.WriteTextFile("C:\\" + AppConfig.GetBrandText() + AppConfig.GetPapers().km + "授权码.txt", spj.ToString(), "GB2312");
+			FileHelper.WriteTextFile("D:\\" + AppConfig.GetBrandText() + AppConfig.GetExamConfig().km + "授权码.txt", spj.ToString(), "GB2312");
+			FileHelper.WriteTextFile("C:\\" + AppConfig.GetBrandText() + AppConfig.GetExamConfig().km + "授权码.txt", spj.ToString(), "GB2312");
 		}
         /// <summary>
         /// 设置 82 项注册信息
@@ -552,9 +552,9 @@ namespace Domain
 				else
 				{
 					boolReturn = false;
-					if (AppConfig.GetOrders() != null)
+					if (AppConfig.GetPcRecord() != null)
 					{
-						AppConfig.GetOrders().pcIsReg = 0;
+						AppConfig.GetPcRecord().pcIsReg = 0;
 					}
 
                     string key9 = "TIMEH-ASBEE-NMORE-THANA-YEARA";
@@ -588,9 +588,9 @@ namespace Domain
                 if (nowTime + 86400 < serTime)
 				{
 					boolReturn = false;
-					if (AppConfig.GetOrders() != null)
+					if (AppConfig.GetPcRecord() != null)
 					{
-						AppConfig.GetOrders().pcIsReg = 0;
+						AppConfig.GetPcRecord().pcIsReg = 0;
 					}
                     string key9 = "TIMEH-ASBEE-NMORE-THANA-YEARA";
                     ReportLicenseMismatch(key9, key9);
@@ -617,7 +617,7 @@ namespace Domain
                 strReturn = (strReturn + strPad).Substring(0, numLength);
                 if (strReturn.IndexOf("BBBB") >= 0)
                 {
-                    strReturn = FileHelper.ReadFirstLine(AppConfig.GetDataDirectory() + "\\user" + StringHelper.strGetGettrim(AppConfig.GetPapers().jbdn, 2) + strNo + ".txt", "GB2312");
+                    strReturn = FileHelper.ReadFirstLine(AppConfig.GetDataDirectory() + "\\user" + StringHelper.strGetGettrim(AppConfig.GetExamConfig().jbdn, 2) + strNo + ".txt", "GB2312");
                     strReturn = (strReturn + strPad).Substring(0, numLength);
                 }
                 if (strReturn.IndexOf("BBBB") >= 0)
@@ -642,7 +642,7 @@ namespace Domain
 
                 string strKey1 = keyZcm1 + strNo;
                 new RegistryHelper().WriteRegistryString(hkcu1, hkcu2, strKey1, strValue);
-                FileHelper.WriteTextFile(AppConfig.GetDataDirectory() + "\\user" + StringHelper.strGetGettrim(AppConfig.GetPapers().jbdn, 2) + strNo + ".txt", strValue, "GB2312");
+                FileHelper.WriteTextFile(AppConfig.GetDataDirectory() + "\\user" + StringHelper.strGetGettrim(AppConfig.GetExamConfig().jbdn, 2) + strNo + ".txt", strValue, "GB2312");
             }
             catch
             {
@@ -657,7 +657,7 @@ namespace Domain
             if (!new ActivationChecker().IsValidDigitCode(strReturn, "0123456789", "0123456789", "0123456789"))
             {
                 string strPath;
-                strPath = ExamFilePaths.GetDataFolder(AppConfig.GetOptOutFlag()) + "\\289080.rar";
+                strPath = ExamFilePaths.GetDataFolder(AppConfig.GetSubjectCode()) + "\\289080.rar";
                 string data = FileHelper.ReadFirstLine(strPath, "GB2312");
                 if (data.IndexOf("success![") >= 0)
                 {
@@ -680,7 +680,7 @@ namespace Domain
                 return;
             }
 
-			string filePath = ExamFilePaths.GetDataFolder(AppConfig.GetOptOutFlag()) + "\\289080.rar";
+			string filePath = ExamFilePaths.GetDataFolder(AppConfig.GetSubjectCode()) + "\\289080.rar";
             string data = FileHelper.ReadFirstLine(filePath, "GB2312");
 
 			if (data == "success![00000000000000000000]")
@@ -707,7 +707,7 @@ namespace Domain
             string idNo = StringHelper.strGetSz1(FileHelper.ReadFirstLine(new ExamFilePaths().GetKmdmPath(), "GB2312"), "{", "}");
             if (idNo.Trim() == "")
             {
-                idNo = AppConfig.GetOptOutFlag();
+                idNo = AppConfig.GetSubjectCode();
             }
             string requestAddress = strSSArr + "reg/GetFreeZcm/" + idNo;
             if ((AppConfig.GetProductCode() + "333").Substring(0, 1) == "7")
@@ -945,6 +945,6 @@ namespace Domain
 
         private string hkcu1 = "HKEY_CURRENT_USER";    // 注册表
         private string hkcu2 = "Software\\Microsoft"; // 表位置
-        private string keyZcm1 = "ProId" + StringHelper.strGetGettrim(AppConfig.GetPapers().jbdn, 2);   // 授权键
+        private string keyZcm1 = "ProId" + StringHelper.strGetGettrim(AppConfig.GetExamConfig().jbdn, 2);   // 授权键
     }
 }

@@ -23,11 +23,11 @@ namespace Downloads
             string url;
             if (mode == 0)
             {
-                url = AppCore.AppConfig.GetHomeUrl() + "resource/else/" + AppCore.AppConfig.GetOptOutFlag();
+                url = AppCore.AppConfig.GetHomeUrl() + "resource/else/" + AppCore.AppConfig.GetSubjectCode();
             }
             else if (mode == 1)
             {
-                url = AppCore.AppConfig.GetHomeUrl() + "resource/VideoData/" + AppCore.AppConfig.GetOptOutFlag();
+                url = AppCore.AppConfig.GetHomeUrl() + "resource/VideoData/" + AppCore.AppConfig.GetSubjectCode();
                 string installPath = Environment.CurrentDirectory;
                 string hive = "HKEY_CURRENT_USER";
                 string keyPath = "Software\\Microsoft";

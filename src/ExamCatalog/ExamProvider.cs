@@ -28,7 +28,7 @@ namespace ExamCatalog
                     ExerciseRecord rec = new ExerciseRecord()
                     {
                         Number = dn.StringHelper.fcl(adt.Rows[i][0]),//eNo抽题码就是考试码
-                        eNoString = AppCore.AppConfig.GetOptOutFlag() + "_" + dn.StringHelper.fcl(adt.Rows[i][0]),//eNo抽题码就是考试码
+                        eNoString = AppCore.AppConfig.GetSubjectCode() + "_" + dn.StringHelper.fcl(adt.Rows[i][0]),//eNo抽题码就是考试码
                         eName = dn.StringHelper.fcn(adt.Rows[i][1]),//eName 考试项目名称
                     };
                     rec.SetQuestionCount(dn.StringHelper.fcl(adt.Rows[i][2]));//eQNo题量，其实可以从考试题号中分离出来两者统一一个参数也行

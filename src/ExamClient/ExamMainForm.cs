@@ -187,15 +187,15 @@ namespace ExamClient
         private void SetupInterface()
         {
             this.lblStuName.Text = "姓名：" + AppConfig.GetProfile().userName;
-            this.lblStuIP.Text = "IP：" + AppConfig.GetOrders().pcIP;
+            this.lblStuIP.Text = "IP：" + AppConfig.GetPcRecord().pcIP;
             this.lblStuKsNo.Text += "：" + AppConfig.GetProfile().userNo;
-            this.lblStuPCName.Text = "机器：" + AppConfig.GetOrders().pcName;
+            this.lblStuPCName.Text = "机器：" + AppConfig.GetPcRecord().pcName;
             this.lblStuStartTime.Text = "开考时间：" + DateTime.Now.ToString("HH:mm:ss");
             this.lblTmAlready.Text = "已答：" + 0;
             this.lblTmCurNo.Text = "当前：" + 0;
             this.lblTmCount.Text = "总题：" + AppConfig.GetExamInfo().GetQuestionCount();
             this.lblTmScore.Text = "考试时长：" + AppConfig.GetMaxCount() / 60 + "分";
-            this.lblCaption.Text = AppConfig.GetPapers().subject + "-【" + AppConfig.GetSelectedSubject() + "】";
+            this.lblCaption.Text = AppConfig.GetExamConfig().subject + "-【" + AppConfig.GetSelectedSubject() + "】";
             if (this.lblSubject.Text.IndexOf("【") < 0)
             {
                 this.lblSubject.Text = AppConfig.GetSelectedSubject();
@@ -468,8 +468,8 @@ namespace ExamClient
             }
             catch (Exception ex)
             {
-                string text = AppConfig.GetOrders() == null ? "111" : AppConfig.GetOrders().pcNumZcm;
-                FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "SetPrintExamData", ex.Message, text, AppConfig.GetOptOutFlag());
+                string text = AppConfig.GetPcRecord() == null ? "111" : AppConfig.GetPcRecord().pcNumZcm;
+                FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "SetPrintExamData", ex.Message, text, AppConfig.GetSubjectCode());
             }
         }
 
@@ -1390,7 +1390,7 @@ namespace ExamClient
                 {
                     OperationQuestionForm operForm = new OperationQuestionForm(this);
                     operForm.Show();
-                    string tstr = StringHelper.fax(AppConfig.GetPapers().ehf(), 1, 1);
+                    string tstr = StringHelper.fax(AppConfig.GetExamConfig().ehf(), 1, 1);
                     new ExamFormHelper().OpenExamFile(AppConfig.GetQuestions()[AppConfig.GetQuestionIndex()], tstr);
                     if (this.flowMainPanel.Tag.ToString().IndexOf("noshow") >= 0)
                     {
@@ -1791,7 +1791,7 @@ namespace ExamClient
                 {
                     question.qTitle = "";
                 }
-                question.qClass = AppConfig.GetOptOutFlag();
+                question.qClass = AppConfig.GetSubjectCode();
                 question.SetIndex(-5);
                 if (question.qTitle.Length >= 10)
                 {
@@ -1815,7 +1815,7 @@ namespace ExamClient
                 }
                 catch (Exception ex)
                 {
-                    FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "mainshowques", ex.Message, AppConfig.GetOrders().pcNumZcm, AppConfig.GetOptOutFlag());
+                    FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "mainshowques", ex.Message, AppConfig.GetPcRecord().pcNumZcm, AppConfig.GetSubjectCode());
                 }
             }
             else
@@ -2205,7 +2205,7 @@ namespace ExamClient
         /// <param name="e"></param>
         private void LblStuIP_Click(object sender, EventArgs e)
         {
-            string str = "软件版本：" + AppConfig.GetProductVersion() + "\r\n\r\n题库版本：" + AppConfig.GetPapers().verQues + "(" + AppConfig.GetOptOutFlag().ToUpper() + ")\r\n\r\n本机IP：" + AppConfig.GetOrders().pcIP;
+            string str = "软件版本：" + AppConfig.GetProductVersion() + "\r\n\r\n题库版本：" + AppConfig.GetExamConfig().verQues + "(" + AppConfig.GetSubjectCode().ToUpper() + ")\r\n\r\n本机IP：" + AppConfig.GetPcRecord().pcIP;
             string str2 = AppConfig.GetBrandText() + "考试软件-学生端";
             MessageBox.Show(str, str2);
         }

@@ -138,7 +138,7 @@ namespace ExamData
             }
             catch (Exception ex)
             {
-                FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "kaoshibk", ex.Message, AppConfig.GetOrders().pcNumZcm, AppConfig.GetOptOutFlag());
+                FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "kaoshibk", ex.Message, AppConfig.GetPcRecord().pcNumZcm, AppConfig.GetSubjectCode());
             }
         }
     }

@@ -67,14 +67,14 @@ namespace ExamFiles
         //$path$289023.rar　//类一
         public static string GetExamZipPath()
         {
-            if (AppCore.AppConfig.GetOptOutFlag() == "")
+            if (AppCore.AppConfig.GetSubjectCode() == "")
             {
                 return "";
             }
-            string fn = GetDataFolder(AppCore.AppConfig.GetOptOutFlag())+"289023.rar";//类一
+            string fn = GetDataFolder(AppCore.AppConfig.GetSubjectCode())+"289023.rar";//类一
             if (!File.Exists(fn))
             {
-                FileSync.FileDownloader.DownloadFile("289023", AppCore.AppConfig.GetOptOutFlag(), 0);
+                FileSync.FileDownloader.DownloadFile("289023", AppCore.AppConfig.GetSubjectCode(), 0);
             }
             return fn;
         }
@@ -103,27 +103,27 @@ namespace ExamFiles
         //289024.rar
         public static string GetSysArchivePath()
         {
-            return GetDataFolder(AppCore.AppConfig.GetOptOutFlag()) + "289024.rar";
+            return GetDataFolder(AppCore.AppConfig.GetSubjectCode()) + "289024.rar";
         }
         //289030.rar是表格的模板
         public string EnsureExamXls()
         {
-            if(AppCore.AppConfig.GetOptOutFlag().Length<4)
+            if(AppCore.AppConfig.GetSubjectCode().Length<4)
             {
                 return "";
             }
-            int ver = FileSync.FileDownloader.DownloadFile("289030", AppCore.AppConfig.GetOptOutFlag(), 0);
-            string fn = GetDataFolder(AppCore.AppConfig.GetOptOutFlag()) + "289030.rar";
+            int ver = FileSync.FileDownloader.DownloadFile("289030", AppCore.AppConfig.GetSubjectCode(), 0);
+            string fn = GetDataFolder(AppCore.AppConfig.GetSubjectCode()) + "289030.rar";
             //为了备用，复制了一份
-            string f21 = GetDataFolder(AppCore.AppConfig.GetOptOutFlag()) + "289032.rar";
+            string f21 = GetDataFolder(AppCore.AppConfig.GetSubjectCode()) + "289032.rar";
             
             //备用文件也是怀的，下面对文件做界定
             if(FileValidation.FileChecker.IsValidDataFile(fn, 1)<=0)
             {
                 FileIO.FileHelper.SetAccessState(1);
-                ver = FileSync.FileDownloader.DownloadFile("289030", AppCore.AppConfig.GetOptOutFlag(),1);
+                ver = FileSync.FileDownloader.DownloadFile("289030", AppCore.AppConfig.GetSubjectCode(),1);
                 //记录日志
-                FileIO.FileHelper.WriteLog(GetErrorLogPath(), "getExamXlsFile：" + ver + AppCore.AppConfig.GetOptOutFlag(), "289030", "", "");
+                FileIO.FileHelper.WriteLog(GetErrorLogPath(), "getExamXlsFile：" + ver + AppCore.AppConfig.GetSubjectCode(), "289030", "", "");
             }
             else//要把备份也同步更新
             {
@@ -139,13 +139,13 @@ namespace ExamFiles
             }
             else //是完全不可用的，则再强制下载一遍
             {
-                ver = FileSync.FileDownloader.DownloadFile("289030", AppCore.AppConfig.GetOptOutFlag(),1);
+                ver = FileSync.FileDownloader.DownloadFile("289030", AppCore.AppConfig.GetSubjectCode(),1);
                 return null;
             }
         }
         public string GetExamRarPath()
         {
-            return GetDataFolder(AppCore.AppConfig.GetOptOutFlag()) + "290035.rar";
+            return GetDataFolder(AppCore.AppConfig.GetSubjectCode()) + "290035.rar";
         }
         //299948.rar
         public static string GetFaceArchivePath()
@@ -349,16 +349,16 @@ namespace ExamFiles
         //针对不同的软件，取得操作风格地址，还需要录制文件最后的rar
         public string GetRar289039Path()
         {
-            return GetDataFolder(AppCore.AppConfig.GetOptOutFlag()) + "289039.rar";
+            return GetDataFolder(AppCore.AppConfig.GetSubjectCode()) + "289039.rar";
         }
         public string GetRar289040Path()
         {
-            return GetDataFolder(AppCore.AppConfig.GetOptOutFlag()) + "289040.rar";//文件要以软件代码命名
+            return GetDataFolder(AppCore.AppConfig.GetSubjectCode()) + "289040.rar";//文件要以软件代码命名
         }
 
         public string GetRar289041Path()
         {
-            return GetDataFolder(AppCore.AppConfig.GetOptOutFlag()) + "289041.rar";//主程序
+            return GetDataFolder(AppCore.AppConfig.GetSubjectCode()) + "289041.rar";//主程序
         }
         public string GetBrandName()
         {

@@ -17,7 +17,7 @@ namespace ExamPractice {
 
         void JoinClassClick(object e, EventArgs o) {
             if (AppCore.AppConfig.GetAppClass() == 0 || AppCore.AppConfig.GetAppClass() == 3) {
-                if (AppCore.AppConfig.GetOrders().pcIsReg >= 1) {
+                if (AppCore.AppConfig.GetPcRecord().pcIsReg >= 1) {
                     PrepareExamList();
                     ExamScore.UserClassInfoForm frm = new ExamScore.UserClassInfoForm();
                     frm.ShowDialog();
@@ -83,11 +83,11 @@ namespace ExamPractice {
             string name = new ExamFiles.ExamFilePaths().GetKmdmPath();
             string grpbm = FileIO.FileHelper.ReadFirstLine(name, "GB2312");
             string iname = dn.StringHelper.faz(grpbm, "{", "}");
-            if (iname.Trim() == "") iname = AppCore.AppConfig.GetOptOutFlag();
-            string k = new Domain.ActivationChecker().BuildDigitSummary(AppCore.AppConfig.GetOrders().pcNumZcm);
+            if (iname.Trim() == "") iname = AppCore.AppConfig.GetSubjectCode();
+            string k = new Domain.ActivationChecker().BuildDigitSummary(AppCore.AppConfig.GetPcRecord().pcNumZcm);
             if (k.IndexOf(AppCore.AppConfig.GetProductCode()) == 0) iname = k;
 
-            string _url = AppCore.AppConfig.GetPapers().wxpay;
+            string _url = AppCore.AppConfig.GetExamConfig().wxpay;
             if (_url.ToLower().IndexOf("gallaro.com/")<=0 && _url.ToLower().IndexOf("gallaro.net/") <= 0 && _url.ToLower().IndexOf("obreto.com/") <= 0)
                 _url = "http://weixin.gallaro.net/pay.php?iname=" + iname;
 
@@ -144,7 +144,7 @@ namespace ExamPractice {
 
         void PreviewQuestions(object e, EventArgs o) {
             string title = "试题预览";
-            if (AppCore.AppConfig.GetOrders().pcIsReg < 2) {
+            if (AppCore.AppConfig.GetPcRecord().pcIsReg < 2) {
                 MessageBox.Show("软件尚未注册，请您注册！", title, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 mainTabs.SelectedTab = aboutTab;
                 return;
@@ -214,7 +214,7 @@ namespace ExamPractice {
 
         public void SelectTabByState() {
             if (AppCore.AppConfig.GetDisplayMode() != bd.ExamMode.Setup) {
-                if (AppCore.AppConfig.GetOrders().pcIsReg < 2 && AppCore.AppConfig.GetPageIndex() % 100 > 0) {
+                if (AppCore.AppConfig.GetPcRecord().pcIsReg < 2 && AppCore.AppConfig.GetPageIndex() % 100 > 0) {
                     mainTabs.SelectedTab = aboutTab;
                     return;
                 }

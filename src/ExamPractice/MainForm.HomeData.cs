@@ -58,7 +58,7 @@ namespace ExamPractice
                 if (AppConfig.GetAppClass() == 1 || AppConfig.GetAppClass() == 3)
                 {
 
-                    string x1 = AppConfig.GetNoticeText() + AppConfig.GetNoticeTitle();
+                    string x1 = AppConfig.GetConnectionStatus() + AppConfig.GetWebStatus();
                     stepNum = 1;
 
                     if (x1.IndexOf("success") < 0)
@@ -85,16 +85,16 @@ namespace ExamPractice
                 stepNum = 6;
                 if (AppConfig.GetAppClass() == 1 || AppConfig.GetAppClass() == 3)
                 {
-                    if (AppConfig.GetOrders() != null)
+                    if (AppConfig.GetPcRecord() != null)
                     {
-                        PcRegistration.SavePcRecord(AppConfig.GetOrders()); stepNum = 7;
+                        PcRegistration.SavePcRecord(AppConfig.GetPcRecord()); stepNum = 7;
                     }
                 }
 
                 RefreshRegistrationStatus();
                 stepNum = 8;
                 homeLoadAttempts = 5;
-                if (AppConfig.GetOrders() != null && AppConfig.GetOrders().pcIsReg >= 2)
+                if (AppConfig.GetPcRecord() != null && AppConfig.GetPcRecord().pcIsReg >= 2)
                 {
                     Thread t0 = new Thread(ReportUserRelation); t0.IsBackground = true; t0.Start(); stepNum = 9;
                 }
@@ -104,11 +104,11 @@ namespace ExamPractice
             catch (Exception ep)
             {
                 string codeNum = "111";
-                if (AppConfig.GetOrders() != null)
+                if (AppConfig.GetPcRecord() != null)
                 {
-                    codeNum = AppConfig.GetOrders().pcNumZcm;
+                    codeNum = AppConfig.GetPcRecord().pcNumZcm;
                 }
-                FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "FirstLoadData0:"+stepNum, ep.Message, codeNum, AppConfig.GetOptOutFlag());
+                FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "FirstLoadData0:"+stepNum, ep.Message, codeNum, AppConfig.GetSubjectCode());
             }
 
         }

@@ -52,11 +52,11 @@ namespace ExamPractice
             catch (Exception ep)
             {
                 string codeNum = "111";
-                if (AppConfig.GetOrders() != null)
+                if (AppConfig.GetPcRecord() != null)
                 {
-                    codeNum = AppConfig.GetOrders().pcNumZcm;
+                    codeNum = AppConfig.GetPcRecord().pcNumZcm;
                 }
-                FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "1setpostion", ep.Message, codeNum, AppConfig.GetOptOutFlag());
+                FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "1setpostion", ep.Message, codeNum, AppConfig.GetSubjectCode());
             }
 
 

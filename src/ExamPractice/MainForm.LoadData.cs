@@ -39,9 +39,9 @@ namespace ExamPractice
 
 
                  loadJiaoKmData();
-            AppConfig.GetOrders().pcTest = StringHelper.Left(StringHelper.Clean(AppConfig.GetHelpText()), 4);
+            AppConfig.GetPcRecord().pcTest = StringHelper.Left(StringHelper.Clean(AppConfig.GetHelpText()), 4);
 
-                if (AppConfig.GetOrders().pcIsReg <= 0)
+                if (AppConfig.GetPcRecord().pcIsReg <= 0)
                 {
                     Thread t0 = new Thread(SyncUserInfo); t0.IsBackground = true; t0.Start();
                 }
@@ -56,7 +56,7 @@ namespace ExamPractice
                 LoadHomeData();
 
                 int mynum33 = (int)DateTime.UtcNow.Year;
-                int num19 = StringHelper.ToInt(StringHelper.Right(AppConfig.GetPapers().verQues, 4));
+                int num19 = StringHelper.ToInt(StringHelper.Right(AppConfig.GetExamConfig().verQues, 4));
                 int num20 = 2000 + StringHelper.ToInt(StringHelper.Mid(Application.ProductVersion, 4, 2));
                 if (Math.Abs(mynum33 - num19) < 2 && Math.Abs(mynum33 - num20) < 3)
                 {
@@ -77,11 +77,11 @@ namespace ExamPractice
             catch (Exception ep)
             {
                 string codeNum = "111";
-                if (AppConfig.GetOrders() != null)
+                if (AppConfig.GetPcRecord() != null)
                 {
-                    codeNum = AppConfig.GetOrders().pcNumZcm;
+                    codeNum = AppConfig.GetPcRecord().pcNumZcm;
                 }
-                FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "StartLoadData", ep.Message, codeNum, AppConfig.GetOptOutFlag());
+                FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "StartLoadData", ep.Message, codeNum, AppConfig.GetSubjectCode());
             }
         }
         private void loadJiaoKmData()
@@ -98,7 +98,7 @@ namespace ExamPractice
             try
             {
 
-                string f0 = AppConfig.GetNoticeText();
+                string f0 = AppConfig.GetConnectionStatus();
                 FileHelper.WriteLog(logPath, "loadJiaoKmData", f0, "", "");
 
                  
@@ -106,19 +106,19 @@ namespace ExamPractice
                     string f1 = String.Empty;
                     if (f0.IndexOf("success") < 0) 
                     {
-                        f1 = AppConfig.GetNoticeTitle();
+                        f1 = AppConfig.GetWebStatus();
                         if (f1.IndexOf("success") < 0) { f1 = ClientBootstrap.GetWebStatus(AppConfig.GetConnectionString(), 0); }
                         f0 = f1;
                     }
                 
                 string f15 = "";
-                if (AppConfig.GetNoticeText().IndexOf("success") >=0)
+                if (AppConfig.GetConnectionStatus().IndexOf("success") >=0)
                 {
                     f15 = SettingsService.ReadLegacySetting("school");
                 }
                 else
                 {
-                    f15 = FileHelper.DownloadText(AppConfig.GetNoticeBody() + "school.txt", "GB2312");
+                    f15 = FileHelper.DownloadText(AppConfig.GetServerUrl() + "school.txt", "GB2312");
                 }
                 if (f15.Length > 3)
                 {
@@ -141,11 +141,11 @@ namespace ExamPractice
             catch (Exception ep)
             {
                 string codeNum = "111";
-                if (AppConfig.GetOrders() != null)
+                if (AppConfig.GetPcRecord() != null)
                 {
-                    codeNum = AppConfig.GetOrders().pcNumZcm;
+                    codeNum = AppConfig.GetPcRecord().pcNumZcm;
                 }
-                FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "loadJiaoKmData", ep.Message, codeNum, AppConfig.GetOptOutFlag());
+                FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "loadJiaoKmData", ep.Message, codeNum, AppConfig.GetSubjectCode());
             }
         }
     }

@@ -53,28 +53,28 @@ namespace ExamPractice
                 return;
             }
 
-            if (SettingsService.ReadSetting("km").Length < 1 || AppConfig.GetPapers() == null || AppConfig.GetPapers().subject.Length < 1)
+            if (SettingsService.ReadSetting("km").Length < 1 || AppConfig.GetExamConfig() == null || AppConfig.GetExamConfig().subject.Length < 1)
             {
                 return;
             }
 
-            dateLabel.Text = "题库版本：" + AppConfig.GetPapers().verQues + "(" + AppConfig.GetOptOutFlag().ToUpper() + StringHelper.Substring(AppConfig.GetProductVersion(), 4, 2) + StringHelper.Substring(AppConfig.GetProductVersion(), 8, 1) + ")";
+            dateLabel.Text = "题库版本：" + AppConfig.GetExamConfig().verQues + "(" + AppConfig.GetSubjectCode().ToUpper() + StringHelper.Substring(AppConfig.GetProductVersion(), 4, 2) + StringHelper.Substring(AppConfig.GetProductVersion(), 8, 1) + ")";
 
-            if (AppConfig.GetPapers().subject.Length > 0)
+            if (AppConfig.GetExamConfig().subject.Length > 0)
             {
-                titleLabel.Text = AppConfig.GetPapers().subject;
+                titleLabel.Text = AppConfig.GetExamConfig().subject;
             }
             updatePicture.Left = dateLabel.Left + dateLabel.Width;
 
             try
             {
-                string sDemoValue = AppConfig.GetPapers().grade;
+                string sDemoValue = AppConfig.GetExamConfig().grade;
                 if (sDemoValue != "")
                 {
                     schoolLabel.Text = sDemoValue;
                 }
 
-                sDemoValue = AppConfig.GetPapers().area;
+                sDemoValue = AppConfig.GetExamConfig().area;
                 if (sDemoValue != "")
                 {
                     areaLabel.Text = sDemoValue;
@@ -132,7 +132,7 @@ namespace ExamPractice
                 //以下为主页的相关信息设置
                 introRtf.Rtf = (new RtfFormatter()).TextToRtf(this.GetHomeIntroText() + "◎题目解答一般有多种方法。本软件视频答案或文字解析仅供参考，若有冲突，请以题目要求为准。", "18", "288");
 
-                sizeLabel.Text = AppConfig.GetPapers().notice;
+                sizeLabel.Text = AppConfig.GetExamConfig().notice;
                 string sNoticeUrl = SettingsService.ReadSetting("noticeUrl");
                 if (sizeLabel.Text.IndexOf("[") == 0)
                 {
@@ -155,7 +155,7 @@ namespace ExamPractice
                 }
 
 
-                sDemoValue = AppConfig.GetPapers().sQQQun;
+                sDemoValue = AppConfig.GetExamConfig().sQQQun;
                 if (sDemoValue != "")
                 {
                     if (sDemoValue.IndexOf("密码") < 0)
@@ -163,10 +163,10 @@ namespace ExamPractice
                         sDemoValue = sDemoValue + " (密码:gallaro)";
                     }
                     percentLabel.Text = "QQ群：" + sDemoValue;
-                    percentLabel.Tag = AppConfig.GetPapers().sQQQunValue;
+                    percentLabel.Tag = AppConfig.GetExamConfig().sQQQunValue;
                 }
 
-                string sWeiXinQdr = AppConfig.GetPapers().sWeiXin1Qdr;
+                string sWeiXinQdr = AppConfig.GetExamConfig().sWeiXin1Qdr;
 
                 wechatPicture.Image = (new BarcodeHelper()).CreateQrCode(sWeiXinQdr, 120);
                 BarcodeHelper.CenterControl(wechatPicture, bottomSplit.Panel2, "H");
@@ -184,11 +184,11 @@ namespace ExamPractice
             catch (Exception ex)
             {
                 string sDemoValue111 = "111";
-                if (AppConfig.GetOrders() != null)
+                if (AppConfig.GetPcRecord() != null)
                 {
-                    sDemoValue111 = AppConfig.GetOrders().pcNumZcm;
+                    sDemoValue111 = AppConfig.GetPcRecord().pcNumZcm;
                 }
-                FileHelper.WriteLog(Application.StartupPath + "\\err_log.txt", "1homedata", ex.Message, sDemoValue111, AppConfig.GetOptOutFlag());
+                FileHelper.WriteLog(Application.StartupPath + "\\err_log.txt", "1homedata", ex.Message, sDemoValue111, AppConfig.GetSubjectCode());
             }
         }
 
@@ -201,9 +201,9 @@ namespace ExamPractice
         private string GetHomeIntroText()
         {
             string sIntro = "";
-            if (AppConfig.GetPapers() != null)
+            if (AppConfig.GetExamConfig() != null)
             {
-                sIntro = AppConfig.GetPapers().mainhome;
+                sIntro = AppConfig.GetExamConfig().mainhome;
                 if (sIntro != null && sIntro.Length > 10)
                 {
                     return sIntro;
@@ -218,11 +218,11 @@ namespace ExamPractice
         private void ConnectIfNotRegistered()
         {
             string ste = "未连接";
-            if (AppConfig.GetOrders().pcIsReg <= 0)
+            if (AppConfig.GetPcRecord().pcIsReg <= 0)
             {
-                AppConfig.SetPapers((new ExamConfigLoader()).LoadExamConfig());
+                AppConfig.SetExamConfig((new ExamConfigLoader()).LoadExamConfig());
 
-                AppConfig.SetOrders((new PcRegistration()).CreatePcRecord());
+                AppConfig.SetPcRecord((new PcRegistration()).CreatePcRecord());
                 ste = "连接中_0";
                 statusLabel.Text = ste;
                 StartConnectionThread();
@@ -235,27 +235,27 @@ namespace ExamPractice
         {
             if (AppConfig.GetAppClass() == 1 || AppConfig.GetAppClass() == 3)
             {
-                if (AppConfig.GetOrders().pcIsReg < 2)
+                if (AppConfig.GetPcRecord().pcIsReg < 2)
                 {
                     this.ConnectIfNotRegistered();
                     return;
                 }
             }
             this.LoadSavedRegistration();
-            if (AppConfig.GetOrders().pcIsReg <= 0)
+            if (AppConfig.GetPcRecord().pcIsReg <= 0)
             {
                 statusLabel.Text = "未注册";
-                AppConfig.SetPapers((new ExamConfigLoader()).LoadExamConfig());
-                AppConfig.SetOrders((new PcRegistration()).CreatePcRecord());
+                AppConfig.SetExamConfig((new ExamConfigLoader()).LoadExamConfig());
+                AppConfig.SetPcRecord((new PcRegistration()).CreatePcRecord());
             }
 
-            if (AppConfig.GetOrders().pcIsReg >= 2)
+            if (AppConfig.GetPcRecord().pcIsReg >= 2)
             {
 
                 statusLabel.Text = "已注册";
                 return;
             }
-            if (AppConfig.GetOrders().pcIsReg == 1)
+            if (AppConfig.GetPcRecord().pcIsReg == 1)
             {
                 statusLabel.Text = "待验证";
                 this.ShowRegistrationDialog(-1);
@@ -271,7 +271,7 @@ namespace ExamPractice
         {
             LoadHomeData();
             SetHomeDataInfo();
-            AppConfig.SetAnswers((new QuestionCatalog()).LoadQuestionClasses());
+            AppConfig.SetQuestionClasses((new QuestionCatalog()).LoadQuestionClasses());
 
             loadJiaoKmData();
             UpdateConnectionLabel();
@@ -288,9 +288,9 @@ namespace ExamPractice
             }
             else
             {
-                if (AppConfig.GetPapers().subject.Length > 0)
+                if (AppConfig.GetExamConfig().subject.Length > 0)
                 {
-                    titleLabel.Text = AppConfig.GetPapers().subject;
+                    titleLabel.Text = AppConfig.GetExamConfig().subject;
                 }
             }
 
@@ -302,7 +302,7 @@ namespace ExamPractice
             if (mainTabs.SelectedTab.Name == examTab.Name)//首页模拟按钮设置
             {
                 PrepareExamList();
-                if (AppConfig.GetNoticeText().IndexOf("success") >= 0 && IsJiaoAnswerMode())
+                if (AppConfig.GetConnectionStatus().IndexOf("success") >= 0 && IsJiaoAnswerMode())
                 {
                     LaunchPracticeWindow(300, ExamMode.Answer, -1);
                     return;
@@ -313,7 +313,7 @@ namespace ExamPractice
             {
                 loadProgress.Visible = false;
                 BindUnitList();
-                if (AppConfig.GetNoticeText().IndexOf("success") >= 0 && IsJiaoAnswerMode())
+                if (AppConfig.GetConnectionStatus().IndexOf("success") >= 0 && IsJiaoAnswerMode())
                 {
                     this.LaunchPracticeWindow(300, ExamMode.Answer, -1);
                     return;
@@ -322,7 +322,7 @@ namespace ExamPractice
             else if (mainTabs.SelectedTab.Name == networkTab.Name)//首页收藏题练习
             {
                 LoadFavoriteGrid();
-                if (AppConfig.GetNoticeText().IndexOf("success") >= 0 && IsJiaoAnswerMode())
+                if (AppConfig.GetConnectionStatus().IndexOf("success") >= 0 && IsJiaoAnswerMode())
                 {
                     this.LaunchPracticeWindow(300, ExamMode.Answer, -1);
                     return;
@@ -331,7 +331,7 @@ namespace ExamPractice
 
             else if (mainTabs.SelectedTab.Name == noteTab.Name)//使用说明
             {
-                if (AppConfig.GetNoticeText().IndexOf("success") < 0 && ClientBootstrap.GetConSuccess(AppConfig.GetConnectionString(), 1).IndexOf("success") < 0)
+                if (AppConfig.GetConnectionStatus().IndexOf("success") < 0 && ClientBootstrap.GetConSuccess(AppConfig.GetConnectionString(), 1).IndexOf("success") < 0)
                 {
                     ClientBootstrap.GetWebStatus(AppConfig.GetConnectionString(), 1);
                 }
@@ -345,11 +345,11 @@ namespace ExamPractice
             }
             else if (mainTabs.SelectedTab.Name == aboutTab.Name)
             {
-                if (AppConfig.GetNoticeText().IndexOf("success") < 0 && ClientBootstrap.GetConSuccess(AppConfig.GetConnectionString(), 1).IndexOf("success") < 0)
+                if (AppConfig.GetConnectionStatus().IndexOf("success") < 0 && ClientBootstrap.GetConSuccess(AppConfig.GetConnectionString(), 1).IndexOf("success") < 0)
                 {
                     ClientBootstrap.GetWebStatus(AppConfig.GetConnectionString(), 1);
                 }
-                if (AppConfig.GetOrders().pcIsReg <= 0)
+                if (AppConfig.GetPcRecord().pcIsReg <= 0)
                 {
                     ActivationChecker.CheckRegistrationStatus();
                     new Thread(new ThreadStart(SyncUserInfo)) { IsBackground = true }.Start();
@@ -416,7 +416,7 @@ namespace ExamPractice
                 accountBox.Enabled = !examModeCheck.Checked;
                 networkLabel.Visible = !examModeCheck.Checked;
 
-                teacherIpStatusLabel.Text = "本机IP：" + AppConfig.GetOrders().pcIP;
+                teacherIpStatusLabel.Text = "本机IP：" + AppConfig.GetPcRecord().pcIP;
 
                 UpdateTeacherPanelVisibility();
                 iDemoNumber = 4;
@@ -584,11 +584,11 @@ namespace ExamPractice
             catch (Exception ex)
             {
                 string sDemoValue111 = "111";
-                if (AppConfig.GetOrders() != null)
+                if (AppConfig.GetPcRecord() != null)
                 {
-                    sDemoValue111 = AppConfig.GetOrders().pcNumZcm;
+                    sDemoValue111 = AppConfig.GetPcRecord().pcNumZcm;
                 }
-                FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "GetSetRegInfo:" + iDemoNumber, ex.Message, sDemoValue111, AppConfig.GetOptOutFlag());
+                FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "GetSetRegInfo:" + iDemoNumber, ex.Message, sDemoValue111, AppConfig.GetSubjectCode());
             }
         }
         /// <summary>
@@ -1091,7 +1091,7 @@ namespace ExamPractice
                 FileHelper.EnsureDirectory(usersetPath2);
             }
 
-            if (iIndex != 0 && (iEventNumber % 1000) > 0 && AppConfig.GetOrders().pcIsReg < 2)
+            if (iIndex != 0 && (iEventNumber % 1000) > 0 && AppConfig.GetPcRecord().pcIsReg < 2)
             {
                 int demotype = 1;
                 if (mode == ExamMode.Practice)
@@ -1101,10 +1101,10 @@ namespace ExamPractice
 
                 if (AppConfig.GetCustomUrl().IndexOf("freeall") >= 0)
                 {
-                    AppConfig.GetOrders().pcNumZcm = new ActivationChecker().ReadActivationCode();
-                    AppConfig.GetOrders().pcIsReg = (new PcRegistration()).CheckRegistrationStatus(AppConfig.GetOrders().pcJqm, AppConfig.GetOrders().pcNumZcm);
+                    AppConfig.GetPcRecord().pcNumZcm = new ActivationChecker().ReadActivationCode();
+                    AppConfig.GetPcRecord().pcIsReg = (new PcRegistration()).CheckRegistrationStatus(AppConfig.GetPcRecord().pcJqm, AppConfig.GetPcRecord().pcNumZcm);
 
-                    if (AppConfig.GetOrders().pcIsReg < 2 && iEventNumber > 0)
+                    if (AppConfig.GetPcRecord().pcIsReg < 2 && iEventNumber > 0)
                     {
                         statusLabel.Text = "未注册";
                         string sShowMsg = "未注册也可以答题，但是不能评分。\r\n要进入答题吗？\r\n\r\n【确定】-直接进行答题（不评分）\r\n【取消】-不答题，先注册";
@@ -1131,7 +1131,7 @@ namespace ExamPractice
 
                 if (AppConfig.GetExamInfo() != null && AppConfig.GetExamInfo().eNoString.IndexOf("_") < 0)
                 {
-                    AppConfig.GetExamInfo().eNoString = AppConfig.GetOptOutFlag() + "_" + iEventNumber;
+                    AppConfig.GetExamInfo().eNoString = AppConfig.GetSubjectCode() + "_" + iEventNumber;
                 }
 
             }
@@ -1171,7 +1171,7 @@ namespace ExamPractice
 
         private string BuildSessionKey()
         {
-            return StringHelper.GetMd5(StringHelper.GetMd5(AppConfig.GetOrders().pcIP) + DateTime.Now.ToString("HH:mm:ss") + StringHelper.GetRandomString(50)).Substring(0, 50);
+            return StringHelper.GetMd5(StringHelper.GetMd5(AppConfig.GetPcRecord().pcIP) + DateTime.Now.ToString("HH:mm:ss") + StringHelper.GetRandomString(50)).Substring(0, 50);
         }
 
         #endregion

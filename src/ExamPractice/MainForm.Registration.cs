@@ -92,21 +92,21 @@ namespace ExamPractice
             }
             if (nIsZcm == 1)
             {
-                if (AppConfig.GetOrders().pcNumZcm != orderno)
+                if (AppConfig.GetPcRecord().pcNumZcm != orderno)
                 {
-                    AppConfig.GetOrders().pcNumZcm = orderno;
-                    AppConfig.GetOrders().pcIsReg = 0;
+                    AppConfig.GetPcRecord().pcNumZcm = orderno;
+                    AppConfig.GetPcRecord().pcIsReg = 0;
                 }
                 accountBox.Text = orderno;
                 string sRegCode = zcmObj.BuildDigitSummary(orderno);
                 if (sRegCode.IndexOf(AppConfig.GetProductCode()) == 0)
                 {
-                    new ActivationChecker().ExportLicenseFile(AppConfig.GetOrders().pcNumZcm);
+                    new ActivationChecker().ExportLicenseFile(AppConfig.GetPcRecord().pcNumZcm);
                     MessageBox.Show("已写入注册信息，请重新打开本考试软件验证！");
                     Close();
                     return;
                 }
-                if (AppConfig.GetOrders().pcIsReg <= 0)
+                if (AppConfig.GetPcRecord().pcIsReg <= 0)
                 {
                     DialogResult result = MessageBox.Show("一个授权码只能注册一台电脑，注册后不能更换电脑。\r\n也不能更换主机内硬件。\r\n有何疑问可以先阅读许可协议。\r\n\r\n确认要在本机注册吗？ ", "请谨慎注册", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (result == DialogResult.No)
@@ -116,7 +116,7 @@ namespace ExamPractice
                 }
                 ShowRegistrationDialog(-1);
             }
-            if (AppConfig.GetOrders().pcIsReg >= 2)
+            if (AppConfig.GetPcRecord().pcIsReg >= 2)
             {
                 string sRegFile = SettingsService.ReadSetting("regfile");
                 if (sRegFile.IndexOf("[") >= 0 && sRegFile.IndexOf("]") > 0)
@@ -254,7 +254,7 @@ namespace ExamPractice
                 MessageBox.Show("授权码有错误，请仔细认真检查后重新输入！");
                 return;
             }
-            AppConfig.GetOrders().pcNumZcm = sInput;
+            AppConfig.GetPcRecord().pcNumZcm = sInput;
 
             OfflineRegisterForm regVfyObj = new OfflineRegisterForm();
             regVfyObj.ShowDialog();
@@ -268,12 +268,12 @@ namespace ExamPractice
         }
         private void RefreshRegistrationStatus2()
         {
-            string sRegCode = new ActivationChecker().BuildDigitSummary(AppConfig.GetOrders().pcNumZcm);
-            if (AppConfig.GetOrders().pcIsReg >= 1)// 1,2,3
+            string sRegCode = new ActivationChecker().BuildDigitSummary(AppConfig.GetPcRecord().pcNumZcm);
+            if (AppConfig.GetPcRecord().pcIsReg >= 1)// 1,2,3
             {
                 registerInfoLabel.Text = new ActivationChecker().GetRegisterMessage(sRegCode);
                 statusLabel.Text = "已注册";
-                if (AppConfig.GetOrders().pcIsReg == 1)
+                if (AppConfig.GetPcRecord().pcIsReg == 1)
                 {
                     statusLabel.Text = "待验证";
                 }
@@ -292,7 +292,7 @@ namespace ExamPractice
         }
         private void LoadSavedRegistration()
         {
-            string sZcm = AppConfig.GetOrders().pcNumZcm;
+            string sZcm = AppConfig.GetPcRecord().pcNumZcm;
             bool chkSpace = new PcRegistration().ValidateRegistrationFields(sZcm);
             if (chkSpace)
             {
@@ -303,7 +303,7 @@ namespace ExamPractice
                 {
                     accountBox.Text = "";
                 }
-                if (AppConfig.GetOrders().pcIsReg >= 2)
+                if (AppConfig.GetPcRecord().pcIsReg >= 2)
                 {
                     registerInfoLabel.Text = new ActivationChecker().GetRegisterMessage(sRegCode);
                 }
@@ -332,14 +332,14 @@ namespace ExamPractice
             else if (IpToMin.IndexOf("消") >= 0 || IpToMin.IndexOf("销") >= 0 || IpToMin.IndexOf("xiao") >= 0)
             {
                 new ActivationChecker().ResetStoredValues();
-                AppConfig.GetOrders().pcIsReg = 0;
-                string tipTitle = AppConfig.GetPapers().jbdn + AppConfig.GetOptOutFlag().ToUpper() + "_" + new StringHelper().fcz();
-                MessageBox.Show("已取消注册，请将此对话框截图发给客服。\r\n授权码为：" + AppConfig.GetOrders().pcNumZcm, tipTitle);
+                AppConfig.GetPcRecord().pcIsReg = 0;
+                string tipTitle = AppConfig.GetExamConfig().jbdn + AppConfig.GetSubjectCode().ToUpper() + "_" + new StringHelper().fcz();
+                MessageBox.Show("已取消注册，请将此对话框截图发给客服。\r\n授权码为：" + AppConfig.GetPcRecord().pcNumZcm, tipTitle);
                 accountBox.Text = "已取消注册";
             }
             else
             {
-                accountBox.Text = AppConfig.GetOrders().pcNumZcm;
+                accountBox.Text = AppConfig.GetPcRecord().pcNumZcm;
             }
             if (accountBox.Text.IndexOf("BBBBBB") >= 0)
             {
@@ -348,12 +348,12 @@ namespace ExamPractice
         }
         private int ValidateRegistrationState(ExamMode nRegType, int ussl, int bShowPnl = 1)
         {
-            if (AppConfig.GetOrders().pcIsReg <= 0)
+            if (AppConfig.GetPcRecord().pcIsReg <= 0)
             {
-                AppConfig.GetOrders().pcNumZcm = new ActivationChecker().ReadActivationCode();
-                AppConfig.GetOrders().pcIsReg = new PcRegistration().CheckRegistrationStatus(AppConfig.GetOrders().pcJqm, AppConfig.GetOrders().pcNumZcm);
+                AppConfig.GetPcRecord().pcNumZcm = new ActivationChecker().ReadActivationCode();
+                AppConfig.GetPcRecord().pcIsReg = new PcRegistration().CheckRegistrationStatus(AppConfig.GetPcRecord().pcJqm, AppConfig.GetPcRecord().pcNumZcm);
             }
-            int nRegOk = AppConfig.GetOrders().pcIsReg;
+            int nRegOk = AppConfig.GetPcRecord().pcIsReg;
             if (nRegOk < 2) //每次联网连接教师机验证以免没有及时更新
             {
                 if (AppConfig.GetAppClass() == 1 || AppConfig.GetAppClass() == 3)
@@ -362,7 +362,7 @@ namespace ExamPractice
                     return nRegOk;
                 }
             }
-            if (nRegOk > 0 && AppConfig.GetPapers().reg2 == "863666")
+            if (nRegOk > 0 && AppConfig.GetExamConfig().reg2 == "863666")
             {
                 AppConfig.SetStatusText("NTIMES" + ussl.ToString());
                 ShowRegistrationDialog(1);
@@ -384,7 +384,7 @@ namespace ExamPractice
                 statusLabel.Text = "未注册";
                 string tipContent = "第一套试题是免费试用题，\r\n其它试题需要注册后才可以使用。请您注册。";
                 string tipTitle = "激活注册";
-                AppConfig.GetOrders().pcIsReg = 0;
+                AppConfig.GetPcRecord().pcIsReg = 0;
                 MessageBox.Show(tipContent, tipTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 mainTabs.SelectedTab = aboutTab;
             }
@@ -413,16 +413,16 @@ namespace ExamPractice
             string tipContent = "连接教师机";
             statusLabel.Text = "连接中_1";
             int ret = 0;
-            if (AppConfig.GetNoticeText().IndexOf("success") < 0)
+            if (AppConfig.GetConnectionStatus().IndexOf("success") < 0)
             {
-                AppConfig.SetNoticeText(ClientBootstrap.GetConSuccess(AppConfig.GetConnectionString(), 0));
+                AppConfig.SetConnectionStatus(ClientBootstrap.GetConSuccess(AppConfig.GetConnectionString(), 0));
             }
-            if (AppConfig.GetNoticeText().IndexOf("success") >= 0)
+            if (AppConfig.GetConnectionStatus().IndexOf("success") >= 0)
             {
-                PcRecord vfyResultObj = PcRegistration.FindPcRecord(AppConfig.GetOrders().pcNo);
+                PcRecord vfyResultObj = PcRegistration.FindPcRecord(AppConfig.GetPcRecord().pcNo);
                 if (vfyResultObj == null)
                 {
-                    PcRegistration.SavePcRecord(AppConfig.GetOrders());
+                    PcRegistration.SavePcRecord(AppConfig.GetPcRecord());
                     DialogResult result = MessageBox.Show("正在连接教师机！\r\n请点“确定”马上连接。", tipContent, MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
                     if (result == DialogResult.Cancel)
                     {
@@ -438,41 +438,41 @@ namespace ExamPractice
                     }
                     return 0;
                 }
-                AppConfig.SetOrders(vfyResultObj);
-                string sCode = AppConfig.GetOrders().pcNo;
-                ret = StringHelper.fdv(sCode, AppConfig.GetOrders().pcCode, 0);
-                tipContent = AppConfig.GetNoticeText() + "DC_" + ret;
+                AppConfig.SetPcRecord(vfyResultObj);
+                string sCode = AppConfig.GetPcRecord().pcNo;
+                ret = StringHelper.fdv(sCode, AppConfig.GetPcRecord().pcCode, 0);
+                tipContent = AppConfig.GetConnectionStatus() + "DC_" + ret;
                 if (ret <= 0 && AppConfig.GetAppClass() == 1)// 学生已自己注册？
                 {
                     sCode = new StringHelper().fcx();
                     string sSerialCode = SettingsService.ReadLegacySetting("tertim");
                     ret = StringHelper.fdv(sCode, sSerialCode, 0);
-                    tipContent = AppConfig.GetNoticeText() + "DS_" + StringHelper.far(sSerialCode, 4) + sCode + ret;
+                    tipContent = AppConfig.GetConnectionStatus() + "DS_" + StringHelper.far(sSerialCode, 4) + sCode + ret;
                 }
                 if (ret <= 0 && AppConfig.GetAppClass() == 3)// 魔方机已自己注册？
                 {
                     sCode = new StringHelper().fcx();
                     string val = infoTextBox.Text.Trim();
-                    string zcm = AppConfig.GetOrders().pcNumZcm;
+                    string zcm = AppConfig.GetPcRecord().pcNumZcm;
                     if (new PcRegistration().ValidateRegistrationFields(zcm))
                     {
-                        val = new ActivationChecker().BuildDigitSummary(AppConfig.GetOrders().pcNumZcm);
+                        val = new ActivationChecker().BuildDigitSummary(AppConfig.GetPcRecord().pcNumZcm);
                     }
                     string sSerialCode = SettingsService.ReadLegacySetting(val);
                     ret = StringHelper.fdv(sCode, sSerialCode, 0);
-                    tipContent = AppConfig.GetNoticeText() + "DT_" + StringHelper.far(sSerialCode, 4) + sCode + ret;
+                    tipContent = AppConfig.GetConnectionStatus() + "DT_" + StringHelper.far(sSerialCode, 4) + sCode + ret;
                 }
             }
-            else if (AppConfig.GetNoticeTitle().IndexOf("success") >= 0)
+            else if (AppConfig.GetWebStatus().IndexOf("success") >= 0)
             {
                 string sCode = new StringHelper().fcx();
-                string fromWt = FileHelper.DownloadText(AppConfig.GetNoticeBody() + "systm.txt", "GB2312");
+                string fromWt = FileHelper.DownloadText(AppConfig.GetServerUrl() + "systm.txt", "GB2312");
                 ret = StringHelper.fdv(sCode, fromWt, 0);
-                tipContent = AppConfig.GetNoticeTitle() + "WT_" + ret;
+                tipContent = AppConfig.GetWebStatus() + "WT_" + ret;
             }
             if (ret <= 0)
             {
-                AppConfig.GetOrders().pcIsReg = 0;
+                AppConfig.GetPcRecord().pcIsReg = 0;
                 statusLabel.Text = "连接中_2";
                 DialogResult result = MessageBox.Show("请老师检查：\r\n1.教师端软件右上角是否显示当前时间。\r\n2.学生机台数是否超过授权数量。\r\n\r\n对应解决方案：\r\n1.现在“再一次”注册一下教师端软件，使教师端软件右上角显示当前时间。\r\n2.确保购买数量充足。", tipContent, MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
                 if (result == DialogResult.Cancel)
@@ -490,9 +490,9 @@ namespace ExamPractice
             }
             else
             {
-                AppConfig.GetOrders().pcIsReg = 3;
+                AppConfig.GetPcRecord().pcIsReg = 3;
                 string d_w = "d";
-                if (AppConfig.GetNoticeText().IndexOf("success") < 0)
+                if (AppConfig.GetConnectionStatus().IndexOf("success") < 0)
                 {
                     d_w = "w";
                 }
@@ -521,10 +521,10 @@ namespace ExamPractice
                     {
                         return;
                     }
-                    if (AppConfig.GetOrders().pcIsReg > 1)
+                    if (AppConfig.GetPcRecord().pcIsReg > 1)
                     {
                         string d_w = "d";
-                        if (AppConfig.GetNoticeText().IndexOf("success") < 0)
+                        if (AppConfig.GetConnectionStatus().IndexOf("success") < 0)
                         {
                             d_w = "w";
                         }
@@ -537,11 +537,11 @@ namespace ExamPractice
                 }
                 else
                 {
-                    if (AppConfig.GetOrders().pcIsReg > 1)
+                    if (AppConfig.GetPcRecord().pcIsReg > 1)
                     {
                         statusLabel.Text = "已注册";
                     }
-                    else if (AppConfig.GetOrders().pcIsReg == 1)
+                    else if (AppConfig.GetPcRecord().pcIsReg == 1)
                     {
                         statusLabel.Text = "待验证";
                     }
@@ -555,23 +555,23 @@ namespace ExamPractice
         }
         private void ConnectInBackground() // 注册验证线程
         {
-            PcRecord vfyResultObj = PcRegistration.FindPcRecord(AppConfig.GetOrders().pcNo);
+            PcRecord vfyResultObj = PcRegistration.FindPcRecord(AppConfig.GetPcRecord().pcNo);
             if (vfyResultObj == null)
             {
                 // 用内存中数据重写注册信息文件
-                PcRegistration.SavePcRecord(AppConfig.GetOrders());
+                PcRegistration.SavePcRecord(AppConfig.GetPcRecord());
                 RetryConnection(0);
                 return;
             }
-            AppConfig.SetOrders(vfyResultObj);
-            int ret = StringHelper.fdv(AppConfig.GetOrders().pcNo, AppConfig.GetOrders().pcCode, 0);
+            AppConfig.SetPcRecord(vfyResultObj);
+            int ret = StringHelper.fdv(AppConfig.GetPcRecord().pcNo, AppConfig.GetPcRecord().pcCode, 0);
             if (ret <= 0) // 可能软件刚打开到教师机还未连上教师机？
             {
-                AppConfig.GetOrders().pcIsReg = 0;
+                AppConfig.GetPcRecord().pcIsReg = 0;
                 RetryConnection(1);
                 return;
             }
-            AppConfig.GetOrders().pcIsReg = 3;
+            AppConfig.GetPcRecord().pcIsReg = 3;
         }
         private void RetryConnection(int nDoVty = 0) // 注册验证线程的函数
         {
@@ -650,7 +650,7 @@ namespace ExamPractice
             {
                 return;
             }
-            if (new ActivationChecker().BuildDigitSummary(AppConfig.GetOrders().pcNumZcm).IndexOf(AppConfig.GetProductCode()) == 0)
+            if (new ActivationChecker().BuildDigitSummary(AppConfig.GetPcRecord().pcNumZcm).IndexOf(AppConfig.GetProductCode()) == 0)
             {
                 return;
             }
@@ -669,7 +669,7 @@ namespace ExamPractice
                             try
                             {
                                 FileHelper.WriteTextFile(tert, (nTert + 1).ToString(), "GB2312");
-                                string tBdZcm = AppConfig.GetOrders().pcNumZcm + new ActivationChecker().ReadMachineKey();
+                                string tBdZcm = AppConfig.GetPcRecord().pcNumZcm + new ActivationChecker().ReadMachineKey();
                                 WebBrowseForm hbObj = new WebBrowseForm(AppConfig.GetAltHomeUrl() + "User/relationzcm/" + tBdZcm);
                                 hbObj.Show();
                                 hbObj.Hide();
@@ -697,7 +697,7 @@ namespace ExamPractice
                 Thread.Sleep(200);
                 new ScoreStore().SaveScore(AppConfig.GetCategories());
                 new BackupService().BackupData();
-                new AppInitializer().CheckRegistration(AppConfig.GetOrders().pcNumZcm);
+                new AppInitializer().CheckRegistration(AppConfig.GetPcRecord().pcNumZcm);
                 AppFilePaths lyObj = new AppFilePaths();
                 FileHelper.WriteTextFile(lyObj.GetUTimesPath(), (lyObj.ReadUTimes() + 1).ToString(), "GB2312"); // 退出统计，退出次数加1
                 string uresv = FileHelper.DownloadText(AppConfig.GetHomeUrl() + "Itexam/sertime", "GB2312");
@@ -739,7 +739,7 @@ namespace ExamPractice
             string sLastLocal = StringHelper.fay(FileHelper.ReadFirstLine(lastLocalFile, "GB2312"), 2).ToUpper();
             string sLastRemote = StringHelper.fay(FileHelper.ReadFirstLine(lastRemoteFile, "GB2312"), 2).ToUpper();
             string sMd5Verify = "L" + sLastLocal + "R" + sLastRemote;
-            string tipContent = "软件版本：" + AppConfig.GetProductVersion() + "\r\n\r\n题库版本：" + AppConfig.GetPapers().verQues + "(" + AppConfig.GetOptOutFlag().ToUpper() + ")\r\n\r\n__________________________________________________________________\r\n" + sMd5Verify;
+            string tipContent = "软件版本：" + AppConfig.GetProductVersion() + "\r\n\r\n题库版本：" + AppConfig.GetExamConfig().verQues + "(" + AppConfig.GetSubjectCode().ToUpper() + ")\r\n\r\n__________________________________________________________________\r\n" + sMd5Verify;
             string tipTitle = AppConfig.GetBrandText() + "考试软件-学生端";
             MessageBox.Show(tipContent, tipTitle);
         }
@@ -749,7 +749,7 @@ namespace ExamPractice
             string sPath = new AppFilePaths().GetStartTimePath();
             if (nDoType == 1)
             {
-                if (AppConfig.GetOrders().pcIsReg < 2)
+                if (AppConfig.GetPcRecord().pcIsReg < 2)
                 {
                     return;
                 }
@@ -758,7 +758,7 @@ namespace ExamPractice
                     return;
                 }
             }
-            if (AppConfig.GetAppClass() == 1 && AppConfig.GetNoticeText().IndexOf("success") >= 0)
+            if (AppConfig.GetAppClass() == 1 && AppConfig.GetConnectionStatus().IndexOf("success") >= 0)
             {
                 AppConfig.SetStatusText("");
                 new AppInitializer().downLoadKmFmInfo();
@@ -787,8 +787,8 @@ namespace ExamPractice
             }
             else
             {
-                new FileDownloader().initMd5FileXml(AppConfig.GetOptOutFlag());
-                new FileDownloader().downFileList(AppConfig.GetOptOutFlag(), 0);
+                new FileDownloader().initMd5FileXml(AppConfig.GetSubjectCode());
+                new FileDownloader().downFileList(AppConfig.GetSubjectCode(), 0);
                 new AppInitializer().EnsureBackgroundDownload();
                 new UpdateChecker().RunUpdate();
                 lastDisplayStep = 0;
@@ -816,15 +816,15 @@ namespace ExamPractice
             }
             if (new FileHelper().GetFileAge(sPath, 0) < 30 && FileHelper.ReadFirstLine(sPath, "GB2312").IndexOf("end-updata..") >= 0) // 更新工作完成
             {
-                AppConfig.SetAnswers(null);
-                AppConfig.SetAnswers(new QuestionCatalog().LoadQuestionClasses());
+                AppConfig.SetQuestionClasses(null);
+                AppConfig.SetQuestionClasses(new QuestionCatalog().LoadQuestionClasses());
                 AppConfig.SetExamInfos(null); // 强制重新装载模块
                 AppConfig.SetRecords(null);
                 isDragging = false;
                 BindUnitList();
                 isFormLocked = false;
                 PrepareExamList(); // 生成二级分类列表
-                dateLabel.Text = "题库版本：" + AppConfig.GetPapers().verQues + "(" + AppConfig.GetOptOutFlag().ToUpper() + ").";
+                dateLabel.Text = "题库版本：" + AppConfig.GetExamConfig().verQues + "(" + AppConfig.GetSubjectCode().ToUpper() + ").";
                 updatePicture.Left = dateLabel.Left + dateLabel.Width;
                 startupTimer.Enabled = false;
                 return 1;
@@ -1010,7 +1010,7 @@ namespace ExamPractice
             {
                 Process p = Process.Start(prg);
                 p.WaitForExit();
-                AppConfig.SetPapers(new ExamConfigLoader().LoadExamConfig());
+                AppConfig.SetExamConfig(new ExamConfigLoader().LoadExamConfig());
             }
             else
             {

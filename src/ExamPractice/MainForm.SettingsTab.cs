@@ -437,7 +437,7 @@ namespace ExamPractice
         }
         private void OpenTeacherDownloadPage(object sender, EventArgs e)
         {
-            Process.Start(AppCore.AppConfig.GetHomeUrl() + "Itexam/DownJiao/" + AppCore.AppConfig.GetOptOutFlag());
+            Process.Start(AppCore.AppConfig.GetHomeUrl() + "Itexam/DownJiao/" + AppCore.AppConfig.GetSubjectCode());
         }
         private void HideHelpPanel(object sender, EventArgs e)
         {
@@ -467,7 +467,7 @@ namespace ExamPractice
         }
         private void LoadLocalTeacherIp(object sender, EventArgs e)
         {
-            searchBox.Text = AppCore.AppConfig.GetOrders().pcIP;
+            searchBox.Text = AppCore.AppConfig.GetPcRecord().pcIP;
         }
         private void TestTeacherIp(object sender, EventArgs e)
         {

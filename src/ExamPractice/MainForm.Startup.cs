@@ -201,8 +201,8 @@ namespace ExamPractice
         }
         private void LoadInBackground(object state)
         {
-            for (int n = 0; n < 100 && AppConfig.GetOptOutFlag() == "no"; n++) { Thread.Sleep(300); }
-            if (AppConfig.GetOptOutFlag().Length == 4) { SyncUserInfo(); }
+            for (int n = 0; n < 100 && AppConfig.GetSubjectCode() == "no"; n++) { Thread.Sleep(300); }
+            if (AppConfig.GetSubjectCode().Length == 4) { SyncUserInfo(); }
         }
         Form loadingForm;
         private void ShowLoading()
@@ -294,11 +294,11 @@ namespace ExamPractice
             catch (Exception ex)
             {
                 string codeNum = "111";
-                if (AppConfig.GetOrders() != null)
+                if (AppConfig.GetPcRecord() != null)
                 {
-                    codeNum = AppConfig.GetOrders().pcNumZcm;
+                    codeNum = AppConfig.GetPcRecord().pcNumZcm;
                 }
-                FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "1" + "CoverLoad:" + stepNum, ex.Message, codeNum, AppConfig.GetOptOutFlag());
+                FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "1" + "CoverLoad:" + stepNum, ex.Message, codeNum, AppConfig.GetSubjectCode());
             }
         }
 
@@ -316,12 +316,12 @@ namespace ExamPractice
             timerTicks = timerTicks + 1;
             checkTimer.Enabled = false;
 
-            if (AppConfig.GetOptOutFlag() == "no")
+            if (AppConfig.GetSubjectCode() == "no")
             {
                 FileHelper.WriteLog(logPath, "timer1", "_readkm", "", "");
                 readKmdm();
 
-                if (AppConfig.GetOptOutFlag().Length >= 4)
+                if (AppConfig.GetSubjectCode().Length >= 4)
                 {
                     ApplyShowParameters();
                      
@@ -351,8 +351,8 @@ namespace ExamPractice
             }
 
             FileHelper.WriteLog(logPath, "timer1-kmlist ", " pre", "", "");
-            int g = new FileDownloader().initMd5FileXml(AppConfig.GetOptOutFlag());
-            string f33 = ExamFilePaths.GetExamArchivePath(AppConfig.GetOptOutFlag());
+            int g = new FileDownloader().initMd5FileXml(AppConfig.GetSubjectCode());
+            string f33 = ExamFilePaths.GetExamArchivePath(AppConfig.GetSubjectCode());
             if (g <= 0 || FileChecker.IsValidDataFile(f33, 0) <= 0)
             {
                 MessageBox.Show("请点确定按钮，尝试连接下载-kmlist！");
@@ -360,7 +360,7 @@ namespace ExamPractice
             }
 
             FileHelper.WriteLog(logPath, "timer1-kmfiles ", " pre", "", "");
-            int f1 = new FileDownloader().downFileList(AppConfig.GetOptOutFlag(), 0);
+            int f1 = new FileDownloader().downFileList(AppConfig.GetSubjectCode(), 0);
             f33 = new ExamFilePaths().EnsureExamXls();
             if (f1 <= 0 || FileChecker.IsValidDataFile(f33, 1) <= 0)
             {
@@ -421,9 +421,9 @@ namespace ExamPractice
 
             StartLoadData();
 
-            if (AppConfig.GetNoticeText().IndexOf("success") >= 0 && IsJiaoAnswerMode())
+            if (AppConfig.GetConnectionStatus().IndexOf("success") >= 0 && IsJiaoAnswerMode())
             {
-                AppConfig.SetAnswers(new QuestionCatalog().LoadQuestionClasses());
+                AppConfig.SetQuestionClasses(new QuestionCatalog().LoadQuestionClasses());
                 if (AppConfig.GetBanner() == null) { new ExamFormHelper().InitHideLabelStyles(); }
                 LaunchPracticeWindow(300, ExamMode.RandomExam, -1);
             }
@@ -443,7 +443,7 @@ namespace ExamPractice
                     this.Close();
                 }
             }
-            else if (AppConfig.GetOptOutFlag().Length < 4 || AppConfig.GetOptOutFlag() == "zzzz")
+            else if (AppConfig.GetSubjectCode().Length < 4 || AppConfig.GetSubjectCode() == "zzzz")
             {
                 Form selectForm;
                 if (FileHelper.ReadFirstLine(Application.StartupPath + "\\kmlist.ini", "GB2312").Length > 10)
@@ -483,7 +483,7 @@ namespace ExamPractice
                 }
                 schoolNameLabel.Font = new Font(this.Font.FontFamily, 9f, FontStyle.Regular);
             }
-            FileHelper.WriteLog(logPath, "readKmdm", AppConfig.GetOptOutFlag() ?? "", "", "");
+            FileHelper.WriteLog(logPath, "readKmdm", AppConfig.GetSubjectCode() ?? "", "", "");
         }
 
 

@@ -82,10 +82,10 @@ namespace ExamScore
             this.InitExamGrid(); // ********* 考场功能
             this.InitUnitGrid(); // ********* 单元功能
 
-            this.userCode = AppCore.AppConfig.GetOrders().pcNumZcm;
-            if (new Domain.ActivationChecker().BuildDigitSummary(AppCore.AppConfig.GetOrders().pcNumZcm).IndexOf(AppCore.AppConfig.GetProductCode()) == 0)
+            this.userCode = AppCore.AppConfig.GetPcRecord().pcNumZcm;
+            if (new Domain.ActivationChecker().BuildDigitSummary(AppCore.AppConfig.GetPcRecord().pcNumZcm).IndexOf(AppCore.AppConfig.GetProductCode()) == 0)
             {
-                this.userCode = AppCore.AppConfig.GetOrders().pcNumZcm + new Domain.ActivationChecker().ReadMachineKey();
+                this.userCode = AppCore.AppConfig.GetPcRecord().pcNumZcm + new Domain.ActivationChecker().ReadMachineKey();
             }
 
 
@@ -227,7 +227,7 @@ namespace ExamScore
             if (text.IndexOf("zxrdsuccess") >= 0 || text2.IndexOf("zxrdsuccess") >= 0)
             {
                 FileIO.FileHelper.WriteTextFile((new AppFiles.AppFilePaths()).GetSubmitPath(), "auto", "GB2312");
-                if (new Domain.ActivationChecker().BuildDigitSummary(AppCore.AppConfig.GetOrders().pcNumZcm).IndexOf(AppCore.AppConfig.GetProductCode()) == 0)
+                if (new Domain.ActivationChecker().BuildDigitSummary(AppCore.AppConfig.GetPcRecord().pcNumZcm).IndexOf(AppCore.AppConfig.GetProductCode()) == 0)
                 {
                     FileIO.FileHelper.WriteTextFile((new AppFiles.AppFilePaths()).GetSubjectOrderPath(), this.userCode, "GB2312");
                 }

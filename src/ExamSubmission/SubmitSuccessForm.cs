@@ -75,7 +75,7 @@ namespace ExamSubmission
 
         private string CreateSessionKey()
         {
-            return lg.fbh(lg.fbh(AppConfig.GetOrders().pcIP) + DateTime.Now.ToString("HH:mm:ss") + lg.fcf(50)).Substring(0, 50);
+            return lg.fbh(lg.fbh(AppConfig.GetPcRecord().pcIP) + DateTime.Now.ToString("HH:mm:ss") + lg.fcf(50)).Substring(0, 50);
         }
 
         protected override void Dispose(bool disposing)

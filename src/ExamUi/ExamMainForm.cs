@@ -20,7 +20,7 @@ namespace ExamUi
 		{
 			this.lblStuName.Text = AppCore.AppConfig.GetProfile().userName;
 			this.lblStuKsNo.Text = AppCore.AppConfig.GetProfile().userNo;
-			this.lblCaption.Text = AppCore.AppConfig.GetPapers().subject + "-【" + AppCore.AppConfig.GetSelectedSubject() + "】";
+			this.lblCaption.Text = AppCore.AppConfig.GetExamConfig().subject + "-【" + AppCore.AppConfig.GetSelectedSubject() + "】";
 			base.StartPosition = FormStartPosition.Manual;
 			this.ExpandBar();
 			base.Width = Screen.PrimaryScreen.Bounds.Width;
@@ -124,7 +124,7 @@ namespace ExamUi
 			string text = "没什么好说的，按钮不多，随便点点就明白了。";
 			try
 			{
-				string text2 = ExamFiles.ExamFilePaths.GetDataFolder(AppCore.AppConfig.GetOptOutFlag()) + "\\help\\HELP_NCRE.htm";
+				string text2 = ExamFiles.ExamFilePaths.GetDataFolder(AppCore.AppConfig.GetSubjectCode()) + "\\help\\HELP_NCRE.htm";
 				if (global::System.IO.File.Exists(text2))
 				{
 					global::System.Diagnostics.Process.Start(text2);

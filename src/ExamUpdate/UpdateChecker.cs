@@ -38,7 +38,7 @@ namespace ExamUpdate
                     return;
                 }
                 FileDownloader fd = new FileDownloader();
-                fd.downFileList(AppConfig.GetOptOutFlag(), 0);
+                fd.downFileList(AppConfig.GetSubjectCode(), 0);
                 foreach (string cls in new QuestionCatalog().GetClassCodes())
                 {
                     fd.downFileList(cls, 0);

@@ -48,16 +48,16 @@ namespace FileSync
             string downCmd = "";
             if (rtn <= 0) //centerdown优先
             {
-                if (AppCore.AppConfig.GetNoticeText().IndexOf("success") < 0 && en.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetConnectionString(),1).IndexOf("success")<0)
+                if (AppCore.AppConfig.GetConnectionStatus().IndexOf("success") < 0 && en.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetConnectionString(),1).IndexOf("success")<0)
                 {
                     en.ClientBootstrap.GetWebStatus(AppCore.AppConfig.GetConnectionString(),1);
                 }
-                if (AppCore.AppConfig.GetNoticeText().IndexOf("success") >= 0)
+                if (AppCore.AppConfig.GetConnectionStatus().IndexOf("success") >= 0)
                 {
                     rtn = dlSingleFileFromCenterBin(fname0, areaclass);
                     downCmd = "con";
                 }
-                else if(AppCore.AppConfig.GetNoticeTitle().IndexOf("success") >= 0)
+                else if(AppCore.AppConfig.GetWebStatus().IndexOf("success") >= 0)
                 {
                     int nocovfile = 0;
                     if (fname0 == "289023") nocovfile = 1; //editword no cover
@@ -67,14 +67,14 @@ namespace FileSync
                 else
                 {
                     if (AppCore.AppConfig.GetConnectionString() == "") AppCore.AppConfig.SetAppClass((new en.ClientBootstrap()).getAppClass());
-                    AppCore.AppConfig.SetNoticeText(en.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetConnectionString())); //初次启动，此处联网
-                    AppCore.AppConfig.SetNoticeTitle(en.ClientBootstrap.GetWebStatus(AppCore.AppConfig.GetConnectionString()));
+                    AppCore.AppConfig.SetConnectionStatus(en.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetConnectionString())); //初次启动，此处联网
+                    AppCore.AppConfig.SetWebStatus(en.ClientBootstrap.GetWebStatus(AppCore.AppConfig.GetConnectionString()));
                 }
-                FileIO.FileHelper.WriteLog(Application.StartupPath + "\\tmpdata\\downfile.txt", "initFile", AppCore.AppConfig.GetOptOutFlag() + areaclass + fname + ":" + rtn+":"+downCmd);
+                FileIO.FileHelper.WriteLog(Application.StartupPath + "\\tmpdata\\downfile.txt", "initFile", AppCore.AppConfig.GetSubjectCode() + areaclass + fname + ":" + rtn+":"+downCmd);
             }
             else
             {
-                FileIO.FileHelper.WriteLog(Application.StartupPath + "\\tmpdata\\downfile.txt", "initFile", AppCore.AppConfig.GetOptOutFlag() + areaclass + fname + ":already");
+                FileIO.FileHelper.WriteLog(Application.StartupPath + "\\tmpdata\\downfile.txt", "initFile", AppCore.AppConfig.GetSubjectCode() + areaclass + fname + ":already");
             }
             return rtn;
         }
@@ -189,7 +189,7 @@ namespace FileSync
             }
             int rtn = 0;
 
-            if (AppCore.AppConfig.GetNoticeText().IndexOf("success") >= 0)
+            if (AppCore.AppConfig.GetConnectionStatus().IndexOf("success") >= 0)
             {
                 if (getConServerFilesMd5Info(areaclass) >= 0 && File.Exists(XmlFile)) //本地清单不比服务器旧时不再重建
                 {
@@ -197,7 +197,7 @@ namespace FileSync
                 }
                 rtn = do_initMd5FileXml(areaclass);                
             }
-            else if (AppCore.AppConfig.GetNoticeTitle().IndexOf("success") >= 0)
+            else if (AppCore.AppConfig.GetWebStatus().IndexOf("success") >= 0)
             {
                 rtn = dlFileFromLocal(ExamFiles.ExamFilePaths.GetFileNameOnly(XmlFile), areaclass, 1);
                 if (FileValidation.FileChecker.IsValidDataFile(XmlFile) <= 0) System.Threading.Thread.Sleep(1500);
@@ -207,8 +207,8 @@ namespace FileSync
             }
             else
             {
-                AppCore.AppConfig.SetNoticeText(en.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetConnectionString())); //如果服务器连不上
-                if (AppCore.AppConfig.GetNoticeText().IndexOf("success") >= 0)
+                AppCore.AppConfig.SetConnectionStatus(en.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetConnectionString())); //如果服务器连不上
+                if (AppCore.AppConfig.GetConnectionStatus().IndexOf("success") >= 0)
                 {
                     if (getConServerFilesMd5Info(areaclass) >= 0 && File.Exists(XmlFile)) //本地清单不比服务器旧时不再重建
                     {
@@ -218,7 +218,7 @@ namespace FileSync
                 }
                 else
                 {
-                    writeDownLog("down xml" + areaclass + AppCore.AppConfig.GetNoticeText());
+                    writeDownLog("down xml" + areaclass + AppCore.AppConfig.GetConnectionStatus());
                 }
             }
             return rtn;
@@ -394,12 +394,12 @@ namespace FileSync
             }
             string fname0 = filename.Trim();
             if (fname0 == null || fname0.Length < 3) return null;
-            if (AppCore.AppConfig.GetNoticeText().IndexOf("success") < 0 && AppCore.AppConfig.GetNoticeText().IndexOf("nocon") < 0)
+            if (AppCore.AppConfig.GetConnectionStatus().IndexOf("success") < 0 && AppCore.AppConfig.GetConnectionStatus().IndexOf("nocon") < 0)
             {
-                AppCore.AppConfig.SetNoticeText(en.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetConnectionString()));
+                AppCore.AppConfig.SetConnectionStatus(en.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetConnectionString()));
                 FileIO.FileHelper.WriteLog(tmpLogFile, "get_datafile", fname0 + "_ recon" + serverip);
             }
-            if (AppCore.AppConfig.GetNoticeText().IndexOf("success") < 0)
+            if (AppCore.AppConfig.GetConnectionStatus().IndexOf("success") < 0)
             {
                 FileIO.FileHelper.WriteLog(tmpLogFile, "get_datafile", fname0 + "_nocon" + serverip);
                 return null; //无可能的校区
@@ -444,9 +444,9 @@ namespace FileSync
         int do_initMd5FileXml(string areaclass)
         {
             string XmlFile = ExamFiles.ExamFilePaths.GetExamArchivePath(areaclass);
-            if(AppCore.AppConfig.GetNoticeText().IndexOf("success")< 0) AppCore.AppConfig.SetNoticeText(en.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetConnectionString()));
+            if(AppCore.AppConfig.GetConnectionStatus().IndexOf("success")< 0) AppCore.AppConfig.SetConnectionStatus(en.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetConnectionString()));
             
-            if (AppCore.AppConfig.GetNoticeText().IndexOf("success") < 0) return 0;
+            if (AppCore.AppConfig.GetConnectionStatus().IndexOf("success") < 0) return 0;
             int rtn = 0;
             
             StringBuilder md5FileStrBuilder = new StringBuilder();
@@ -526,19 +526,19 @@ namespace FileSync
             int rtn = 0;
             string localfile = ExamFiles.ExamFilePaths.BuildArchivePath(fname0, areaclass);
 
-            string remotefile = AppCore.AppConfig.GetNoticeBody() + "zxrddata/zxrditdata/" + fname0 + ".rar";
+            string remotefile = AppCore.AppConfig.GetServerUrl() + "zxrddata/zxrditdata/" + fname0 + ".rar";
             int model = areaclass.Length;
             if(fname0.Length >=6)
             {
-                if (model == 2) remotefile = AppCore.AppConfig.GetNoticeBody() + "zxrddata/img/" + areaclass + "/" + fname0 + ".rar";
-                else if (model == 3) remotefile = AppCore.AppConfig.GetNoticeBody() + "zxrddata/zxrditdata/" + areaclass + "/" + fname0 + ".rar";
-                else if (model == 4) remotefile = AppCore.AppConfig.GetNoticeBody() + "zxrddata/zxrditdata/areadata/"+ areaclass + "/" + fname0 + ".rar";
+                if (model == 2) remotefile = AppCore.AppConfig.GetServerUrl() + "zxrddata/img/" + areaclass + "/" + fname0 + ".rar";
+                else if (model == 3) remotefile = AppCore.AppConfig.GetServerUrl() + "zxrddata/zxrditdata/" + areaclass + "/" + fname0 + ".rar";
+                else if (model == 4) remotefile = AppCore.AppConfig.GetServerUrl() + "zxrddata/zxrditdata/areadata/"+ areaclass + "/" + fname0 + ".rar";
                 else if (model == 6) //从本机更新系统文件，system
                 {
-                    remotefile = AppCore.AppConfig.GetNoticeBody() + areaclass + "/" + fname0;
+                    remotefile = AppCore.AppConfig.GetServerUrl() + areaclass + "/" + fname0;
                     if (fname0 == "101000") remotefile += ".rar";
                 }
-                else remotefile = AppCore.AppConfig.GetNoticeBody()  + fname0;
+                else remotefile = AppCore.AppConfig.GetServerUrl()  + fname0;
             }
 
             if (!File.Exists(localfile)|| new FileIO.FileHelper().GetFileSize(localfile) <2)
@@ -563,11 +563,11 @@ namespace FileSync
         /// </summary>
         public static int DownloadHttpFile(string remoteFile, string localFile)
         {
-            if (AppCore.AppConfig.GetNoticeTitle().IndexOf("success") < 0 && AppCore.AppConfig.GetNoticeTitle().IndexOf("NoData") < 0)
+            if (AppCore.AppConfig.GetWebStatus().IndexOf("success") < 0 && AppCore.AppConfig.GetWebStatus().IndexOf("NoData") < 0)
             {
-                AppCore.AppConfig.SetNoticeTitle(en.ClientBootstrap.GetWebStatus(AppCore.AppConfig.GetConnectionString()));
+                AppCore.AppConfig.SetWebStatus(en.ClientBootstrap.GetWebStatus(AppCore.AppConfig.GetConnectionString()));
             }
-            if (AppCore.AppConfig.GetNoticeTitle().IndexOf("success") < 0) return 0;
+            if (AppCore.AppConfig.GetWebStatus().IndexOf("success") < 0) return 0;
             try
             {
                 //利用http://url方式连接第二服务器 
@@ -772,12 +772,12 @@ namespace FileSync
                 return rtn;
             }
 
-            if (AppCore.AppConfig.GetNoticeText().IndexOf("success") < 0 && AppCore.AppConfig.GetNoticeText().IndexOf("nocon") < 0)
+            if (AppCore.AppConfig.GetConnectionStatus().IndexOf("success") < 0 && AppCore.AppConfig.GetConnectionStatus().IndexOf("nocon") < 0)
             {
-                AppCore.AppConfig.SetNoticeText(en.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetConnectionString()));
+                AppCore.AppConfig.SetConnectionStatus(en.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetConnectionString()));
                 FileIO.FileHelper.WriteLog(tmpLogFile, "getFilesFromThisData", "_ recon" + serverip);
             }
-            if (AppCore.AppConfig.GetNoticeText().IndexOf("success") < 0)
+            if (AppCore.AppConfig.GetConnectionStatus().IndexOf("success") < 0)
             {
                 FileIO.FileHelper.WriteLog(tmpLogFile, "getFilesFromThisData", "_nocon" + serverip);
                 return rtn; //无可能的校区

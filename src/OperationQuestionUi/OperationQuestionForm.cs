@@ -100,7 +100,7 @@ namespace OperationQuestionUi
             {
                 this.btnOpen.Visible = false;
             }
-            if (StringHelper.far(AppConfig.GetPapers().ehf(), 1) == "E")
+            if (StringHelper.far(AppConfig.GetExamConfig().ehf(), 1) == "E")
             {
                 this.btnOpen.Visible = false;
             }
@@ -478,7 +478,7 @@ namespace OperationQuestionUi
                 }
                 else
                 {
-                    string openMode = StringHelper.far(AppConfig.GetPapers().ehf(), 1);
+                    string openMode = StringHelper.far(AppConfig.GetExamConfig().ehf(), 1);
                     new ExamFormHelper().OpenExamFile(this.question, openMode);
                 }
             }
@@ -511,7 +511,7 @@ namespace OperationQuestionUi
             }
             catch (Exception ex)
             {
-                FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "opclose", ex.Message, AppConfig.GetOrders().pcNumZcm, AppConfig.GetOptOutFlag());
+                FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "opclose", ex.Message, AppConfig.GetPcRecord().pcNumZcm, AppConfig.GetSubjectCode());
             }
         }
 
@@ -606,7 +606,7 @@ namespace OperationQuestionUi
                         string videoCode = this.videoCodes[index];
                         if (videoCode.Length >= 6)
                         {
-                            if (((AppConfig.GetOrders().pcIsReg >= 2) || ((AppConfig.GetPageIndex() % 100L) == 0L)) || (AppConfig.GetCustomUrl().IndexOf("videofreeall") >= 0))
+                            if (((AppConfig.GetPcRecord().pcIsReg >= 2) || ((AppConfig.GetPageIndex() % 100L) == 0L)) || (AppConfig.GetCustomUrl().IndexOf("videofreeall") >= 0))
                             {
                                 ExamFormHelper.PlayVideo(videoCode, this.question.qClass);
                             }
@@ -620,7 +620,7 @@ namespace OperationQuestionUi
             }
             catch (Exception ex)
             {
-                FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "oprvideo", ex.Message, AppConfig.GetOrders().pcNumZcm, AppConfig.GetOptOutFlag());
+                FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "oprvideo", ex.Message, AppConfig.GetPcRecord().pcNumZcm, AppConfig.GetSubjectCode());
             }
         }
 
@@ -646,7 +646,7 @@ namespace OperationQuestionUi
             }
             catch (Exception ex)
             {
-                FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "getVideo", ex.Message, AppConfig.GetOrders().pcNumZcm, AppConfig.GetOptOutFlag());
+                FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "getVideo", ex.Message, AppConfig.GetPcRecord().pcNumZcm, AppConfig.GetSubjectCode());
             }
             return null;
         }

@@ -20,13 +20,13 @@ namespace ProgressRecords
         /// <returns></returns>
         public static List<ClassInfo> CollectQuestionSummaries()
         {
-            if (AppConfig.GetAnswers() == null)
+            if (AppConfig.GetQuestionClasses() == null)
             {
                 return null;
             }
             List<ClassInfo> tList = new List<ClassInfo>();
             List<string> tNo;
-            foreach (ClassSettings jeData in AppConfig.GetAnswers())
+            foreach (ClassSettings jeData in AppConfig.GetQuestionClasses())
             {
                 tNo = LoadRecords(jeData.qClass);
                 if (tNo != null)

@@ -27,9 +27,9 @@ namespace QuestionBank
         /// <returns>考试类别信息列表</returns>
         public List<ClassSettings> getAllQuesClassXmlList()
         {
-            if (AppConfig.GetAnswers() != null && AppConfig.GetAnswers().Count > 1)
+            if (AppConfig.GetQuestionClasses() != null && AppConfig.GetQuestionClasses().Count > 1)
             {
-                return AppConfig.GetAnswers();
+                return AppConfig.GetQuestionClasses();
             }
             string str = new ExamFilePaths().EnsureExamXls();
             int num = 0;
@@ -94,7 +94,7 @@ namespace QuestionBank
             }
 
             //数据库中检查到没有这几个分类
-            if (AppConfig.GetPapers() != null && num == 0)
+            if (AppConfig.GetExamConfig() != null && num == 0)
             {
                 ClassSettings bean_exam_class_xml2 = new ClassSettings();
                 bean_exam_class_xml2.SetSortOrder(91);
@@ -134,25 +134,25 @@ namespace QuestionBank
         /// <returns>返回指定的分类</returns>
         public static ClassSettings FindQuestionClass(string id_str)
         {
-            if (AppConfig.GetAnswers() == null)
+            if (AppConfig.GetQuestionClasses() == null)
             {
                 return null;
             }
-            foreach (ClassSettings bean in AppConfig.GetAnswers())
+            foreach (ClassSettings bean in AppConfig.GetQuestionClasses())
             {
                 if (bean.qClass == id_str.Trim())
                 {
                     return bean;
                 }
             }
-            foreach (ClassSettings bean2 in AppConfig.GetAnswers())
+            foreach (ClassSettings bean2 in AppConfig.GetQuestionClasses())
             {
                 if (StringHelper.limitStr(bean2.qClass, 2) == StringHelper.limitStr(id_str, 2))
                 {
                     return bean2;
                 }
             }
-            foreach (ClassSettings bean3 in AppConfig.GetAnswers())
+            foreach (ClassSettings bean3 in AppConfig.GetQuestionClasses())
             {
                 if (StringHelper.limitStr(bean3.qClass, 1) == StringHelper.limitStr(id_str, 1))
                 {
@@ -168,14 +168,14 @@ namespace QuestionBank
         /// <returns>返回有特定应用文件类型的编号</returns>
         public List<ClassSettings> GetDistinctClasses()
         {
-            if (AppConfig.GetAnswers() == null)
+            if (AppConfig.GetQuestionClasses() == null)
             {
                 return null;
             }
             string str = "";
             string one = "";
             List<ClassSettings> list = new List<ClassSettings>();
-            foreach (ClassSettings bean in AppConfig.GetAnswers())
+            foreach (ClassSettings bean in AppConfig.GetQuestionClasses())
             {
                 one = StringHelper.limitStr(bean.qClass, 1);
                 if (bean.GetTemplate().Length > 3 && bean.GetTemplate().ToUpper().IndexOf("NULL") < 0 && str.IndexOf(one) < 0 && bean.GetSourceDir().IndexOf("8") != 0 && bean.GetSourceDir().IndexOf("%*") != 0)

@@ -42,7 +42,7 @@ namespace QuestionBankUpdater
 		{
 			startTimer.Enabled = false;
 			int missingCount = 0;
-			foreach (ClassConfig.ClassSettings settings in AppCore.AppConfig.GetAnswers())
+			foreach (ClassConfig.ClassSettings settings in AppCore.AppConfig.GetQuestionClasses())
 			{
 				if (!System.IO.File.Exists(ExamFiles.ExamFilePaths.BuildArchivePath(settings.qClass + "035", settings.qClass)))
 				{
@@ -59,7 +59,7 @@ namespace QuestionBankUpdater
 			string logPath = tempDir + "dlog.txt";
 			FileIO.FileHelper.EnsureDirectory(tempDir);
 			int downloadedCount = 0;
-			int classCount = AppCore.AppConfig.GetAnswers().Count;
+			int classCount = AppCore.AppConfig.GetQuestionClasses().Count;
 			string cachePath = Application.StartupPath + "\\zipdata.ico";
 			string baseUrl = FileIO.FileHelper.ReadFirstLine(cachePath, "GB2312");
 			Random random = new Random(DateTime.Now.Millisecond);
@@ -94,7 +94,7 @@ namespace QuestionBankUpdater
 				MessageBox.Show("网络延迟，请点“重试”或“关闭”！");
 				return;
 			}
-			foreach (ClassConfig.ClassSettings settings2 in AppCore.AppConfig.GetAnswers())
+			foreach (ClassConfig.ClassSettings settings2 in AppCore.AppConfig.GetQuestionClasses())
 			{
 				string archivePath = ExamFiles.ExamFilePaths.BuildArchivePath(settings2.qClass + "035", settings2.qClass);
 				string zipUrl = baseUrl + settings2.qClass + ".zip";

@@ -216,7 +216,7 @@ namespace QuestionSources
             //由于移植目标机的原因，不能存储过多文件名，因此将原来的题名作为反路径，和扩展名紧挨着
             if (backFileName.IndexOf("[") >= 0 && backFileName.IndexOf("]") >= 0)
             {
-                string extt = "[" + AppConfig.GetOptOutFlag().ToLower() + "]";
+                string extt = "[" + AppConfig.GetSubjectCode().ToLower() + "]";
                 string subbak = backFileName.ToLower() + "[";
                 if (subbak.IndexOf(extt) >= 0)//同一目标机，就使用其中的扩展名
                 {
@@ -614,7 +614,7 @@ namespace QuestionSources
             }
 
             string qoType = qTxt.qClass.Substring(0, 1);
-            if (AppConfig.GetPapers().verOff.ToUpper() == "WPS")
+            if (AppConfig.GetExamConfig().verOff.ToUpper() == "WPS")
             {
                 qTxt = ConvertToWpsNames(qTxt);
             }

@@ -22,7 +22,7 @@ namespace Registration
             label5.Text = "扫上面的二维码获取字母码。\r\n\r\n抖音、浏览器、爱奇艺、微信、QQ等，大部分APP\r\n都有扫码功能，扫码并不是付款。";
             label3.Text = "← 扫一扫\r\n\r\n（不是付款）";
             Icon = AppConfig.GetIcon();
-            this.Text = AppConfig.GetPapers().verQues + "(" + AppConfig.GetOptOutFlag().ToUpper() + StringHelper.SafeSubstring(AppConfig.GetProductVersion(), 4, 2) + StringHelper.SafeSubstring(AppConfig.GetProductVersion(), 8, 1) + ")_" + new StringHelper().GetBuildTag();
+            this.Text = AppConfig.GetExamConfig().verQues + "(" + AppConfig.GetSubjectCode().ToUpper() + StringHelper.SafeSubstring(AppConfig.GetProductVersion(), 4, 2) + StringHelper.SafeSubstring(AppConfig.GetProductVersion(), 8, 1) + ")_" + new StringHelper().GetBuildTag();
             ShowQrCode();
         }
 
@@ -35,20 +35,20 @@ namespace Registration
                 regUrl = AppConfig.GetAltRegistrationUrl();
             }
 
-            string verPart = "&dver=" + StringHelper.SafeSubstring(AppConfig.GetProductVersion(), 4, 2) + StringHelper.SafeSubstring(AppConfig.GetProductVersion(), 8, 1) + StringHelper.LimitLength(AppConfig.GetOrders().pcMac, 12);
-            if (AppConfig.GetOrders().pcIsReg <= 0)
+            string verPart = "&dver=" + StringHelper.SafeSubstring(AppConfig.GetProductVersion(), 4, 2) + StringHelper.SafeSubstring(AppConfig.GetProductVersion(), 8, 1) + StringHelper.LimitLength(AppConfig.GetPcRecord().pcMac, 12);
+            if (AppConfig.GetPcRecord().pcIsReg <= 0)
             {
-                url = regUrl + "reg/meg?ms=" + AppConfig.GetOrders().pcJqm.Replace("-", "") + AppConfig.GetOrders().pcNumZcm + AppConfig.GetOrders().pcMemo + AppConfig.GetPapers().km;
+                url = regUrl + "reg/meg?ms=" + AppConfig.GetPcRecord().pcJqm.Replace("-", "") + AppConfig.GetPcRecord().pcNumZcm + AppConfig.GetPcRecord().pcMemo + AppConfig.GetExamConfig().km;
                 lblZmZcmInfo.Text = "输入29位字母码：";
                 btnZmReg.Text = "注册";
                 txtZmZcm.Size = new Size(340, 23);
             }
             else
             {
-                url = regUrl + "reg/chck?ms=" + AppConfig.GetOrders().pcNumZcm + AppConfig.GetOrders().pcJqm.Replace("-", "") + AppConfig.GetOrders().pcNo.Substring(0, 10);
-                if (AppConfig.GetOrders().pcNumZcm.Substring(0, 1) == "7")
+                url = regUrl + "reg/chck?ms=" + AppConfig.GetPcRecord().pcNumZcm + AppConfig.GetPcRecord().pcJqm.Replace("-", "") + AppConfig.GetPcRecord().pcNo.Substring(0, 10);
+                if (AppConfig.GetPcRecord().pcNumZcm.Substring(0, 1) == "7")
                 {
-                    url += AppConfig.GetOrders().pcMemo;
+                    url += AppConfig.GetPcRecord().pcMemo;
                 }
                 lblZmZcmInfo.Text = "输入6位字母码：";
                 btnZmReg.Text = "验证";
@@ -66,7 +66,7 @@ namespace Registration
             string caption = "字母注册码注册";
             string code = StringHelper.RemoveSpaces(txtZmZcm.Text);
             code = StringHelper.NormalizeLetters(code);
-            if (AppConfig.GetOrders().pcIsReg > 0)
+            if (AppConfig.GetPcRecord().pcIsReg > 0)
             {
                 if (new CodeValidator().Validate(code, "") == 0)
                 {
@@ -75,7 +75,7 @@ namespace Registration
                     return;
                 }
                 MessageBox.Show("zmzcm已验证成功！", caption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                AppConfig.GetOrders().pcIsReg = 2;
+                AppConfig.GetPcRecord().pcIsReg = 2;
                 new ActivationChecker().SaveSchoolCode(code);
                 Close();
                 return;
@@ -84,11 +84,11 @@ namespace Registration
             ActivationChecker checker = new ActivationChecker();
             if (checker.IsValidLetterCode(code))
             {
-                if (checker.IsValidCodePair(AppConfig.GetOrders().pcJqm, code))
+                if (checker.IsValidCodePair(AppConfig.GetPcRecord().pcJqm, code))
                 {
                     string regCode = StringHelper.RemoveSpaces(code);
                     checker.ReportLicenseMismatch(regCode, "");
-                    checker.ExportLicenseFile(AppConfig.GetOrders().pcNumZcm);
+                    checker.ExportLicenseFile(AppConfig.GetPcRecord().pcNumZcm);
                     FileHelper.WriteLog("d:\\字母注册码.txt", "", regCode, "", "");
                     FileHelper.WriteLog("C:\\字母注册码.txt", "", regCode, "", "");
                     MessageBox.Show("字母注册码成功写入，请重启本软件后生效。", caption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

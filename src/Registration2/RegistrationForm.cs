@@ -37,7 +37,7 @@ namespace Registration2
 
             this.Icon = AppCore.AppConfig.GetIcon();
 
-            if (AppCore.AppConfig.GetOrders().pcIsReg > 0) { this.actionName = "验证"; }
+            if (AppCore.AppConfig.GetPcRecord().pcIsReg > 0) { this.actionName = "验证"; }
             this.lblInfo.Text = "_ 正在" + this.actionName + "，请稍候...\r\n\r\n若长时间数字没有变化，请直接按“回车”或“确定”按钮";
             UpdateTitle();
 
@@ -49,8 +49,8 @@ namespace Registration2
         }
         private void UpdateTitle()
         {
-            string bp = "-" + Domain.ActivationChecker.ComputeKmidCode(AppCore.AppConfig.GetOrders().pcJqm);
-            this.Text = "在线注册_" + AppCore.AppConfig.GetPapers().jbdn + bp + AppCore.AppConfig.GetOptOutFlag().ToUpper() + dn.StringHelper.Mid(AppCore.AppConfig.GetProductVersion(), 4, 2) + dn.StringHelper.Mid(AppCore.AppConfig.GetProductVersion(), 8, 1) + "_" + new dn.StringHelper().GetStamp();
+            string bp = "-" + Domain.ActivationChecker.ComputeKmidCode(AppCore.AppConfig.GetPcRecord().pcJqm);
+            this.Text = "在线注册_" + AppCore.AppConfig.GetExamConfig().jbdn + bp + AppCore.AppConfig.GetSubjectCode().ToUpper() + dn.StringHelper.Mid(AppCore.AppConfig.GetProductVersion(), 4, 2) + dn.StringHelper.Mid(AppCore.AppConfig.GetProductVersion(), 8, 1) + "_" + new dn.StringHelper().GetStamp();
         }
 
         private void RequestRegistration()
@@ -61,7 +61,7 @@ namespace Registration2
             if (x % 2 == 1) { baseURL = AppCore.AppConfig.GetAltRegistrationUrl(); }
 
             string strr = new dn.StringHelper().GetRandomString();
-            String moreInfo = "&dver=" + dn.StringHelper.Mid(AppCore.AppConfig.GetProductVersion(), 4, 2) + dn.StringHelper.Mid(AppCore.AppConfig.GetProductVersion(), 8, 1) + dn.StringHelper.Truncate(AppCore.AppConfig.GetOrders().pcMac, 48);
+            String moreInfo = "&dver=" + dn.StringHelper.Mid(AppCore.AppConfig.GetProductVersion(), 4, 2) + dn.StringHelper.Mid(AppCore.AppConfig.GetProductVersion(), 8, 1) + dn.StringHelper.Truncate(AppCore.AppConfig.GetPcRecord().pcMac, 48);
 
 
             string myURL = "";
@@ -69,15 +69,15 @@ namespace Registration2
             Domain.ActivationChecker.CheckRegistrationStatus();
 
             //增加：书院码识别(NTIMES-线六码)
-            if (AppCore.AppConfig.GetOrders().pcIsReg > 0)
+            if (AppCore.AppConfig.GetPcRecord().pcIsReg > 0)
             {
                 string s3 = AppCore.AppConfig.GetStatusText();
                 if (s3.IndexOf("NTIMES") == 0)
                 {
                     string s4 = s3.Substring(6);
                     myURL = baseURL + "reg/GetTimes/"
-                            + AppCore.AppConfig.GetOrders().pcNumZcm
-                            + AppCore.AppConfig.GetOrders().pcJqm.Replace("-", "")
+                            + AppCore.AppConfig.GetPcRecord().pcNumZcm
+                            + AppCore.AppConfig.GetPcRecord().pcJqm.Replace("-", "")
                             + s4
                             + "?r=" + strr + moreInfo;
 
@@ -85,16 +85,16 @@ namespace Registration2
                 else
                 {
                     myURL = baseURL + "reg/check/?ms="
-                            + AppCore.AppConfig.GetOrders().pcNumZcm
-                            + AppCore.AppConfig.GetOrders().pcJqm.Replace("-", "")
-                            + AppCore.AppConfig.GetOrders().pcNo.Substring(0, 10);
-                    if (AppCore.AppConfig.GetOrders().pcNumZcm.Substring(0, 1) == "7")
+                            + AppCore.AppConfig.GetPcRecord().pcNumZcm
+                            + AppCore.AppConfig.GetPcRecord().pcJqm.Replace("-", "")
+                            + AppCore.AppConfig.GetPcRecord().pcNo.Substring(0, 10);
+                    if (AppCore.AppConfig.GetPcRecord().pcNumZcm.Substring(0, 1) == "7")
                     {
-                        myURL = myURL + AppCore.AppConfig.GetOrders().pcMemo;
+                        myURL = myURL + AppCore.AppConfig.GetPcRecord().pcMemo;
                     }
                     else
                     {
-                        myURL = myURL + "&mskm=" + AppCore.AppConfig.GetPapers().km;
+                        myURL = myURL + "&mskm=" + AppCore.AppConfig.GetExamConfig().km;
                     }
                     myURL = myURL + moreInfo + "&r=" + strr;
 
@@ -104,10 +104,10 @@ namespace Registration2
             else
             {
                 myURL = baseURL + "reg/Result?msjqm="
-                        + AppCore.AppConfig.GetOrders().pcJqm
-                        + "&mskm=" + AppCore.AppConfig.GetPapers().km
-                        + "&mskh=" + AppCore.AppConfig.GetOrders().pcNumZcm
-                        + "&zxver=" + AppCore.AppConfig.GetOrders().pcMemo;
+                        + AppCore.AppConfig.GetPcRecord().pcJqm
+                        + "&mskm=" + AppCore.AppConfig.GetExamConfig().km
+                        + "&mskh=" + AppCore.AppConfig.GetPcRecord().pcNumZcm
+                        + "&zxver=" + AppCore.AppConfig.GetPcRecord().pcMemo;
                 myURL = myURL + moreInfo + "&r=" + strr;
             }
 
@@ -155,47 +155,47 @@ namespace Registration2
 
             string rinfo = resultinfo.ToUpper();
             string sbkinfo = dn.StringHelper.Between(rinfo, "[BKINFO]", "[ENDBKINFO]");
-            int n = AppCore.AppConfig.GetOrders().pcIsReg;
+            int n = AppCore.AppConfig.GetPcRecord().pcIsReg;
             if (n > 0)
             {
                 rinfo = dn.StringHelper.Between(rinfo, "[CODE]", "[ENDCODE]");
 
                 if (new Validation.CodeValidator().Validate(rinfo, resultinfo) == 0)
                 {
-                    string t = new Domain.ActivationChecker().BuildDigitSummary(AppCore.AppConfig.GetOrders().pcNumZcm);
+                    string t = new Domain.ActivationChecker().BuildDigitSummary(AppCore.AppConfig.GetPcRecord().pcNumZcm);
                     if (rinfo.IndexOf("FENGHAO") > 0)
                     {
                         new Domain.ActivationChecker().ReportLicenseMismatch("FENGHAO", "FENGHAO");
                         this.lblInfo.Text = "没有验证通过！码已注销！";
-                        AppCore.AppConfig.GetOrders().pcIsReg = 0;
+                        AppCore.AppConfig.GetPcRecord().pcIsReg = 0;
                     }
                     else if (rinfo.IndexOf("NOTAGENTAREA") > 0)
                     {
                         new Domain.ActivationChecker().ReportLicenseMismatch("NOTAGENTAREA", "NOTAGENTAREA");
                         new Domain.ActivationChecker().ExportLicenseFile("");
 
-                        FileIO.FileHelper.WriteTextFile(ExamFiles.ExamFilePaths.GetDataFolder(AppCore.AppConfig.GetOptOutFlag()) + @"\289080.rar", "", "GB2312");
+                        FileIO.FileHelper.WriteTextFile(ExamFiles.ExamFilePaths.GetDataFolder(AppCore.AppConfig.GetSubjectCode()) + @"\289080.rar", "", "GB2312");
                         this.lblInfo.Text = "不是本地区授权码！";
-                        AppCore.AppConfig.GetOrders().pcIsReg = 0;
+                        AppCore.AppConfig.GetPcRecord().pcIsReg = 0;
                     }
                     else if (t.IndexOf(AppCore.AppConfig.GetProductCode()) == 0)
                     {
                         new Domain.ActivationChecker().ReportLicenseMismatch("试用到期", "试用到期");
                         this.lblInfo.Text = "软件试用已到期！\r\n\r\n请联系客服或者自行扫码购买正式授权码！";
-                        AppCore.AppConfig.GetOrders().pcIsReg = -1;
+                        AppCore.AppConfig.GetPcRecord().pcIsReg = -1;
 
                     }
                     else
                     {
                         new Domain.ActivationChecker().ReportLicenseMismatch("elseErr", "elseErr");
                         this.lblInfo.Text = "授权码没有验证通过！请重新注册！";
-                        AppCore.AppConfig.GetOrders().pcIsReg = 0;
+                        AppCore.AppConfig.GetPcRecord().pcIsReg = 0;
                     }
                 }
                 else
                 {
                     this.lblInfo.Text = "result已验证成功！请按“确定”按钮。";
-                    AppCore.AppConfig.GetOrders().pcIsReg = 2;
+                    AppCore.AppConfig.GetPcRecord().pcIsReg = 2;
                     new Domain.ActivationChecker().SaveSchoolCode(rinfo);
                     this.timer1.Enabled = false;
 
@@ -220,13 +220,13 @@ namespace Registration2
 
                     string so = w.BuildLetterCode(eso);
                     string sq = w.BuildLetterCode(esq);
-                    if (w.IsValidCodePair(AppCore.AppConfig.GetOrders().pcJqm, so) || w.IsValidCodePair(AppCore.AppConfig.GetOrders().pcJqm, sq))
+                    if (w.IsValidCodePair(AppCore.AppConfig.GetPcRecord().pcJqm, so) || w.IsValidCodePair(AppCore.AppConfig.GetPcRecord().pcJqm, sq))
                     {
                         //增强书院码识别(NTIMES-线六码)
                         String s2 = dn.StringHelper.Between(rinfo.ToUpper(), "[BK]", "[ENDBK]");
                         if (s2 == "NTIMES")
                         {
-                            AppCore.AppConfig.GetPapers().reg2 = "863666";
+                            AppCore.AppConfig.GetExamConfig().reg2 = "863666";
                             this.lblInfo.Text = "注册成功！请按回车键或“确定”按钮。\r\n请注意使用次数限制，不要浪费。";
                         }
                         else
@@ -246,13 +246,13 @@ namespace Registration2
 
 
                             w.ReportLicenseMismatch(so, sq);
-                            w.ExportLicenseFile(AppCore.AppConfig.GetOrders().pcNumZcm);
+                            w.ExportLicenseFile(AppCore.AppConfig.GetPcRecord().pcNumZcm);
                             w.ApplyRemoteSettings(rinfo);
                             string sj = "注册成功！请按回车键或“确定”按钮。\r\n\r\n";
 
 
                             sj = sj + "如果丢失授权码，需要【重新购买】。建议您【拍照保存】！\r\n\r\n";
-                            sj = sj + "授权码：" + AppCore.AppConfig.GetOrders().pcNumZcm;
+                            sj = sj + "授权码：" + AppCore.AppConfig.GetPcRecord().pcNumZcm;
 
                             string sk = App.Settings2.SettingsService.ReadSetting("sURL1T");
                             if (sk.IndexOf("gallaro-net.example") < 0 && sk.IndexOf("gallaro-com.example") < 0 && sk.IndexOf("obreto-com.example") < 0) //不是本公司域名则置为原来的
@@ -266,19 +266,19 @@ namespace Registration2
 
                         }
 
-                        AppCore.AppConfig.GetOrders().pcIsReg = 2;
+                        AppCore.AppConfig.GetPcRecord().pcIsReg = 2;
                     }
                     else
                     {
-                        AppCore.AppConfig.GetOrders().pcIsReg = 0; this.lblInfo.Text = "注册失败！" + AppCore.AppConfig.GetOrders().pcNumZcm + AppCore.AppConfig.GetOrders().pcJqm + "," + so;
+                        AppCore.AppConfig.GetPcRecord().pcIsReg = 0; this.lblInfo.Text = "注册失败！" + AppCore.AppConfig.GetPcRecord().pcNumZcm + AppCore.AppConfig.GetPcRecord().pcJqm + "," + so;
                     }
                 }
                 else if (rinfo.IndexOf("ERROR") >= 0)
                 {
-                    AppCore.AppConfig.GetOrders().pcIsReg = 0;
+                    AppCore.AppConfig.GetPcRecord().pcIsReg = 0;
                     string si = dn.StringHelper.Between(rinfo, "<BODY>", "</BODY>");
                     if (si == "") { si = rinfo; }
-                    this.lblInfo.Text = "注册失败！" + AppCore.AppConfig.GetOrders().pcNumZcm + "\r\n原因是：\r\n" + si;
+                    this.lblInfo.Text = "注册失败！" + AppCore.AppConfig.GetPcRecord().pcNumZcm + "\r\n原因是：\r\n" + si;
 
                     
 
@@ -299,22 +299,22 @@ namespace Registration2
         private void VerifyOrShowOffline()
         {
             this.timer1.Enabled = false;
-            int isReg = AppCore.AppConfig.GetOrders().pcIsReg;
+            int isReg = AppCore.AppConfig.GetPcRecord().pcIsReg;
             if (isReg > 0)
             {
                 string code = new Domain.ActivationChecker().ReadSchoolCode();
                 if (new Validation.CodeValidator().Validate(code, "") > 0)
                 {
                     this.lblInfo.Text = "result已验证成功！请按回车键或“确定”按钮。";
-                    AppCore.AppConfig.GetOrders().pcIsReg = 2;
-                    AppCore.AppConfig.GetOrders().pcIsReg = isReg;
+                    AppCore.AppConfig.GetPcRecord().pcIsReg = 2;
+                    AppCore.AppConfig.GetPcRecord().pcIsReg = isReg;
                     this.button1.Text = "确定";
                     this.timer1.Enabled = false;
                     this.lblStatus.Text = "验证成功";
                     this.Close();
                     return;
                 }
-                AppCore.AppConfig.GetOrders().pcIsReg = isReg;
+                AppCore.AppConfig.GetPcRecord().pcIsReg = isReg;
             }
 
             this.timeLeft = 2;
@@ -345,7 +345,7 @@ namespace Registration2
 
             if (this.timeLeft > 0)
             {
-                if (AppCore.AppConfig.GetOrders().pcIsReg == 2)
+                if (AppCore.AppConfig.GetPcRecord().pcIsReg == 2)
                 {
                     this.button1.Enabled = true;
                     this.timer1.Enabled = false;

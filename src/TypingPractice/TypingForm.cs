@@ -81,7 +81,7 @@ namespace TypingPractice
             rtbUser.Text = s;
 
             // 开发者提示功能
-            if (AppCore.AppConfig.GetPapers().specialPar.IndexOf("showsave") >= 0)
+            if (AppCore.AppConfig.GetExamConfig().specialPar.IndexOf("showsave") >= 0)
             {
                 btnSave.Visible = true;
             }

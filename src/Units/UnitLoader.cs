@@ -305,7 +305,7 @@ namespace Units
             for (int j = 0; j < 50; j++)
             {
                 string gallaroSrc = (300000 + j) + ".rar";
-                string gallaroDes = AppCore.AppConfig.GetOptOutFlag() + "_" + j + ".rar";
+                string gallaroDes = AppCore.AppConfig.GetSubjectCode() + "_" + j + ".rar";
                 new FileHelper().RenameFile(uksdata, gallaroSrc, gallaroDes);
             }
         }

@@ -13,7 +13,7 @@ namespace Validation
         /// <returns>1-验证现在成功，0-验证失败</returns>
         public int Validate(string code, string resultInfo = "")
         {
-            if (AppCore.AppConfig.GetOrders().pcNo.Length < 9) { return 0; }
+            if (AppCore.AppConfig.GetPcRecord().pcNo.Length < 9) { return 0; }
             string input = code.Trim().ToUpper();
             if (input.Length != 6) { return 0; }
             Domain.ActivationChecker checker = new Domain.ActivationChecker();
@@ -24,7 +24,7 @@ namespace Validation
 
             for (n = 0; n < 9; n += 2)
             {
-                ch = AppCore.AppConfig.GetOrders().pcNo.Substring(n, 1);
+                ch = AppCore.AppConfig.GetPcRecord().pcNo.Substring(n, 1);
                 if ("0123456789".IndexOf(ch) >= 0)
                 {
                     sb.Append(this.GetCodeChar(Convert.ToInt32(ch)));
@@ -41,7 +41,7 @@ namespace Validation
 
             if (sb.ToString() == input)
             {
-                AppCore.AppConfig.GetOrders().pcIsReg = 5;
+                AppCore.AppConfig.GetPcRecord().pcIsReg = 5;
                 checker.ApplyRemoteSettings(resultInfo);//解析特征码结果备用
 
                 if (checker.ApplyTrialTime(resultInfo) == false)
@@ -70,7 +70,7 @@ namespace Validation
             }
             else
             {
-                AppCore.AppConfig.GetOrders().pcIsReg = 0; return 0;
+                AppCore.AppConfig.GetPcRecord().pcIsReg = 0; return 0;
 
             }
         }

@@ -15,12 +15,12 @@ namespace d
     {
         public AboutForm()
         {
-            bx.CacheService papers = AppConfig.GetPapers();
+            bx.CacheService papers = AppConfig.GetExamConfig();
             StringBuilder sb = new StringBuilder();
             if (papers != null)
             {
                 AddLine(sb, "", papers.subject);
-                AddLine(sb, "题库版本：", papers.verQues + "(" + AppConfig.GetOptOutFlag().ToUpper() + ")");
+                AddLine(sb, "题库版本：", papers.verQues + "(" + AppConfig.GetSubjectCode().ToUpper() + ")");
             }
             AddLine(sb, "软件版本：", AppConfig.GetProductVersion());
             AddLine(sb, "官方网站：", SettingsService.ReadSetting("sURL1T"));

@@ -19,7 +19,7 @@ namespace en
             if (new ExamFilePaths().IsTeacherVersion())
             {
                 AppConfig.SetConnectionString(this.GetConnStr("127.0.0.1"));
-                AppConfig.SetNoticeBody(ClientBootstrap.GetServerUrl(AppConfig.GetConnectionString()));
+                AppConfig.SetServerUrl(ClientBootstrap.GetServerUrl(AppConfig.GetConnectionString()));
                 FileHelper.WriteLog(path, "getAppClass", StringHelper.Truncate(AppConfig.GetConnectionString(), 30), "", "");
                 return 2;
             }
@@ -43,14 +43,14 @@ namespace en
             {
                 AppConfig.SetConnectionString(this.GetConnStr(s));
                 FileHelper.WriteLog(path, "getAppClass", "0-3" + s, "", "");
-                AppConfig.SetNoticeBody("http://" + s + "/");
-                FileHelper.WriteLog(path, "getAppClass", "0-5" + AppConfig.GetNoticeBody(), "", "");
+                AppConfig.SetServerUrl("http://" + s + "/");
+                FileHelper.WriteLog(path, "getAppClass", "0-5" + AppConfig.GetServerUrl(), "", "");
             }
             else
             {
                 AppConfig.SetConnectionString(this.GetConnStr("STUDENT"));
-                AppConfig.SetNoticeBody(ClientBootstrap.GetServerUrl(AppConfig.GetConnectionString()));
-                FileHelper.WriteLog(path, "getAppClass", "0-5" + AppConfig.GetNoticeBody(), "", "");
+                AppConfig.SetServerUrl(ClientBootstrap.GetServerUrl(AppConfig.GetConnectionString()));
+                FileHelper.WriteLog(path, "getAppClass", "0-5" + AppConfig.GetServerUrl(), "", "");
             }
             return num;
         }
@@ -106,20 +106,20 @@ namespace en
         {
             if (force == 1)
             {
-                AppConfig.SetNoticeText("nocon");
+                AppConfig.SetConnectionStatus("nocon");
             }
             else if (new StringHelper().GetTimestamp() - AppConfig.GetLicenseKey() < 2L)
             {
-                return AppConfig.GetNoticeText();
+                return AppConfig.GetConnectionStatus();
             }
-            if (AppConfig.GetNoticeText().IndexOf("success") >= 0)
+            if (AppConfig.GetConnectionStatus().IndexOf("success") >= 0)
             {
-                string serverIp = StringHelper.GetBetween(AppConfig.GetNoticeText(), "[", "]");
-                if (serverIp.Length == 4)
+                string subjectCode = StringHelper.GetBetween(AppConfig.GetConnectionStatus(), "[", "]");
+                if (subjectCode.Length == 4)
                 {
-                    //check能通之后把服务器端的网址存到一个全局变量中
-                    AppConfig.SetOptOutFlag(serverIp);
-                    return AppConfig.GetNoticeText();
+                    //check能通之后把服务器端的科目代码存到一个全局变量中
+                    AppConfig.SetSubjectCode(subjectCode);
+                    return AppConfig.GetConnectionStatus();
                 }
             }
             string s = "nocon";
@@ -140,7 +140,7 @@ namespace en
             }
             dataReader.Close();
             FileHelper.WriteLog(path, "GetConSuccess", s, "", "");
-            AppConfig.SetNoticeText(s);
+            AppConfig.SetConnectionStatus(s);
             FileHelper.WriteLog(path, "GetConSuccess", "3-1" + s, "", "");
             if (s.IndexOf("success") < 0)
             {
@@ -155,25 +155,25 @@ namespace en
         {
             if (force == 1)
             {
-                AppConfig.SetNoticeTitle("noweb");
+                AppConfig.SetWebStatus("noweb");
             }
             else if (new StringHelper().GetTimestamp() - AppConfig.GetLicenseKeyBackup() < 2L)
             {
-                return AppConfig.GetNoticeTitle();
+                return AppConfig.GetWebStatus();
             }
-            if (AppConfig.GetNoticeTitle().IndexOf("success") >= 0)
+            if (AppConfig.GetWebStatus().IndexOf("success") >= 0)
             {
-                string serverIp = StringHelper.GetBetween(AppConfig.GetNoticeTitle(), "[", "]");
-                if (serverIp.Length == 4)
+                string subjectCode = StringHelper.GetBetween(AppConfig.GetWebStatus(), "[", "]");
+                if (subjectCode.Length == 4)
                 {
-                    //check能通之后把服务器端的网址存到一个全局变量中
-                    AppConfig.SetOptOutFlag(serverIp);
-                    return AppConfig.GetNoticeTitle();
+                    //check能通之后把服务器端的科目代码存到一个全局变量中
+                    AppConfig.SetSubjectCode(subjectCode);
+                    return AppConfig.GetWebStatus();
                 }
             }
-            AppConfig.SetNoticeBody(ClientBootstrap.GetServerUrl(connWebStr));
-            string result = FileHelper.DownloadText(AppConfig.GetNoticeBody() + "urltest.txt", "GB2312");
-            AppConfig.SetNoticeTitle(result);
+            AppConfig.SetServerUrl(ClientBootstrap.GetServerUrl(connWebStr));
+            string result = FileHelper.DownloadText(AppConfig.GetServerUrl() + "urltest.txt", "GB2312");
+            AppConfig.SetWebStatus(result);
             if (result.IndexOf("success") < 0)
             {
                 AppConfig.SetLicenseKeyBackup(new StringHelper().GetTimestamp());

@@ -84,7 +84,7 @@ namespace et
             }
             catch (Exception err)
             {
-                FileHelper.WriteLog(ExamFiles.ExamFilePaths.GetErrorLogPath(), "setsys:" + flag, err.Message, AppConfig.GetOrders().pcNumZcm, AppConfig.GetOptOutFlag());
+                FileHelper.WriteLog(ExamFiles.ExamFilePaths.GetErrorLogPath(), "setsys:" + flag, err.Message, AppConfig.GetPcRecord().pcNumZcm, AppConfig.GetSubjectCode());
             }
             return count;
         }

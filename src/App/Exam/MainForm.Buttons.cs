@@ -162,14 +162,14 @@ namespace App.Exam {
 			}
 			else if (e.IndexOf("消") >= 0 || e.IndexOf("销") >= 0 || e.IndexOf("xiao") >= 0) {
 				new Domain.ActivationChecker().ResetStoredValues();
-				AppCore.AppConfig.GetOrders().pcIsReg = 0;
-				string by = AppCore.AppConfig.GetPapers().jbdn + AppCore.AppConfig.GetOptOutFlag().ToUpper() + "_" + new dn.StringHelper().fcz();
-				MessageBox.Show("已取消注册，请将此对话框截图发给客服。\r\n授权码为：" + AppCore.AppConfig.GetOrders().pcNumZcm, @by);
+				AppCore.AppConfig.GetPcRecord().pcIsReg = 0;
+				string by = AppCore.AppConfig.GetExamConfig().jbdn + AppCore.AppConfig.GetSubjectCode().ToUpper() + "_" + new dn.StringHelper().fcz();
+				MessageBox.Show("已取消注册，请将此对话框截图发给客服。\r\n授权码为：" + AppCore.AppConfig.GetPcRecord().pcNumZcm, @by);
 				registerCodeBox.Text = "已取消注册";
 				checkTimer.Enabled = false;
 				new App.Pc.PcRegistration().CountPcRecords();
 			} else {
-				registerCodeBox.Text = AppCore.AppConfig.GetOrders().pcNumZcm;
+				registerCodeBox.Text = AppCore.AppConfig.GetPcRecord().pcNumZcm;
 			}
 		}
 
@@ -200,7 +200,7 @@ namespace App.Exam {
 			string by = dn.StringHelper.fat(@as.Replace(".", ""), 6);
 			if (String.Compare(by, examVersion) < 0) {
 				System.Windows.Forms.MessageBox.Show("学生端安装包较旧，请重新下载并安装机房版软件!\r\nexam:" + examVersion + " package:" + by, "软件更新");
-				System.Diagnostics.Process.Start(AppCore.AppConfig.GetHomeUrl() + "Payment/jiao/" + AppCore.AppConfig.GetOptOutFlag());
+				System.Diagnostics.Process.Start(AppCore.AppConfig.GetHomeUrl() + "Payment/jiao/" + AppCore.AppConfig.GetSubjectCode());
 				return;
 			}
 
@@ -279,10 +279,10 @@ namespace App.Exam {
 		}
 
 		private void OnServerStartClick(System.Object e, System.EventArgs o) {
-			if (AppCore.AppConfig.GetOrders().pcIsReg < 2) {
+			if (AppCore.AppConfig.GetPcRecord().pcIsReg < 2) {
 				RegisterLicense(e, o);
 			}
-			if (AppCore.AppConfig.GetOrders().pcIsReg < 2) {
+			if (AppCore.AppConfig.GetPcRecord().pcIsReg < 2) {
 				return;
 			}
 

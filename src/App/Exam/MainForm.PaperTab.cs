@@ -63,9 +63,9 @@ namespace App.Exam
                 qCName = "请选择试题类型",
                 qClass = "R"
             });
-            AppConfig.SetAnswers(new QuestionCatalog().LoadQuestionClasses());
+            AppConfig.SetQuestionClasses(new QuestionCatalog().LoadQuestionClasses());
             string classList = "";
-            foreach (ClassSettings classInfo in AppConfig.GetAnswers())
+            foreach (ClassSettings classInfo in AppConfig.GetQuestionClasses())
             {
                 if (classInfo.qClass.Length >= 3 && classInfo.GetLabel().IndexOf("no_jiao") < 0)
                 {
@@ -370,8 +370,8 @@ namespace App.Exam
 
         private void OnTypeComboChanged(object sender, EventArgs e)
         {
-            this.ipLabel.Text = "教师机IP：" + AppConfig.GetOrders().pcIP + "（仅供参考,请用实际内网IP。请关闭防火墙!!" + AppConfig.GetOrders().pcIsReg + "）";
-            if (AppConfig.GetOrders().pcIsReg > 0)
+            this.ipLabel.Text = "教师机IP：" + AppConfig.GetPcRecord().pcIP + "（仅供参考,请用实际内网IP。请关闭防火墙!!" + AppConfig.GetPcRecord().pcIsReg + "）";
+            if (AppConfig.GetPcRecord().pcIsReg > 0)
             {
                 string selectedClass = this.payTypeCombo.SelectedValue.ToString();
                 this.payStatusLabel.Text = selectedClass;
@@ -690,7 +690,7 @@ namespace App.Exam
                 }
                 catch (Exception ex)
                 {
-                    FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "teaselfgj", ex.Message, AppConfig.GetProductVersion(), AppConfig.GetOptOutFlag());
+                    FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "teaselfgj", ex.Message, AppConfig.GetProductVersion(), AppConfig.GetSubjectCode());
                 }
                 this.broadcastStarted = true;
             }

@@ -20,9 +20,9 @@ namespace App.Exam
                 {
                     string content = FileIO.FileHelper.ReadFirstLine(htmlPath, "GB2312");
                     string teacherIp = " 教师机IP ";
-                    if (AppCore.AppConfig.GetOrders() != null && AppCore.AppConfig.GetOrders().pcIP != null)
+                    if (AppCore.AppConfig.GetPcRecord() != null && AppCore.AppConfig.GetPcRecord().pcIP != null)
                     {
-                        teacherIp = AppCore.AppConfig.GetOrders().pcIP;
+                        teacherIp = AppCore.AppConfig.GetPcRecord().pcIP;
                     }
                     content = content.Replace("【教师端参见绿色软件】", teacherIp);
                     content = content.Replace("【TIME】", new dn.StringHelper().fcz());
@@ -85,22 +85,22 @@ namespace App.Exam
 
             TopMost = false;
             //获取是否注册的信息
-            if (AppCore.AppConfig.GetOrders().pcIsReg <= 0 && fileFilterIndex == 1)
+            if (AppCore.AppConfig.GetPcRecord().pcIsReg <= 0 && fileFilterIndex == 1)
             {
-                AppCore.AppConfig.SetOrders(new App.Pc.PcRegistration().CreatePcRecord());
+                AppCore.AppConfig.SetPcRecord(new App.Pc.PcRegistration().CreatePcRecord());
             }
             //没注册则临时创建注册条件
-            if (AppCore.AppConfig.GetOrders().pcIsReg < 2 && mainTabs.SelectedTab != settingsTab)
+            if (AppCore.AppConfig.GetPcRecord().pcIsReg < 2 && mainTabs.SelectedTab != settingsTab)
             {
-                if (AppCore.AppConfig.GetOrders().pcIsReg > 0)
+                if (AppCore.AppConfig.GetPcRecord().pcIsReg > 0)
                 {
                     schoolBindButton.Text = "联网验证";
                     registerStatusLabel.Text = "已注册";
                     mainTabs.SelectedTab = settingsTab;
                     //验证机器码和注册码的对应情况
-                    if ((new Domain.ActivationChecker()).BuildDigitSummary(AppCore.AppConfig.GetOrders().pcNumZcm).IndexOf(AppCore.AppConfig.GetProductCode()) < 0)
+                    if ((new Domain.ActivationChecker()).BuildDigitSummary(AppCore.AppConfig.GetPcRecord().pcNumZcm).IndexOf(AppCore.AppConfig.GetProductCode()) < 0)
                     {
-                        AppCore.AppConfig.GetOrders().pcIsReg = 2;
+                        AppCore.AppConfig.GetPcRecord().pcIsReg = 2;
                     }
 
                 }
@@ -113,11 +113,11 @@ namespace App.Exam
 
             if (mainTabs.SelectedTab == settingsTab)
             {
-                if (AppCore.AppConfig.GetOrders().pcIsReg <= 0)
+                if (AppCore.AppConfig.GetPcRecord().pcIsReg <= 0)
                 {
                     Domain.ActivationChecker.CheckRegistrationStatus();
-                    AppCore.AppConfig.GetOrders().pcNumZcm = new Domain.ActivationChecker().ReadActivationCode();
-                    AppCore.AppConfig.GetOrders().pcIsReg = new App.Pc.PcRegistration().CheckRegistrationStatus(AppCore.AppConfig.GetOrders().pcJqm, AppCore.AppConfig.GetOrders().pcNumZcm);
+                    AppCore.AppConfig.GetPcRecord().pcNumZcm = new Domain.ActivationChecker().ReadActivationCode();
+                    AppCore.AppConfig.GetPcRecord().pcIsReg = new App.Pc.PcRegistration().CheckRegistrationStatus(AppCore.AppConfig.GetPcRecord().pcJqm, AppCore.AppConfig.GetPcRecord().pcNumZcm);
                 }
                 LoadRegistrationInfo();
             }
@@ -144,7 +144,7 @@ namespace App.Exam
             }
 
             //注册对话框
-            if (AppCore.AppConfig.GetOrders().pcIsReg <= 0 && fileFilterIndex == 1 && mainTabs.SelectedTab != settingsTab && mainTabs.SelectedTab != homeTab)
+            if (AppCore.AppConfig.GetPcRecord().pcIsReg <= 0 && fileFilterIndex == 1 && mainTabs.SelectedTab != settingsTab && mainTabs.SelectedTab != homeTab)
             {
                 registerStatusLabel.Text = "未注册";
                 string message = "软件尚未注册或验证，要注册软件吗？\r\n“是”-进行注册，“否”-继续试用，“取消”-不再询问。\r\n\r\n不要害怕，随便点哪一个按钮都可以。";

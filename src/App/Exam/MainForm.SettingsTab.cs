@@ -440,7 +440,7 @@ namespace App.Exam
 				this.schoolNameBox.Focus ();
 				return;
 			}
-			AppConfig.GetOrders ().pcMemo = StringHelper.fcj (this.schoolNameBox.Text);
+			AppConfig.GetPcRecord ().pcMemo = StringHelper.fcj (this.schoolNameBox.Text);
 			FileHelper.WriteTextFile (new AppFilePaths ().GetSchoolPath (), this.schoolNameBox.Text.Trim (), "GB2312");
 			FileHelper.WriteTextFile (new AppFilePaths ().GetSchoolHtmlPath (), this.schoolNameBox.Text.Trim (), "GB2312");
 			new SettingsService ().SaveSettingToAllStores ("school", this.schoolNameBox.Text.Trim ());
@@ -464,18 +464,18 @@ namespace App.Exam
 				return;
 			} else {
 				if (f == 1) {
-					if (AppConfig.GetOrders ().pcNumZcm != ick) {
-						AppConfig.GetOrders ().pcNumZcm = ick;
-						AppConfig.GetOrders ().pcIsReg = 0;
+					if (AppConfig.GetPcRecord ().pcNumZcm != ick) {
+						AppConfig.GetPcRecord ().pcNumZcm = ick;
+						AppConfig.GetPcRecord ().pcIsReg = 0;
 					}
 					if (sInCode.IndexOf (AppConfig.GetProductCode ()) == 0) {
-						new ActivationChecker ().ExportLicenseFile (AppConfig.GetOrders ().pcNumZcm);
+						new ActivationChecker ().ExportLicenseFile (AppConfig.GetPcRecord ().pcNumZcm);
 						MessageBox.Show ("已写入注册信息，正在启动验证！");
-					} else if (AppConfig.GetOrders ().pcIsReg <= 0 && MessageBox.Show ("在本机注册后，就不能在其它电脑注册了。\r\n确认要在本机注册吗？ ", "请谨慎注册", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) {
+					} else if (AppConfig.GetPcRecord ().pcIsReg <= 0 && MessageBox.Show ("在本机注册后，就不能在其它电脑注册了。\r\n确认要在本机注册吗？ ", "请谨慎注册", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) {
 						return;
 					}
 					this.RunRegistrationFlow (-1);
-					if (AppConfig.GetOrders ().pcIsReg >= 2) {
+					if (AppConfig.GetPcRecord ().pcIsReg >= 2) {
 						this.EnableTimerSync ();
 						this.RefreshRunState ();
 						this.registerStatusLabel.Text = "已注册";
@@ -495,7 +495,7 @@ namespace App.Exam
 				this.schoolNameBox.Focus ();
 				return;
 			}
-			AppConfig.GetOrders ().pcMemo = StringHelper.fcj (this.schoolNameBox.Text);
+			AppConfig.GetPcRecord ().pcMemo = StringHelper.fcj (this.schoolNameBox.Text);
 			FileHelper.WriteTextFile (new AppFilePaths ().GetSchoolPath (), this.schoolNameBox.Text.Trim (), "GB2312");
 			FileHelper.WriteTextFile (new AppFilePaths ().GetSchoolHtmlPath (), this.schoolNameBox.Text.Trim (), "GB2312");
 			new SettingsService ().SaveSettingToAllStores ("school", this.schoolNameBox.Text.Trim ());
@@ -524,11 +524,11 @@ namespace App.Exam
 
 		private void RefreshRegistrationStatus ()
 		{
-			string km = new ActivationChecker ().BuildDigitSummary (AppConfig.GetOrders ().pcNumZcm);
-			if (AppConfig.GetOrders ().pcIsReg >= 1) {
+			string km = new ActivationChecker ().BuildDigitSummary (AppConfig.GetPcRecord ().pcNumZcm);
+			if (AppConfig.GetPcRecord ().pcIsReg >= 1) {
 				this.schoolCodeLabel.Text = new ActivationChecker ().GetRegisterMessage (km);
 				this.registerStatusLabel.Text = "已注册";
-				if (AppConfig.GetOrders ().pcIsReg == 1) {
+				if (AppConfig.GetPcRecord ().pcIsReg == 1) {
 					this.registerStatusLabel.Text = "待验证";
 					return;
 				}
@@ -543,12 +543,12 @@ namespace App.Exam
 
 		private void LoadRegistrationInfo ()
 		{
-			string s = AppConfig.GetOrders ().pcNumZcm;
+			string s = AppConfig.GetPcRecord ().pcNumZcm;
 			if (new PcRegistration ().ValidateRegistrationFields (s)) {
 				string km = new ActivationChecker ().BuildDigitSummary (s);
 				this.registerCodeBox2.Text = km;
 				this.registerCodeBox.Text = s;
-				if (AppConfig.GetOrders ().pcIsReg >= 2) {
+				if (AppConfig.GetPcRecord ().pcIsReg >= 2) {
 					this.schoolCodeLabel.Text = new ActivationChecker ().GetRegisterMessage (km);
 				}
 			}
@@ -557,7 +557,7 @@ namespace App.Exam
 		private void RefreshRunState ()
 		{
 			this.hintLabel.Text = "准备中...";
-			if (AppConfig.GetOrders ().pcIsReg < 2) {
+			if (AppConfig.GetPcRecord ().pcIsReg < 2) {
 				this.hintLabel.Text = "未注册";
 				return;
 			}
@@ -567,7 +567,7 @@ namespace App.Exam
 		private void EnableTimerSync ()
 		{
 			this.checkTimer.Enabled = true;
-			if(AppConfig.GetOrders ().pcIsReg>1){
+			if(AppConfig.GetPcRecord ().pcIsReg>1){
 				string km = StringHelper.fdu (new StringHelper ().fcx ());
 				new SettingsService ().SaveSettingToAllStores ("tertim", km);
 			}
@@ -576,7 +576,7 @@ namespace App.Exam
 
 		private void OnClockTick (object sender, EventArgs e)
 		{
-			if (AppConfig.GetOrders ().pcIsReg < 2) {
+			if (AppConfig.GetPcRecord ().pcIsReg < 2) {
 				this.dataLoaded = false;
 				this.checkTimer.Enabled = false;
 				return;
@@ -595,7 +595,7 @@ namespace App.Exam
 			} else if (this.loadAttempts % 3000 == 0) {
 				string km = FileHelper.ReadFirstLine (Application.StartupPath + "\\broadteaip.txt", "GB2312");
 				if (km.Length > 10) {
-					this.ipLabel.Text = "教师机IP：" + km + "（仅供参考,请用实际内网IP。请关闭防火墙!!!" + AppConfig.GetOrders ().pcIsReg + "）";
+					this.ipLabel.Text = "教师机IP：" + km + "（仅供参考,请用实际内网IP。请关闭防火墙!!!" + AppConfig.GetPcRecord ().pcIsReg + "）";
 				}
 			}
 			{
@@ -620,7 +620,7 @@ namespace App.Exam
 				MessageBox.Show ("授权码有错误，请仔细认真检查后重新输入！");
 				return;
 			}
-			AppConfig.GetOrders ().pcNumZcm = km;
+			AppConfig.GetPcRecord ().pcNumZcm = km;
 			OfflineRegisterForm nS = new OfflineRegisterForm ();
 			nS.ShowDialog ();
 			FileHelper.WriteTextFile (new AppFilePaths ().GetOnOfflinePath (), "0", "GB2312");
@@ -668,12 +668,12 @@ namespace App.Exam
 					FileHelper.KillProcessByName ("zxsqld");
 					FileHelper.KillProcessByName ("nginx");
 					this.SyncSetupFiles ();
-					if (AppConfig.GetOrders ().pcIsReg > 1 && this.logEnabledCheck.Checked) {
+					if (AppConfig.GetPcRecord ().pcIsReg > 1 && this.logEnabledCheck.Checked) {
 						new AppInitializer ().LaunchSysCopy ();
 					}
 				}
 			} catch (Exception ex) {
-				FileHelper.WriteLog (ExamFilePaths.GetErrorLogPath (), "teaclose", ex.Message, AppConfig.GetProductVersion (), AppConfig.GetOptOutFlag ());
+				FileHelper.WriteLog (ExamFilePaths.GetErrorLogPath (), "teaclose", ex.Message, AppConfig.GetProductVersion (), AppConfig.GetSubjectCode ());
 			}
 		}
 
@@ -690,11 +690,11 @@ namespace App.Exam
 
 		private void StartDatabaseService ()
 		{
-			if (AppConfig.GetOrders ().pcIsReg > 1) {
+			if (AppConfig.GetPcRecord ().pcIsReg > 1) {
 				new UpdateChecker().RunUpdate();
 				
 				AppConfig.SetConnectionString (new ClientBootstrap ().GetConnStr ("127.0.0.1"));
-				AppConfig.SetNoticeText (ClientBootstrap.GetConSuccess (AppConfig.GetConnectionString (), 0));
+				AppConfig.SetConnectionStatus (ClientBootstrap.GetConSuccess (AppConfig.GetConnectionString (), 0));
 		
 				new Thread (new ThreadStart (this.CheckUpdateLogFile)) {
 					IsBackground = true
@@ -712,7 +712,7 @@ namespace App.Exam
 			if (fl < 30 && FileHelper.ReadFirstLine (s1, "GB2312").IndexOf ("end-updata..") >= 0) {
 				AppConfig.SetStatusText ("");
 				this.CheckUpdateFiles ();
-				this.Invoke ((MethodInvoker)delegate { this.examVersionLabel.Text = "题库版本：" + AppConfig.GetPapers ().verQues + "(" + AppConfig.GetOptOutFlag ().ToUpper () + ")"; });
+				this.Invoke ((MethodInvoker)delegate { this.examVersionLabel.Text = "题库版本：" + AppConfig.GetExamConfig ().verQues + "(" + AppConfig.GetSubjectCode ().ToUpper () + ")"; });
 				return;
 			}
 		}
@@ -720,12 +720,12 @@ namespace App.Exam
 		private void CheckUpdateFiles ()
 		{
 			if (AppConfig.GetStatusText ().IndexOf ("updatafromxml") < 0) {
-				int i1 = new FileDownloader ().CountMismatchedFiles (AppConfig.GetOptOutFlag ());
+				int i1 = new FileDownloader ().CountMismatchedFiles (AppConfig.GetSubjectCode ());
 				int i2 = new FileDownloader ().CountMismatchedFiles (AppConfig.face);
 				int i3 = new FileDownloader ().CountMismatchedFiles ("system");
 				int i4 = new FileDownloader ().CountMismatchedFiles ("sysdll");
 				int iall = i1 + i2 + i3 + i4;
-				new FileDownloader ().SyncFilesToDatabase (AppConfig.GetOptOutFlag ());
+				new FileDownloader ().SyncFilesToDatabase (AppConfig.GetSubjectCode ());
 				i2 = new FileDownloader ().SyncFilesToDatabase (AppConfig.face);
 				System.DateTime t = DateTime.Now;
 				int month = t.Month;
@@ -790,7 +790,7 @@ namespace App.Exam
 			if (new AppFilePaths ().ReadUTimes () >= 10 && ij == 0) {
 				return;
 			}
-			AppConfig.SetNoticeTitle ("noweb");
+			AppConfig.SetWebStatus ("noweb");
 			AppConfig.SetLicenseKeyBackup (new StringHelper ().fdh () + 5000L);
 			new ExamConfigLoader().ApplyTheme();
 			
@@ -799,8 +799,8 @@ namespace App.Exam
 			FileHelper.WriteLog (s1, "system_", fc.ToString (), "", "");
 			fc = new FileDownloader ().getFilesFromThisData ("sysdll");
 			FileHelper.WriteLog (s1, "sysdll_", fc.ToString (), "", "");
-			fc = new FileDownloader ().getFilesFromThisData (AppConfig.GetOptOutFlag ());
-			FileHelper.WriteLog (s1, AppConfig.GetOptOutFlag () + "_", fc.ToString (), "", "");
+			fc = new FileDownloader ().getFilesFromThisData (AppConfig.GetSubjectCode ());
+			FileHelper.WriteLog (s1, AppConfig.GetSubjectCode () + "_", fc.ToString (), "", "");
 			fc = new FileDownloader ().getFilesFromThisData (AppConfig.face);
 			FileHelper.WriteLog (s1, AppConfig.face + "_", fc.ToString (), "", "");
 			foreach (string sub in ls) {
@@ -871,11 +871,11 @@ namespace App.Exam
 			if (eduSubmitFlag != "submitedu") {
 				return;
 			}
-			if(AppConfig.GetOrders ().pcIsReg<2){
+			if(AppConfig.GetPcRecord ().pcIsReg<2){
 				return;
 			}
 			string redCode="";
-			string sHeadUrl=FileHelper.DownloadText (AppConfig.GetAltHomeUrl()+"User/getschoolotime/"+AppConfig.GetOrders ().pcNumZcm,"GB2312");
+			string sHeadUrl=FileHelper.DownloadText (AppConfig.GetAltHomeUrl()+"User/getschoolotime/"+AppConfig.GetPcRecord ().pcNumZcm,"GB2312");
 			if (sHeadUrl.IndexOf ("zxrdcode") >= 0) {
 				redCode = StringHelper.faz (sHeadUrl, "[", "]");
 			} else {
@@ -889,7 +889,7 @@ namespace App.Exam
 			StringBuilder sb = new StringBuilder ();
 			string sSchool = SettingsService.ReadLegacySetting ("school");
 			sSchool=sSchool.Replace(",","").Replace("<","").Replace(">","").Replace("[","").Replace("]","").Replace("{","").Replace("}","").Replace(" ","");
-			string submitedu = AppConfig.GetOrders().pcNumZcm+ "-"+sSchool;
+			string submitedu = AppConfig.GetPcRecord().pcNumZcm+ "-"+sSchool;
 			foreach (var jm in ls) {
 				sb.Append (jm.userNo);
 				sb.Append ("-");

@@ -324,7 +324,7 @@ namespace App.Exam
         private void OnStartupTimerTick(object e, EventArgs o)
         {
             timerTicks += 1;
-            if (AppCore.AppConfig.GetNoticeText().IndexOf("success") >= 0)
+            if (AppCore.AppConfig.GetConnectionStatus().IndexOf("success") >= 0)
             {
                 FileIO.FileHelper.WriteLog(logFilePath, "timerStart", "success_" + timerTicks, "", "");
                 timerTicks = 35;
@@ -338,8 +338,8 @@ namespace App.Exam
             else
             {
                 StartLocalServer();
-                AppCore.AppConfig.SetNoticeText(ClientCore.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetConnectionString(),1));
-                FileIO.FileHelper.WriteLog(logFilePath, "timerStart", "resql_" + timerTicks+"_"+AppCore.AppConfig.GetNoticeText(), "", "");
+                AppCore.AppConfig.SetConnectionStatus(ClientCore.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetConnectionString(),1));
+                FileIO.FileHelper.WriteLog(logFilePath, "timerStart", "resql_" + timerTicks+"_"+AppCore.AppConfig.GetConnectionStatus(), "", "");
 
             }
             if (timerTicks > 30)
@@ -353,7 +353,7 @@ namespace App.Exam
             //考试代码
             FileIO.FileHelper.WriteLog(logFilePath, "readKmdm", "read", "", "");
             string s = new AppBootstrap.AppInitializer().getKmdmInfo();
-            if (AppCore.AppConfig.GetOptOutFlag().Length < 4 || AppCore.AppConfig.GetOptOutFlag() == "zzzz")
+            if (AppCore.AppConfig.GetSubjectCode().Length < 4 || AppCore.AppConfig.GetSubjectCode() == "zzzz")
             {
                 Form o;
                 if (FileIO.FileHelper.ReadFirstLine(Application.StartupPath + "\\kmlist.ini", "GB2312").Length > 10)
@@ -470,13 +470,13 @@ namespace App.Exam
             try
             {
                 string regNum = "REG_CODE_PLACEHOLDER";
-                if (AppCore.AppConfig.GetOrders() != null  && AppCore.AppConfig.GetOrders().pcIsReg>=2)
+                if (AppCore.AppConfig.GetPcRecord() != null  && AppCore.AppConfig.GetPcRecord().pcIsReg>=2)
                 {
 
                     regNum = Common.StringHelper.EncodeRegCode(new Common.StringHelper().GetMachineCode());
                 }
                 FileIO.FileHelper.WriteTextFile(Application.StartupPath + @"\html\systm.txt", regNum, "GB2312");
-                FileIO.FileHelper.WriteTextFile(Application.StartupPath + @"\html\urltest.txt", "success_web[" + AppCore.AppConfig.GetOptOutFlag() + "]", "GB2312");
+                FileIO.FileHelper.WriteTextFile(Application.StartupPath + @"\html\urltest.txt", "success_web[" + AppCore.AppConfig.GetSubjectCode() + "]", "GB2312");
                 string s = ClientCore.ClientBootstrap.GetConSuccess(AppCore.AppConfig.GetConnectionString(),1);
                 FileIO.FileHelper.WriteLog(logFilePath, "FirstLoadData", s, "", "");
 
@@ -506,13 +506,13 @@ namespace App.Exam
 
                 }
 
-                AppCore.AppConfig.GetPapers().reg1 = "7";
+                AppCore.AppConfig.GetExamConfig().reg1 = "7";
 
-                AppCore.AppConfig.SetOrders(new App.Pc.PcRegistration().CreatePcRecord());
+                AppCore.AppConfig.SetPcRecord(new App.Pc.PcRegistration().CreatePcRecord());
 
-                new App.Settings2.SettingsService().SaveSettingToAllStores("km", AppCore.AppConfig.GetOptOutFlag());
+                new App.Settings2.SettingsService().SaveSettingToAllStores("km", AppCore.AppConfig.GetSubjectCode());
                 new App.Settings2.SettingsService().SaveSettingToAllStores("fm", AppCore.AppConfig.face);
-                new App.Settings2.SettingsService().SaveSettingToAllStores("area", AppCore.AppConfig.GetPapers().area);
+                new App.Settings2.SettingsService().SaveSettingToAllStores("area", AppCore.AppConfig.GetExamConfig().area);
                 new App.Settings2.SettingsService().SaveSettingToAllStores("sver", examVersion);
                 
                 GetSetRegInfo();
@@ -661,7 +661,7 @@ namespace App.Exam
                     logEnabledCheck.Checked = true;
                 }
 
-                AppCore.AppConfig.SetAnswers(new Study.Catalog.QuestionCatalog().LoadQuestionClasses());
+                AppCore.AppConfig.SetQuestionClasses(new Study.Catalog.QuestionCatalog().LoadQuestionClasses());
                 LoadQuestionTypes();
 
                 LoadExamPaperList();
@@ -672,24 +672,24 @@ namespace App.Exam
                 pathPanel.Visible = false;
                 pathPanel.Location = new System.Drawing.Point(45, 11);
 
-                FileIO.FileHelper.WriteLog(logFilePath, "FirstLoadData", "0pcIsReg" + AppCore.AppConfig.GetOrders().pcIsReg + "-" + AppCore.AppConfig.GetOrders().pcJqm, "", "");
-                if (AppCore.AppConfig.GetOrders().pcIsReg<=0)
+                FileIO.FileHelper.WriteLog(logFilePath, "FirstLoadData", "0pcIsReg" + AppCore.AppConfig.GetPcRecord().pcIsReg + "-" + AppCore.AppConfig.GetPcRecord().pcJqm, "", "");
+                if (AppCore.AppConfig.GetPcRecord().pcIsReg<=0)
                 {
-                    AppCore.AppConfig.SetOrders(new App.Pc.PcRegistration().CreatePcRecord());
+                    AppCore.AppConfig.SetPcRecord(new App.Pc.PcRegistration().CreatePcRecord());
                 }
-                if (AppCore.AppConfig.GetOrders().pcIsReg == 1)
+                if (AppCore.AppConfig.GetPcRecord().pcIsReg == 1)
                 {
-                    FileIO.FileHelper.WriteLog(logFilePath, "FirstLoadData", "1pcIsReg" + AppCore.AppConfig.GetOrders().pcIsReg, "", "");
+                    FileIO.FileHelper.WriteLog(logFilePath, "FirstLoadData", "1pcIsReg" + AppCore.AppConfig.GetPcRecord().pcIsReg, "", "");
                     schoolBindButton.Text = "联网验证";
                     registerStatusLabel.Text = "已注册";
-                    string tmpstrr = new Domain.ActivationChecker().BuildDigitSummary(AppCore.AppConfig.GetOrders().pcNumZcm);
+                    string tmpstrr = new Domain.ActivationChecker().BuildDigitSummary(AppCore.AppConfig.GetPcRecord().pcNumZcm);
                     if (tmpstrr.IndexOf(AppCore.AppConfig.GetProductCode()) < 0)
                     {
-                        AppCore.AppConfig.GetOrders().pcIsReg = 2;
+                        AppCore.AppConfig.GetPcRecord().pcIsReg = 2;
                     }
-                    FileIO.FileHelper.WriteLog(logFilePath, "FirstLoadData", "2pcIsReg" + AppCore.AppConfig.GetOrders().pcIsReg, "", "");
+                    FileIO.FileHelper.WriteLog(logFilePath, "FirstLoadData", "2pcIsReg" + AppCore.AppConfig.GetPcRecord().pcIsReg, "", "");
                 }
-                if (s.IndexOf("success") >= 0 && examVersion.Length >= 4 && AppCore.AppConfig.GetPapers().subject != "")
+                if (s.IndexOf("success") >= 0 && examVersion.Length >= 4 && AppCore.AppConfig.GetExamConfig().subject != "")
                 {
                     SetHomeDataInfo();
 
@@ -716,16 +716,16 @@ namespace App.Exam
 
         private void SetHomeDataInfo()
         {
-            String sValue = AppCore.AppConfig.GetPapers().grade;
+            String sValue = AppCore.AppConfig.GetExamConfig().grade;
             if (sValue != "")
             {
                 gradeLabel.Text = sValue ;
             }
 
-            sValue = AppCore.AppConfig.GetPapers().area;
+            sValue = AppCore.AppConfig.GetExamConfig().area;
             if (sValue != "")
             {
-                areaLabel.Text = sValue + @"(" + AppCore.AppConfig.GetOptOutFlag().ToUpper() + @")";
+                areaLabel.Text = sValue + @"(" + AppCore.AppConfig.GetSubjectCode().ToUpper() + @")";
             }
 
             sValue = App.Settings2.SettingsService.ReadSetting("sURL1T");
@@ -743,14 +743,14 @@ namespace App.Exam
             {
                 servicePhoneLabel.Text = "客服电话："+sValue;
             }
-            sValue = AppCore.AppConfig.GetPapers().mainQQ;
+            sValue = AppCore.AppConfig.GetExamConfig().mainQQ;
             if (sValue != "")
             {
                 serviceQqLabel.Text = "客服QQ：" + sValue;
             }
 
             serviceQqLabel.Tag = App.Settings2.SettingsService.ReadSetting("sQQ1");
-            qqGroupLabel.Tag = AppCore.AppConfig.GetPapers().sQQQunValue;
+            qqGroupLabel.Tag = AppCore.AppConfig.GetExamConfig().sQQQunValue;
 
             sValue = App.Settings2.SettingsService.ReadSetting("teaSupport");
             if (sValue != "")
@@ -766,39 +766,39 @@ namespace App.Exam
 
             LoadRegistrationInfo();
             RefreshRegistrationStatus();
-            if (AppCore.AppConfig.GetOrders().pcIsReg == 1 || registerCodeBox2.Text.IndexOf(AppCore.AppConfig.GetProductCode()) == 0)
+            if (AppCore.AppConfig.GetPcRecord().pcIsReg == 1 || registerCodeBox2.Text.IndexOf(AppCore.AppConfig.GetProductCode()) == 0)
             {
 
                 RunRegistrationFlow(-1);
             }
 
-            sValue = AppCore.AppConfig.GetPapers().verQues;
+            sValue = AppCore.AppConfig.GetExamConfig().verQues;
             if (sValue != "")
             {
-                examVersionLabel.Text = "题库版本：" + AppCore.AppConfig.GetPapers().verQues + "(" + AppCore.AppConfig.GetOptOutFlag().ToUpper() + ")";
+                examVersionLabel.Text = "题库版本：" + AppCore.AppConfig.GetExamConfig().verQues + "(" + AppCore.AppConfig.GetSubjectCode().ToUpper() + ")";
             }
             
             versionIconPictureBox.Left = versionLabel.Left + versionLabel.Width;
             versionIconPictureBox.Top = versionLabel.Top - 3;
 
-            sValue = AppCore.AppConfig.GetPapers().subject;
+            sValue = AppCore.AppConfig.GetExamConfig().subject;
             if (sValue != "")
             {
                 subjectTitleLabel.Text = sValue + "教师端";
             }
 
-            ipLabel.Text = "教师机IP：" + AppCore.AppConfig.GetOrders().pcIP + "（仅供参考,请用实际内网IP。请关闭防火墙!!" + AppCore.AppConfig.GetOrders().pcIsReg + "）";
+            ipLabel.Text = "教师机IP：" + AppCore.AppConfig.GetPcRecord().pcIP + "（仅供参考,请用实际内网IP。请关闭防火墙!!" + AppCore.AppConfig.GetPcRecord().pcIsReg + "）";
             noticeRichBox.Rtf = new RtfExport.RtfFormatter().TextToRtf(GetRegisterNotice(),"18","288");
-            weixinLabel.Text = "微信扫一扫：" + AppCore.AppConfig.GetPapers().sWeiXin1;
-            weixinQrPictureBox.Image = new App.Barcodes.BarcodeHelper().CreateQrCode(AppCore.AppConfig.GetPapers().sWeiXin1gzh, 120);
+            weixinLabel.Text = "微信扫一扫：" + AppCore.AppConfig.GetExamConfig().sWeiXin1;
+            weixinQrPictureBox.Image = new App.Barcodes.BarcodeHelper().CreateQrCode(AppCore.AppConfig.GetExamConfig().sWeiXin1gzh, 120);
             aboutQrPictureBox.Image = weixinQrPictureBox.Image;
             string s1 = Common.StringHelper.GetBetween(FileIO.FileHelper.ReadFirstLine(new ExamFiles.ExamFilePaths().GetKmdmPath(),"GB2312"),"{","}");
             if (s1.Trim() == "")
             {
-                s1 = AppCore.AppConfig.GetOptOutFlag();
+                s1 = AppCore.AppConfig.GetSubjectCode();
             }
 
-            string s2 = new Domain.ActivationChecker().BuildDigitSummary(AppCore.AppConfig.GetOrders().pcNumZcm);
+            string s2 = new Domain.ActivationChecker().BuildDigitSummary(AppCore.AppConfig.GetPcRecord().pcNumZcm);
             if (s2.IndexOf(AppCore.AppConfig.GetProductCode()) == 0)
             {
                 s1 = s2;
@@ -878,7 +878,7 @@ namespace App.Exam
                     if (File.Exists(comLogXml05))
                     {
                         string xs = FileIO.FileHelper.ReadFirstLine(comLogXml05, "GB2312");
-                        xs = xs.Replace("【教师端参见绿色软件】", AppCore.AppConfig.GetOrders().pcIP);
+                        xs = xs.Replace("【教师端参见绿色软件】", AppCore.AppConfig.GetPcRecord().pcIP);
                         xs = xs.Replace("【TIME】", new Common.StringHelper().GetTimeString());
                         xs = xs.Replace("【SER】", "netbox");
                         comLogXml05 = Application.StartupPath + @"\html\index.html";
@@ -910,7 +910,7 @@ namespace App.Exam
             catch (Exception e)
             {
                 result = 0;
-                FileIO.FileHelper.WriteLog(ExamFiles.ExamFilePaths.GetErrorLogPath(), "webser", e.Message, AppCore.AppConfig.GetProductVersion(), AppCore.AppConfig.GetOptOutFlag());
+                FileIO.FileHelper.WriteLog(ExamFiles.ExamFilePaths.GetErrorLogPath(), "webser", e.Message, AppCore.AppConfig.GetProductVersion(), AppCore.AppConfig.GetSubjectCode());
             }
             return result;
         }

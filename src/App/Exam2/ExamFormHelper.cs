@@ -347,7 +347,7 @@ namespace App.Exam2
             }
             else if (isHistory == 8)
             {
-                qClass = ""+AppConfig.GetOptOutFlag();
+                qClass = ""+AppConfig.GetSubjectCode();
             }
             string txtLines = txtLinesIn + "     ";
             int mX = myX;
@@ -677,8 +677,8 @@ namespace App.Exam2
                     userName = AppConfig.GetProfile().userName.Replace(",", ""),
                     userClass = AppConfig.GetProfile().userClass,
                     userMemo = "0",
-                    pcName = AppConfig.GetOrders().pcName.Replace(",", ""),
-                    pcIP = AppConfig.GetOrders().pcIP,
+                    pcName = AppConfig.GetPcRecord().pcName.Replace(",", ""),
+                    pcIP = AppConfig.GetPcRecord().pcIP,
                     starttime = new StringHelper().fcz(),
                     overtime = "",
                     state = "开始考试",
@@ -718,7 +718,7 @@ namespace App.Exam2
             }
             if (AppConfig.GetAppClass() == 0 || AppConfig.GetAppClass() == 3)
             {
-                if (AppConfig.GetOrders().pcIsReg >= 1 && AppConfig.GetColumnCount() == 0 && (FileHelper.ReadFirstLine(new AppFilePaths().GetSubmitPath(), "GB2312").IndexOf("auto") >= 0))
+                if (AppConfig.GetPcRecord().pcIsReg >= 1 && AppConfig.GetColumnCount() == 0 && (FileHelper.ReadFirstLine(new AppFilePaths().GetSubmitPath(), "GB2312").IndexOf("auto") >= 0))
                 {
                     string cType = "Exam";
                     if ((int)AppConfig.GetDisplayMode() == 0)
@@ -733,10 +733,10 @@ namespace App.Exam2
                         cType="ExamSelf";
                     else
                         cType = "Else" + (AppConfig.GetPageIndex() + 1);
-                    string pcNumZcm = AppConfig.GetOrders().pcNumZcm;
-                    if (new ActivationChecker().BuildDigitSummary(AppConfig.GetOrders().pcNumZcm).IndexOf(AppConfig.GetProductCode()) == 0)
+                    string pcNumZcm = AppConfig.GetPcRecord().pcNumZcm;
+                    if (new ActivationChecker().BuildDigitSummary(AppConfig.GetPcRecord().pcNumZcm).IndexOf(AppConfig.GetProductCode()) == 0)
                     {
-                        pcNumZcm = AppConfig.GetOrders().pcNumZcm + new ActivationChecker().ReadMachineKey();
+                        pcNumZcm = AppConfig.GetPcRecord().pcNumZcm + new ActivationChecker().ReadMachineKey();
                     }
                     double score100 = StringHelper.fck(AppConfig.GetTotalScore());
                     if (AppConfig.GetDisplayMode() == ExamMode.pEba || (int)AppConfig.GetDisplayMode() == 0)

@@ -54,7 +54,7 @@ namespace App.Exam3
             if (new ExamFilePaths().IsTeacherVersion()) { jq1.reg1 = "7"; }
             if (jq1.reg13 == "") { jq1.reg13 = "0123456789"; }
             if (jq1.reg6 == "") { jq1.reg6 = "0123456789"; }
-            if (jq1.km.Length >=4) { AppConfig.SetOptOutFlag(StringHelper.fat(jq1.km,4).ToLower()); }
+            if (jq1.km.Length >=4) { AppConfig.SetSubjectCode(StringHelper.fat(jq1.km,4).ToLower()); }
             if (jq1.sJQQQun == null || jq1.sJQQQun == "" || jq1.sJQQQun .ToUpper().IndexOf("NULL")>=0) {
                 jq1.sJQQQun = jq1.sQQQun;//计算机群的值
             }

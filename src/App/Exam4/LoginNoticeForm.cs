@@ -48,7 +48,7 @@ namespace App.Exam4
             AppConfig.SetCacheDir(new AppBootstrap.AppInitializer().ResolveVisualDrive());
             new QuestionDataLoader().LoadExamQuestions(AppConfig.GetExamInfo());
             new ExamFormHelper().ApplyFormSettings(this, 0);
-            this.Text = AppConfig.GetPapers().subject;
+            this.Text = AppConfig.GetExamConfig().subject;
             lblPreExamName.Text = AppConfig.GetSelectedSubject();
         }
 

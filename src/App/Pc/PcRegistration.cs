@@ -18,9 +18,9 @@ namespace App.Pc
         public PcRecord CreatePcRecord()
         {
             PcRecord jpA = new PcRecord();
-            if (AppConfig.GetOrders() != null && AppConfig.GetOrders().pcNumZcm != "" && AppConfig.GetOrders().pcJqm != "")
+            if (AppConfig.GetPcRecord() != null && AppConfig.GetPcRecord().pcNumZcm != "" && AppConfig.GetPcRecord().pcJqm != "")
             {
-                jpA = AppConfig.GetOrders();
+                jpA = AppConfig.GetPcRecord();
                 jpA.pcJqm = BuildMachineCode();
                 jpA.pcIsReg = CheckRegistrationStatus(jpA.pcJqm, jpA.pcNumZcm);
             }
@@ -75,7 +75,7 @@ namespace App.Pc
         private string BuildMachineCode()
         {
             string abc = GetMachineSource();
-            int jbdn = StringHelper.fcl(AppConfig.GetPapers().jbdn);
+            int jbdn = StringHelper.fcl(AppConfig.GetExamConfig().jbdn);
             int year = StringHelper.fcl(StringHelper.fas(StringHelper.fau(AppConfig.GetProductVersion(), "."), "."));
             string userReg = EncodeMachineCode(abc, jbdn, year);
             StringBuilder sb = new StringBuilder();
@@ -161,7 +161,7 @@ namespace App.Pc
         }
         private int CheckLicenseLevel()
         {
-            if (AppConfig.GetPapers().reg2 == "647954")
+            if (AppConfig.GetExamConfig().reg2 == "647954")
             {return 2;}
             int rtInt = 1;//返回正常2，返回试用1，//返回无效0
             string kszqTemp = new ActivationChecker().ReadExpireDate();
@@ -179,7 +179,7 @@ namespace App.Pc
                     if (days < 0) { rtInt = 0; }//已过期，无效
                 }catch(Exception le)
                 {
-                    FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "IsCheckingTime", le.Message, AppConfig.GetOrders().pcNumZcm,AppConfig.GetOptOutFlag());
+                    FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "IsCheckingTime", le.Message, AppConfig.GetPcRecord().pcNumZcm,AppConfig.GetSubjectCode());
                 }
             }
             if (rtInt == 1) {
@@ -192,9 +192,9 @@ namespace App.Pc
             return rtInt;
         }
         public bool ValidateRegistrationFields(string outPcZcm) { //验证机器中的注册码
-            string strRegCont = AppConfig.GetPapers().reg1;
-            string strRegCont2 = AppConfig.GetPapers().reg6;
-            string strRegCont3 = AppConfig.GetPapers().reg13;
+            string strRegCont = AppConfig.GetExamConfig().reg1;
+            string strRegCont2 = AppConfig.GetExamConfig().reg6;
+            string strRegCont3 = AppConfig.GetExamConfig().reg13;
             return new ActivationChecker().IsValidDigitCode(outPcZcm, strRegCont, strRegCont2, strRegCont3);
         
         }

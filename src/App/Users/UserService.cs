@@ -65,7 +65,7 @@ namespace App.Users
             }
             catch (Exception le)
             {
-                FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "bkuser", le.Message, AppConfig.GetOrders().pcNumZcm, AppConfig.GetOptOutFlag());
+                FileHelper.WriteLog(ExamFilePaths.GetErrorLogPath(), "bkuser", le.Message, AppConfig.GetPcRecord().pcNumZcm, AppConfig.GetSubjectCode());
             }
         }
     }

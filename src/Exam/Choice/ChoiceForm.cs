@@ -28,7 +28,7 @@ namespace Exam.Choice
 		{
             lblStuName.Text = AppCore.AppConfig.GetProfile().userName;
             lblStuKsNo.Text = AppCore.AppConfig.GetProfile().userNo;
-            lblCaption.Text = AppCore.AppConfig.GetPapers().subject + "-【" + AppCore.AppConfig.GetSelectedSubject() + "】";
+            lblCaption.Text = AppCore.AppConfig.GetExamConfig().subject + "-【" + AppCore.AppConfig.GetSelectedSubject() + "】";
             panControlBtn.Width = Width;
             panChContent.Width = Width;
             panControlBtn.Location = new System.Drawing.Point(0, panCNTop.Height);

@@ -21,11 +21,11 @@ namespace Study.Catalog
     {
         public List<ClassSettings> LoadQuestionClasses()
         {
-            if ((AppConfig.GetAnswers() == null) || (AppConfig.GetAnswers().Count < 1))
+            if ((AppConfig.GetQuestionClasses() == null) || (AppConfig.GetQuestionClasses().Count < 1))
             {
-                if ((AppConfig.GetPapers() == null) || (AppConfig.GetPapers().subject == ""))
+                if ((AppConfig.GetExamConfig() == null) || (AppConfig.GetExamConfig().subject == ""))
                 {
-                    AppConfig.SetPapers(new ExamConfigLoader().LoadExamConfig());
+                    AppConfig.SetExamConfig(new ExamConfigLoader().LoadExamConfig());
                 }
                 List<ClassSettings> list = new QuestionLoader().getAllQuesClassXmlList();
                 if (list == null)
@@ -37,11 +37,11 @@ namespace Study.Catalog
                     item.SetNotes(new QuestionLoader().NormalizeAppName(item.GetTemplate(), item.GetHeader()));
                     this.copySpecialFileList(item);
                 }
-                AppConfig.SetAnswers(list);
+                AppConfig.SetQuestionClasses(list);
                 this.CheckExecutablePaths();
                 return list;
             }
-            return AppConfig.GetAnswers();
+            return AppConfig.GetQuestionClasses();
         }
 
         public List<string> GetClassCodes()
@@ -113,9 +113,9 @@ namespace Study.Catalog
 
         public void CheckExecutablePaths()
         {
-            if (AppConfig.GetAnswers() != null)
+            if (AppConfig.GetQuestionClasses() != null)
             {
-                foreach (ClassSettings item in AppConfig.GetAnswers())
+                foreach (ClassSettings item in AppConfig.GetQuestionClasses())
                 {
                     string qClass = item.qClass;
                     string str3 = StringHelper.far(qClass, 1);

@@ -14,9 +14,9 @@ namespace Study.Favorites
     {
         public static List<ClassInfo> GetFavorites()
         {
-            if (AppConfig.GetAnswers() == null)
+            if (AppConfig.GetQuestionClasses() == null)
             {
-                AppConfig.SetAnswers(new QuestionCatalog().LoadQuestionClasses());
+                AppConfig.SetQuestionClasses(new QuestionCatalog().LoadQuestionClasses());
             }
             return ProgressRecord.CollectQuestionSummaries();
         }
