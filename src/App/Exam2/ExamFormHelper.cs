@@ -148,8 +148,6 @@ namespace App.Exam2
                 GridLayout fc=UnitCatalog2.FindUnit(e.Name);
                 if (fc != null)
                 {
-                    if (fc.GetFlags() == null)
-                        fc.SetFlags("nono");
                     e.Tag = fc.GetFlags();
                     if (e.Tag == null)
                         e.Tag = "nono";
