@@ -18,11 +18,12 @@ namespace UserAccess
             return er.DbAccess.ExecuteUpdate(AppCore.AppConfig.GetConnectionString(), sql, null);
         }
         //插入一个用户信息
-        public int AddUser(string sql)
+        public int AddUser(List<string> values)
         {
-            string q = "INSERT INTO sysuser (userNo,userName,userClass,userSex,userMemo) VALUES ("
-                + sql + ")";
-            return er.DbAccess.ExecuteUpdate(AppCore.AppConfig.GetConnectionString(), q, null);
+            string q = "INSERT INTO sysuser (userNo,userName,userClass,userSex,userMemo) VALUES (@v0,@v1,@v2,@v3,@v4)";
+            MySql.Data.MySqlClient.MySqlParameter[] ps = new MySql.Data.MySqlClient.MySqlParameter[values.Count];
+            for (int i = 0; i < values.Count; i++) ps[i] = new MySql.Data.MySqlClient.MySqlParameter("@v" + i, values[i]);
+            return er.DbAccess.ExecuteUpdate(AppCore.AppConfig.GetConnectionString(), q, ps);
         }
         //通过no查找用户
         public StudentRecord FindUser(string no)

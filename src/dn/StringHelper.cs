@@ -314,12 +314,12 @@ namespace dn
             foreach (string x in fbm(commaList, 0, ',')) if (x.Trim() != "") r.Add(Quote(x.Trim()));
             return string.Join(",", r);
         }
-        public static string fbv(string csvLine, int n, string fill)
+        public static List<string> fbv(string csvLine, int n, string fill)
         {
             List<string> f = fbm(csvLine, n, ',');
             List<string> r = new List<string>();
-            for (int i = 0; i < n; i++) r.Add(Quote(f[i].Trim() == "" ? fill : f[i].Trim()));
-            return string.Join(",", r);
+            for (int i = 0; i < n; i++) r.Add(f[i].Trim() == "" ? fill : f[i].Trim());
+            return r;
         }
 
         public static List<int> fdn(string s)

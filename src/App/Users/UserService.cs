@@ -24,7 +24,7 @@ namespace App.Users
         {
             return new UserRepository().GetUserClasses();
         }
-        public int AddUser(string values)
+        public int AddUser(List<string> values)
         {//添加用户
             return new UserRepository().AddUser(values);
         }
