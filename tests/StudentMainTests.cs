@@ -253,6 +253,12 @@ namespace ZalneVik.Tests
             Click(items, 0);
             Assert.Equal("A01_0", AppConfig.GetExamInfo().eNoString);
             Assert.False(f.Visible);
+
+            // a B unit whose answer column is empty gets the plain list 1,2,… and picks one question a number
+            var plain = new App.Exam.Records.StudentRecord { uClass = "A01", uName = "单选" };
+            plain.SetComment("B"); plain.SetAnswerCount(2); plain.SetCorrectAnswers(new List<string> { "1", "2" }); plain.SetWrongAnswers(new List<string>());
+            AppConfig.SetRecords(new List<App.Exam.Records.StudentRecord> { plain });
+            Assert.Equal(new[] { "1", "2" }, Catalog.ItemSource.GetItemsForKind(0).Select(i => i.GetRemark()));
         }
     }
 }

@@ -139,6 +139,10 @@ namespace Units
         private static string ExpandRange(string sTemp, string oType = ",")
         {
             int i = sTemp.IndexOf("-");
+            if (i < 0)
+            {
+                return sTemp;
+            }
             int sstart = StringHelper.ToInt(sTemp.Substring(0, i));
             int send = StringHelper.ToInt(sTemp.Substring(i + 1));
 
