@@ -54,7 +54,7 @@ namespace QuestionSources
                 }
                 foreach (int i in alInt)
                 {
-                    if (i <= queTxt.Count)
+                    if (queTxt != null && i <= queTxt.Count)
                     {
                         ljf.Add(queTxt[i - 1]);
                     }
@@ -91,6 +91,10 @@ namespace QuestionSources
             else
             {
                 oneQue = LoadFromTextFile(sType, iNo, oneQ);
+            }
+            if (oneQue == null)
+            {
+                return CreatePlaceholderQuestion(sType, iNo);
             }
             short tNo = (short)(oneQue.qStAnswer.Trim() + "0")[0];
             if (tNo < 32 || tNo >= 128)
@@ -132,7 +136,7 @@ namespace QuestionSources
             {
                 oneQue = LoadChoiceQuestions(sType);
             }
-            if (oneQue == null)
+            if (oneQue == null || oneQue.Count < 1)
             {
                 return CreatePlaceholderChoice(sType, iNo);
             }
