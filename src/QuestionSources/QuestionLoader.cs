@@ -280,7 +280,9 @@ namespace QuestionSources
                     buStr.Append("</qNo>\r\n");
 
                     buStr.Append("  <oMainFileName>");
+                    buStr.Append("<![CDATA[");
                     buStr.Append(StringHelper.ToStr(oTable.Rows[i][1]));
+                    buStr.Append("]]>");
                     buStr.Append("</oMainFileName>\r\n");
 
                     buStr.Append("  <qTitle>");
@@ -319,7 +321,9 @@ namespace QuestionSources
                     if (temChr != "")
                     {
                         buStr.Append("  <qDescription>");
+                        buStr.Append("<![CDATA[");
                         buStr.Append(temChr);
+                        buStr.Append("]]>");
                         buStr.Append("</qDescription>\r\n");
                     }
 
@@ -327,7 +331,9 @@ namespace QuestionSources
                     if (temChr != "")
                     {
                         buStr.Append("  <qBack1>");
+                        buStr.Append("<![CDATA[");
                         buStr.Append(temChr);
+                        buStr.Append("]]>");
                         buStr.Append("</qBack1>\r\n");
                     }
                     buStr.Append("</QOperation>\r\n");
