@@ -329,8 +329,8 @@ namespace App.Exam
                 FileIO.FileHelper.WriteLog(logFilePath, "timerStart", "success_" + timerTicks, "", "");
                 timerTicks = 35;
                 new AppBootstrap.AppInitializer().InitializeApp();
-                FirstLoadData();
                 startupTimer.Enabled = false;
+                FirstLoadData();
                 RefreshRegistrationStatus();
                 FileIO.FileHelper.WriteLog(logFilePath, "timerStart", "success_" + timerTicks, "", "");
                 timerTicks = 35;
