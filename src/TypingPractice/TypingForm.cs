@@ -177,11 +177,11 @@ namespace TypingPractice
                 rtf.Append(@"}");
                 
 
-                rtbSource.Rtf = rtf.ToString();
                 lblWordAlready.Text = "已打：" + typedCount;
                 lblWordRight.Text = "正确：" + rightCount;
                 lblWordWrong.Text = "错误：" + wrongCount;
                 intWordRight.Text = rightCount.ToString();
+                rtbSource.Rtf = rtf.ToString();
             }
             catch (Exception)
             {
