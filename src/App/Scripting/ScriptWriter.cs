@@ -16,11 +16,11 @@ namespace App.Scripting
                 
                  xypbxx2.Append("set wshell=createobject(\"wscript.shell\")");
                  xypbxx2.Append("\r\n");
-                 xypbxx2.Append("wshell.run \"");
+                 xypbxx2.Append("wshell.run \"\"\"");
                  xypbxx2.Append(exePath);
-                 xypbxx2.Append(" ");
+                 xypbxx2.Append("\"\" \"\"");
                  xypbxx2.Append(filePath);
-                 xypbxx2.Append("\",1");
+                 xypbxx2.Append("\"\"\",1");
                  xypbxx2.Append("\r\n");
                  xypbxx2.Append("wscript.sleep 400");
                  xypbxx2.Append("\r\n");
@@ -28,7 +28,7 @@ namespace App.Scripting
                 for (int fii = 0; fii < commandls.Count; fii++)
                 {
                      xypbxx2.Append("\"");
-                     xypbxx2.Append(commandls[fii]);
+                     xypbxx2.Append(commandls[fii].Replace("\"", "\"\""));
                      xypbxx2.Append("\"");
                      xypbxx2.Append("&chr(13)&chr(10)&");
                 }
