@@ -166,6 +166,9 @@ namespace ZalneVik.Tests
             Assert.Equal(2, Count("historykaoshi"));
             Click("btnKaoViewHist");
             Assert.Equal(2, Column(g, "userName").Count);
+            // sorting by a column header keeps the history in view
+            typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", Any).Invoke(g, new object[] { new DataGridViewCellMouseEventArgs(g.Columns["userNo"].Index, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+            Assert.Equal(new[] { "张三", "王五" }, Column(g, "userName"));
             Assert.False(C<Button>("btnKaoDelAll").Enabled);
             Click("btnKaoViewHist");
 

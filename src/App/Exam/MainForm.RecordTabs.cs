@@ -452,7 +452,7 @@ namespace App.Exam
 
         private void OnExamGridCellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
         {
-            BindExamGrid();
+            BindExamGrid(0, pendingCount == 1);
             SubmitSchoolScores();
             cb.GridSortHelper.ejs((DataGridView)sender, e, maxWaitCount++);
         }
