@@ -136,11 +136,12 @@ namespace ZalneVik.Tests
                 "xl/_rels/workbook.xml.rels", "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/worksheet\" Target=\"worksheets/sheet1.xml\"/></Relationships>",
                 "xl/styles.xml", "<styleSheet " + ns + "><numFmts count=\"1\"><numFmt numFmtId=\"164\" formatCode=\"0.00\"/></numFmts><fonts><font><sz val=\"11\"/><name val=\"宋体\"/></font><font><b/><sz val=\"11\"/><name val=\"宋体\"/></font></fonts>"
                     + "<cellXfs><xf numFmtId=\"0\" fontId=\"0\"/><xf numFmtId=\"164\" fontId=\"1\" applyNumberFormat=\"1\"/></cellXfs></styleSheet>",
-                "xl/worksheets/sheet1.xml", "<worksheet " + ns + "><sheetData><row r=\"1\"><c r=\"A1\"><v>2</v></c><c r=\"B1\"><v>3</v></c><c r=\"C1\" s=\"1\"><f>A1*B1</f><v>6</v></c></row></sheetData></worksheet>");
+                "xl/worksheets/sheet1.xml", "<worksheet " + ns + "><sheetData><row r=\"1\"><c r=\"A1\"><v>2</v></c><c r=\"B1\"><v>3</v></c><c r=\"C1\" s=\"1\"><f>A1*B1</f><v>6</v></c></row>"
+                    + "<row r=\"2\"><c r=\"C2\"><f t=\"shared\" ref=\"C2:C3\" si=\"0\">ROUND(A2*1.5,2)</f></c></row><row r=\"3\"><c r=\"C3\"><f t=\"shared\" si=\"0\"/></c></row></sheetData></worksheet>");
             string key = "1,2,==,CELL1C1,FUNC,乘积公式,A1*B1◎1,1,N=,CELL1C1,CEDC,乘积,6"
-                + "◎2,1,==,CELL[成绩]C1,CEDT,数字格式,0.00◎2,1,==,CELL1C1,CEFB,加粗,1";
-            ExamSettings q = Grade("E1", "e.xlsx", key, 5);
-            Assert.True(q.GetScore() == 5f, q.GetReport());
+                + "◎2,1,==,CELL[成绩]C1,CEDT,数字格式,0.00◎2,1,==,CELL1C1,CEFB,加粗,1◎3,1,==,CELL1C3,FUNC,填充的公式,ROUND(A3*1.5,2)";
+            ExamSettings q = Grade("E1", "e.xlsx", key, 6);
+            Assert.True(q.GetScore() == 6f, q.GetReport());
         }
 
         [Fact]

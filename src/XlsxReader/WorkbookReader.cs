@@ -180,7 +180,10 @@ namespace XlsxReader {
 			string rigth1 = posWord1.Substring(1);
 			string left2 = posWord2.Substring(0, 1);
 			string rigth2 = posWord2.Substring(1);
-			string st = masterFormula.Replace(left2,left1).Replace(rigth2,rigth1);
+			//只换单元格引用中的列字母与行号，不动函数名、数字与带$的绝对引用
+			string st = System.Text.RegularExpressions.Regex.Replace(masterFormula, @"(?<![A-Za-z0-9_.$])(\$?)([A-Z]{1,3})(\$?)(\d+)(?![\d(])",
+				m => m.Groups[1].Value + (m.Groups[1].Value == "" && m.Groups[2].Value == left2 ? left1 : m.Groups[2].Value)
+					+ m.Groups[3].Value + (m.Groups[3].Value == "" && m.Groups[4].Value == rigth2 ? rigth1 : m.Groups[4].Value));
 			return st;
 		}
         /// <summary>
