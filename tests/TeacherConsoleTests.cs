@@ -166,9 +166,11 @@ namespace ZalneVik.Tests
             Assert.Equal(2, Count("historykaoshi"));
             Click("btnKaoViewHist");
             Assert.Equal(2, Column(g, "userName").Count);
-            // sorting by a column header keeps the history in view
+            // sorting by a column header, and the 自动刷新 timer, keep the history in view
             typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", Any).Invoke(g, new object[] { new DataGridViewCellMouseEventArgs(g.Columns["userNo"].Index, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
             Assert.Equal(new[] { "张三", "王五" }, Column(g, "userName"));
+            typeof(App.Exam.MainForm).GetMethod("OnExamGridRefreshTick", Any).Invoke(f, new object[] { null, EventArgs.Empty });
+            Assert.Equal(2, Column(g, "userName").Count);
             Assert.False(C<Button>("btnKaoDelAll").Enabled);
             Click("btnKaoViewHist");
 

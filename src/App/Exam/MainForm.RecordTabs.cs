@@ -521,7 +521,7 @@ namespace App.Exam
         private void OnExamGridRefreshTick(object sender, EventArgs e)
         {
 
-            BindExamGrid();
+            BindExamGrid(0, pendingCount == 1);
         }
 
         //删除已选择信息
